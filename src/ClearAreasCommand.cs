@@ -1,0 +1,25 @@
+using Command;
+using IoC;
+
+public class ClearAreasCommand : ICommand, IMissionCommand
+{
+    [Inject]
+    public AreaModel areaModel{ private get; set; }
+
+    public int amount { private get; set; }
+
+    public int goal { private get; set; }
+
+    public void Execute() {
+
+        // Areas completed across the whole mission.
+        int score = areaModel.totalAmountOfAreasCompleteInMission;
+        Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, score);
+
+        if (score >= amount)
+        {
+            Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
+        }
+        
+    }
+}

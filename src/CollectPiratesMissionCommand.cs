@@ -1,0 +1,25 @@
+using Command;
+using IoC;
+
+
+public class CollectPiratesMissionCommand : ICommand, IMissionCommand
+{
+    [Inject]
+    public PlayerCharactersModel playerCharactersModel { private get; set; }
+
+    public int amount { private get; set; }
+
+    public int goal { private get; set; }
+
+    public void Execute()
+    {
+        // Owned pirates is a lifetime total, so the goal can complete right away.
+        int score = playerCharactersModel.PlayerOwnCount();
+        Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, score);
+
+        if (score >= amount)
+        {
+            Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// iPad is 0 and is the default.
+/// </summary>
+public enum FormFactor
+{
+	iPad,
+	iPhone
+}

@@ -1,0 +1,14 @@
+namespace GooglePlayGames.BasicApi
+{
+	/// <summary>
+	/// One delegate covers both directions, and the encrypt flag chooses which.
+	/// </summary>
+	public delegate byte[] BufferEncrypter(bool encrypt, byte[] data);
+
+	public delegate void InvitationReceivedDelegate(GooglePlayGames.BasicApi.Multiplayer.Invitation invitation, bool shouldAutoAccept);
+}
+
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+	public delegate void MatchDelegate(TurnBasedMatch match, bool shouldAutoLaunch);
+}

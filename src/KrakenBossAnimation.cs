@@ -1,0 +1,13 @@
+/// <summary>
+/// Same member order as CannonBossAnimation.
+/// </summary>
+public enum KrakenBossAnimation
+{
+	BossIdle,
+	BossHit,
+	BossAngry,
+	BossReflect,
+	BossIntro,
+	BossOutro
+	
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// GameScene is 0 and is the default.
+/// </summary>
+public enum MenuSceneToLoad
+{
+	GameScene,
+	MenuScene
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// GameMusic is 0 and is the default.
+/// </summary>
+public enum MusicType
+{
+	GameMusic,
+	CoinRushMusic
+}

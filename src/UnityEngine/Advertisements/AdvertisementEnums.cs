@@ -1,0 +1,32 @@
+namespace UnityEngine.Advertisements
+{
+	public enum ImageOrientation
+	{
+		Landscape = 0,
+		Portrait = 1,
+	}
+
+	public enum ImageType
+	{
+		Frame = 0,
+		Base = 1,
+		Close = 2,
+		CloseActiveArea = 3,
+	}
+
+	public enum ImageURLType
+	{
+		Local = 0,
+		Remote = 1,
+	}
+
+	/// <summary>
+	/// Values are explicit, and Failed is 0, so it is the default.
+	/// </summary>
+	public enum ShowResult
+	{
+		Failed = 0,
+		Skipped = 1,
+		Finished = 2,
+	}
+}
