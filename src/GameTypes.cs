@@ -60,6 +60,7 @@ public enum PowerUpSingleUse
 	SlowDown,
 	ClearArea,
 	UltraAreaSkip,
+	SHOTGUN_SHELLS,
 }
 
 /// <summary>

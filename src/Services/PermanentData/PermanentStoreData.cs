@@ -287,7 +287,7 @@ namespace Services.PermanentData
 	{
 		const string LANGUAGE = "languageValue";
 		
-		LanguageType _language = LanguageType.EN;
+		LanguageType _language = LanguageType.english;
 		
 		public IStoreDataService storeDataService { private get; set; }
 
@@ -300,9 +300,9 @@ namespace Services.PermanentData
 		{
 			get 
 			{ 
-				// EN doubles as "not loaded", so while the language is EN the store is read on
-				// every access. The stored int is cast straight to LanguageType.
-				if(_language != LanguageType.EN) return _language;
+				// english doubles as "not loaded", so while the language is english the store is
+				// read on every access. The stored int is cast straight to LanguageType.
+				if(_language != LanguageType.english) return _language;
 				
 				_language = (LanguageType)storeDataService.GetInt(LANGUAGE);
 				return _language;

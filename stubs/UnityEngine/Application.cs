@@ -1,0 +1,220 @@
+// Stand-in for the Unity engine's Application, Time, Screen, Input and Debug. The platform is an
+// Android device (a test may set another); time moves in fixed frames; input is what the host
+// feeds in; Debug output goes to standard error.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor,
+		WindowsEditor,
+		IPhonePlayer,
+		Android,
+		WP8Player
+	}
+
+	public enum SystemLanguage
+	{
+		Chinese,
+		English,
+		French,
+		German,
+		Italian,
+		Japanese,
+		Korean,
+		Portuguese,
+		Russian,
+		Spanish
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+
+		public static bool isEditor
+		{
+			get { return false; }
+		}
+
+		public static SystemLanguage systemLanguage
+		{
+			get { return SystemLanguage.English; }
+		}
+
+		public static int targetFrameRate { get; set; }
+
+		public static void OpenURL(string url)
+		{
+			Engine.output("open url: " + url);
+		}
+
+		public static void LoadLevel(string name)
+		{
+			Engine.LoadLevel(name);
+		}
+
+		public static void Quit()
+		{
+			Engine.Quit();
+		}
+	}
+
+	public static class Time
+	{
+		public static float deltaTime
+		{
+			get { return Engine.frameTime * Engine.timeScale; }
+		}
+
+		public static float time
+		{
+			get { return (float)Engine.time; }
+		}
+
+		public static float realtimeSinceStartup
+		{
+			get { return (float)Engine.realTime; }
+		}
+
+		public static float timeScale
+		{
+			get { return Engine.timeScale; }
+			set { Engine.timeScale = value; }
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width
+		{
+			get { return 640; }
+		}
+
+		public static int height
+		{
+			get { return 960; }
+		}
+	}
+
+	public enum KeyCode
+	{
+		None,
+		Escape
+	}
+
+	public enum TouchPhase
+	{
+		Began,
+		Moved,
+		Stationary,
+		Ended,
+		Canceled
+	}
+
+	public struct Touch
+	{
+		public Vector2 position { get; set; }
+
+		public Vector2 deltaPosition { get; set; }
+
+		public TouchPhase phase { get; set; }
+	}
+
+	/// <summary>Input as the host feeds it: one touch (which is also the mouse) and the device's
+	/// back key, each seen by the frames until the host lifts it.</summary>
+	public static class Input
+	{
+		private static readonly List<Touch> touches = new List<Touch>();
+		private static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		private static bool mouseUp;
+
+		internal static void Reset()
+		{
+			touches.Clear();
+			keysDown.Clear();
+			mouseUp = false;
+		}
+
+		/// <summary>Called by the engine after each frame: a key press or a lifted touch lasts
+		/// one frame.</summary>
+		internal static void EndFrame()
+		{
+			keysDown.Clear();
+			mouseUp = false;
+			touches.RemoveAll(t => t.phase == TouchPhase.Ended);
+		}
+
+		/// <summary>The host's key press, seen by the next frame.</summary>
+		public static void PressKey(KeyCode key)
+		{
+			keysDown.Add(key);
+		}
+
+		/// <summary>The host's touch at a screen position: it begins, and a later Lift ends it.</summary>
+		public static void Touch(Vector2 position)
+		{
+			touches.Clear();
+			touches.Add(new Touch { position = position, phase = TouchPhase.Began });
+			mousePosition = position;
+		}
+
+		public static void Lift()
+		{
+			for (int i = 0; i < touches.Count; i++)
+			{
+				Touch t = touches[i];
+				t.phase = TouchPhase.Ended;
+				t.deltaPosition = new Vector2(0f, 0f);
+				touches[i] = t;
+			}
+			mouseUp = true;
+		}
+
+		public static int touchCount
+		{
+			get { return touches.Count; }
+		}
+
+		public static Touch GetTouch(int index)
+		{
+			return touches[index];
+		}
+
+		public static Vector3 mousePosition { get; private set; }
+
+		public static bool GetMouseButtonUp(int button)
+		{
+			return button == 0 && mouseUp;
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keysDown.Contains(key);
+		}
+
+		public static bool GetButton(string buttonName)
+		{
+			return buttonName == "Fire1" && touches.Count > 0;
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Console.Error.WriteLine(message);
+		}
+
+		public static void LogWarning(object message)
+		{
+			Console.Error.WriteLine("warning: " + message);
+		}
+
+		public static void LogError(object message)
+		{
+			Console.Error.WriteLine("error: " + message);
+		}
+	}
+}

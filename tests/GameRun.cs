@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// A run of the program as the host starts it, with its own PlayerPrefs file and the lines
+	/// the engine and the stand-ins print kept for the test.
+	/// </summary>
+	public abstract class GameRun : IDisposable
+	{
+		protected readonly List<string> printed = new List<string>();
+		private readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+
+		protected GameRun()
+		{
+			Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefs);
+			Engine.output = printed.Add;
+		}
+
+		protected string prefsFile
+		{
+			get { return prefs; }
+		}
+
+		protected void Start()
+		{
+			GameHost.Start();
+		}
+
+		protected void Do(params string[] commands)
+		{
+			foreach (string command in commands)
+			{
+				GameHost.Execute(command);
+			}
+		}
+
+		protected T Build<T>()
+		{
+			return MonoInjection.container.Build<T>();
+		}
+
+		public void Dispose()
+		{
+			Engine.output = Console.WriteLine;
+			File.Delete(prefs);
+		}
+	}
+}
