@@ -1,12 +1,17 @@
 using System;
+using System.Reflection;
 using UnityEngine;
+using System.Collections.Generic;
+using View.IntroScreen;
 using View.LoadingScreen;
+using View.PlayIntro;
+using View.TitleScreen;
 
 namespace Host
 {
 	/// <summary>
 	/// Builds each scene's root objects in code, one method a scene: the scene context, the UI
-	/// camera and the screens with their views. No layout, no art.
+	/// camera, the mediators and the screens with their views. No layout, no art.
 	/// </summary>
 	public static class Scenes
 	{
@@ -18,6 +23,14 @@ namespace Host
 			{
 				case FIRST:
 					return Splash;
+				case "Title":
+					return Title;
+				case "GameLoading":
+					return GameLoading;
+				case "MainMenuLoading":
+					return MenuLoading;
+				case "Intro":
+					return Intro;
 				default:
 					return null;
 			}
@@ -28,17 +41,123 @@ namespace Host
 			return Engine.Placeholder(name, parent);
 		}
 
-		private static void UiCamera()
+		private static GameObject Add(string name, GameObject parent)
 		{
-			Add("UICamera").AddComponent<UICamera>();
+			return Engine.Placeholder(name, parent.transform);
+		}
+
+		/// <summary>The UI root and the UI camera under it; the scenes whose root binds the atlas
+		/// model have the UI settings mediator on the root.</summary>
+		private static GameObject UiCamera(bool settings = true)
+		{
+			GameObject root = Add("UIRoot");
+			Engine.AddComponent<UIRoot>(root, r => r.manualHeight = 640);
+			if (settings) root.AddComponent<UiSettingsMediator>();
+			GameObject camera = Add("UICamera", root);
+			camera.AddComponent<Camera>();
+			camera.AddComponent<UICamera>();
+			return camera;
+		}
+
+		/// <summary>
+		/// The screen mediator: the screens given by field name, and for every other screen field
+		/// a blank screen, hidden as the scene's screens start.
+		/// </summary>
+		private static void Screens(GameObject uiCamera, params GameObject[] screens)
+		{
+			Engine.AddComponent<ScreenMediator>(Add("ScreenMediator"), mediator =>
+			{
+				foreach (FieldInfo field in typeof(ScreenMediator).GetFields())
+				{
+					if (field.FieldType != typeof(GameObject)) continue;
+					GameObject screen = Array.Find(screens, s => s.name == field.Name);
+					if (screen == null)
+					{
+						screen = Add(field.Name, uiCamera);
+						screen.SetActive(false);
+					}
+					field.SetValue(mediator, screen);
+				}
+			});
+		}
+
+		/// <summary>A screen object under the UI camera, with its view.</summary>
+		private static GameObject Screen<T>(string name, GameObject uiCamera, bool active, Action<T> init = null) where T : Component
+		{
+			GameObject screen = Add(name, uiCamera);
+			screen.SetActive(active);
+			Engine.AddComponent(screen, init);
+			return screen;
 		}
 
 		/// <summary>The studio splash: its context builds TeldeTixLoadingMain.</summary>
 		private static void Splash()
 		{
 			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
-			UiCamera();
-			Add("TeldetixLoadingScreen").AddComponent<TeldetixLoadingScreenView>();
+			GameObject uiCamera = UiCamera(false);
+			Screen<TeldetixLoadingScreenView>("TeldetixLoadingScreen", uiCamera, true);
+		}
+
+		/// <summary>The title scene: the logos and the sign-in buttons in their holder.</summary>
+		private static void Title()
+		{
+			GameObject uiCamera = UiCamera();
+			Engine.AddComponent<TitleSceneContext>(Add("SceneContext"), c => c.uiCamera = uiCamera);
+			GameObject titleScreen = Screen<TitleScreenView>("titleScreen", uiCamera, true, view =>
+			{
+				view.buttonHolder = Add("buttonHolder", view.gameObject);
+				view.qqMobileButton = Add("qqMobileButton", view.buttonHolder);
+				view.weChatButton = Add("weChatButton", view.buttonHolder);
+			});
+			Screens(uiCamera, titleScreen);
+		}
+	
+		/// <summary>Hidden tip objects for a loading screen to pick from.</summary>
+		private static List<GameObject> Tips(string name, int count, GameObject parent)
+		{
+			List<GameObject> tips = new List<GameObject>();
+			for (int i = 1; i <= count; i++)
+			{
+				GameObject tip = Add(name + i, parent);
+				tip.SetActive(false);
+				tips.Add(tip);
+			}
+			return tips;
+		}
+
+		/// <summary>The game loading scene: a tip, then the game scene.</summary>
+		private static void GameLoading()
+		{
+			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
+			GameObject uiCamera = UiCamera(false);
+			Screen<GameLoadingScreenView>("GameLoadingScreen", uiCamera, true, view =>
+			{
+				view.sceneToLoad = SceneToLoad.GameScene;
+				view.tips = Tips("tip", 3, view.gameObject);
+				view.socialTips = Tips("socialTip", 2, view.gameObject);
+			});
+		}
+
+		/// <summary>The menu loading scene, asked for on leaving a game: a tip, then the menu
+		/// scene.</summary>
+		private static void MenuLoading()
+		{
+			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
+			GameObject uiCamera = UiCamera(false);
+			Screen<MenuLoadingScreenView>("MenuLoadingScreen", uiCamera, true, view =>
+			{
+				view.sceneToLoad = MenuSceneToLoad.MenuScene;
+				view.tips = Tips("tip", 3, view.gameObject);
+			});
+		}
+
+		/// <summary>The intro scene: the intro movie and the screen with its skip button.</summary>
+		private static void Intro()
+		{
+			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
+			GameObject uiCamera = UiCamera(false);
+			Add("IntroMovie").AddComponent<PlayIntroView>();
+			Screen<IntroScreenView>("IntroScreen", uiCamera, true);
 		}
 	}
 }

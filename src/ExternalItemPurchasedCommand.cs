@@ -82,7 +82,7 @@ public class ExternalItemPurchasedCommand : Command.ICommand
     {
         switch (externalStoreItemID)
         {
-            case ExternalStoreItemID.Non_Consumable_2X_Coins:
+            case ExternalStoreItemID.DoubleCoins:
                 coinModel.DoubleCoins();
                 break;
         }

@@ -24,7 +24,7 @@ public class LanguageController : IInitialize
 
 	private void AutoDetect()
 	{
-		if(settingsModel.language == LanguageType.none)
+		if(settingsModel.language == LanguageType.undefined)
 		{
 			// Any system language without a case falls back to English.
 			switch(Application.systemLanguage)

@@ -4,5 +4,6 @@
 public enum MenuSceneToLoad
 {
 	GameScene,
-	MenuScene
+	MenuScene,
+	TitleScene
 }

@@ -220,7 +220,7 @@ public class PaymentModel : IPaymentModel {
 
 	public bool ExternalStoreItemIsNonConsumeable(ExternalStoreItemID id){
 		switch (id) {
-		case ExternalStoreItemID.SoftCurrencySale:
+		case ExternalStoreItemID.DoubleCoins:
 			{
 				return true;
 			}

@@ -90,7 +90,7 @@ public class PlayAudioCommand : Command.ICommand
     {
         // A monkey hit with the multiplier off also plays the multiplier hit sound. The type is
         // switched before the recursive call, so the recursion runs only once.
-        if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == MultiplierPowerUpType.Off)
+        if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == PowerUpInUse.NotInUse)
         {
             // This overwrites audioType, so anything that later reads the same command instance
             // sees MultiplierPowerUpHit.

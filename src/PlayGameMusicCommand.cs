@@ -46,7 +46,7 @@ public class PlayGameMusicCommand : Command.ICommand
 
         // While the player is inside the coin area, coin rush music is chosen whatever musicType
         // says.
-        if(powerUpModel.coinArea == CoinAreaType.Inside)
+        if(powerUpModel.coinArea == PowerUpInUse.InUse)
         {
             CoinRushMusic();
         }

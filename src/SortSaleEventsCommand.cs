@@ -34,7 +34,7 @@ public class SortSaleEventsCommand : Command.ICommand
     			// list.
     			SaleType saleType = (SaleType)Enum.Parse(typeof(SaleType), saleEvents.saleType, true);
     			
-				if (saleType == SaleType.sale)
+				if (saleType == SaleType.iap)
 				{
 					// A sale item may be a currency pack, put under rubies or coins, and an item
 					// of any of the four kinds; each dictionary only takes names its own enum

@@ -47,7 +47,7 @@ namespace Tests
 			return MonoInjection.container.Build<T>();
 		}
 
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			Engine.output = Console.WriteLine;
 			File.Delete(prefs);

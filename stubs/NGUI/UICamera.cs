@@ -15,6 +15,10 @@ public class UICamera : MonoBehaviour
 
 	public static MouseOrTouch currentTouch;
 
+	/// <summary>The layers whose objects receive events. Only kept: the host's taps name the
+	/// object they touch.</summary>
+	public LayerMask eventReceiverMask;
+
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (go != null)

@@ -89,12 +89,12 @@ namespace UnityEngine
 	{
 		public static int width
 		{
-			get { return 640; }
+			get { return 1136; }
 		}
 
 		public static int height
 		{
-			get { return 960; }
+			get { return 640; }
 		}
 	}
 

@@ -100,12 +100,12 @@ namespace View.TitleScreen
 		{
 			if(hit == qqMobileButton)
 			{
-				tencentPlatform.Login(TencentPlatform.QQMOBILE);
+				tencentPlatform.Login(TencentPlatform.qq);
 			}
 		
 			if(hit == weChatButton)
 			{
-				tencentPlatform.Login(TencentPlatform.WECHAT);
+				tencentPlatform.Login(TencentPlatform.weChat);
 			}
 		}
 	}
