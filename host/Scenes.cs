@@ -2,7 +2,18 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using System.Collections.Generic;
+using View.AboutUsScreen;
+using View.Currency;
+using View.DailyRewardScreen;
+using View.EncyclopediaScreen;
 using View.IntroScreen;
+using View.MenuScreen;
+using View.MenuScreen.MissionGoalsScreen;
+using View.MenuScreen.PowerUpDrawScreen;
+using View.NewInUpdateScreen;
+using View.SettingsScreen;
+using View.TreasureScreen;
+using View.WeeklyChallenge;
 using View.LoadingScreen;
 using View.PlayIntro;
 using View.TitleScreen;
@@ -31,6 +42,8 @@ namespace Host
 					return MenuLoading;
 				case "Intro":
 					return Intro;
+				case "MainMenu":
+					return Menu;
 				default:
 					return null;
 			}
@@ -158,6 +171,74 @@ namespace Host
 			GameObject uiCamera = UiCamera(false);
 			Add("IntroMovie").AddComponent<PlayIntroView>();
 			Screen<IntroScreenView>("IntroScreen", uiCamera, true);
+		}
+	
+		/// <summary>The treasure screen's eight treasures, each a panel and a model.</summary>
+		private static List<UltimateMysteryBoxTreasureView> Treasures(GameObject screen)
+		{
+			List<UltimateMysteryBoxTreasureView> treasures = new List<UltimateMysteryBoxTreasureView>();
+			foreach (UltimateMysteryBoxTreasure treasure in Enum.GetValues(typeof(UltimateMysteryBoxTreasure)))
+			{
+				GameObject asset = Add(treasure + "Model", screen);
+				asset.SetActive(false);
+				treasures.Add(new UltimateMysteryBoxTreasureView
+				{
+					treasure = treasure,
+					treasurePanel = Add(treasure + "Panel", screen),
+					treasureAsset = asset
+				});
+			}
+			return treasures;
+		}
+
+		/// <summary>The weekly challenge screen's tokens: for each kind, its token and question
+		/// mark, its reward icon and its count label.</summary>
+		private static void WeeklyChallengeTokens(WeeklyChallengeScreenView view)
+		{
+			view.weeklyChallengeTokens = new List<WeeklyChallengeToken>();
+			view.topRewardIcons = new List<GameObject>();
+			view.tokenCountLabels = new List<GameObject>();
+			for (int i = 1; i <= 36; i++)
+			{
+				GameObject token = Add("token" + i, view.gameObject);
+				view.weeklyChallengeTokens.Add(new WeeklyChallengeToken
+				{
+					token = Add("token", token),
+					questionMark = Add("questionMark", token)
+				});
+				view.topRewardIcons.Add(Add("rewardIcon" + i, token));
+				GameObject count = Add("tokenCount" + i, token);
+				count.AddComponent<UILabel>();
+				view.tokenCountLabels.Add(count);
+			}
+		}
+
+		/// <summary>
+		/// The menu scene: the hub and its panels, the currency bars and every screen the menu
+		/// opens, with its view where there is one.
+		/// </summary>
+		private static void Menu()
+		{
+			GameObject uiCamera = UiCamera();
+			Engine.AddComponent<MenuSceneContext>(Add("SceneContext"), c => c.uiCamera = uiCamera);
+			Add("softCurrencyBar", uiCamera).AddComponent<SoftCurrencyView>();
+			Add("premiumCurrencyBar", uiCamera).AddComponent<PremiumCurrencyView>();
+			Screens(uiCamera,
+				Screen<DailyRewardScreenView>("dailyRewardScreen", uiCamera, false),
+				Screen<MenuScreenView>("menuScreen", uiCamera, false),
+				Screen<MissionGoalsScreenView>("goalsScreen", uiCamera, false),
+				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.MainMenu),
+				Screen<LanguageScreenView>("languageScreen", uiCamera, false),
+				Screen<AboutUsScreenView>("aboutUsScreen", uiCamera, false),
+				Screen<CharacterSelectScreenView>("characterSelectScreen", uiCamera, false),
+				Screen<CutlassSelectScreenView>("cutlassSelectScreen", uiCamera, false),
+				Screen<GunSelectScreenView>("gunSelectScreen", uiCamera, false),
+				Screen<PowerUpScreenView>("powerUpScreen", uiCamera, false),
+				Screen<TreasureScreenView>("treasureScreen", uiCamera, false, view => view.treasures = Treasures(view.gameObject)),
+				Screen<WeeklyChallengeScreenView>("weeklyChallengeScreen", uiCamera, false, WeeklyChallengeTokens),
+				Screen<BuyMysteryBoxScreenView>("buyMysteryBox", uiCamera, false),
+				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
+				Screen<NewInUpdateScreenView>("newInUpdateScreenScreen", uiCamera, false));
 		}
 	}
 }

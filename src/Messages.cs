@@ -103,4 +103,100 @@ public class Messages {
 
     //Data for player manager
     public const string SCENE_TYPE = "SCENE_TYPE";
+
+    //Names that the per-feature message classes declare, read through Messages
+    public const string ADD_ENVIRONMENT_POWER_UP_BOMB = "ADD_ENVIRONMENT_POWER_UP_BOMB";
+    public const string COIN_AREA = AreaMessage.COIN_AREA;
+    public const string CUTLASS_BODY = PlayerCharacterMessage.CUTLASS_BODY;
+    public const string CUTLASS_HAND = PlayerCharacterMessage.CUTLASS_HAND;
+    public const string DAILY_CHALLENGE_COLLECTED = DailyChallengeMessage.DAILY_CHALLENGE_COLLECTED;
+    public const string DRAW_NEW_AREA = AreaMessage.DRAW_NEW_AREA;
+    public const string END_AREA_MOVEMENT = AreaMessage.END_AREA_MOVEMENT;
+    public const string FINISH_COIN_AREA = AreaMessage.FINISH_COIN_AREA;
+    public const string GENERATE_NEW_AREA = AreaMessage.GENERATE_NEW_AREA;
+    public const string MULTIPLIER_UPDATE = UIMessages.MULTIPLIER_UPDATE;
+    public const string PLAY_AUDIO = AudioMessage.PLAY_AUDIO;
+    public const string PLAY_COIN_RUSH_MUSIC = AudioMessage.PLAY_COIN_RUSH_MUSIC;
+    public const string PLAY_LOOPING_EFFECT_ON_PLAYER = EffectsMessage.PLAY_LOOPING_EFFECT_ON_PLAYER;
+    public const string POWER_UP_ACTIVATE = PowerUpMessage.POWER_UP_ACTIVATE;
+    public const string POWER_UP_CLEAR_CURRENT_AREA = PowerUpMessage.POWER_UP_CLEAR_CURRENT_AREA;
+    public const string POWER_UP_COIN_AREA = PowerUpMessage.POWER_UP_COIN_AREA;
+    public const string POWER_UP_COIN_MAGNET = PowerUpMessage.POWER_UP_COIN_MAGNET;
+    public const string POWER_UP_COLLECTED = PowerUpMessage.POWER_UP_COLLECTED;
+    public const string POWER_UP_CUTLAS = "POWER_UP_CUTLAS";
+    public const string POWER_UP_CUTLASS_FINISH = PowerUpMessage.POWER_UP_CUTLASS_FINISH;
+    public const string POWER_UP_DEACTIVATE = PowerUpMessage.POWER_UP_DEACTIVATE;
+    public const string POWER_UP_DESTROY_BOMB_AND_SHIELD = PowerUpMessage.POWER_UP_DESTROY_BOMB_AND_SHIELD;
+    public const string POWER_UP_DESTROY_BOMB_AND_SHIELD_FINISH = PowerUpMessage.POWER_UP_DESTROY_BOMB_AND_SHIELD_FINISH;
+    public const string POWER_UP_DESTROY_BOMB_AND_SHIELD_START = PowerUpMessage.POWER_UP_DESTROY_BOMB_AND_SHIELD_START;
+    public const string POWER_UP_ENDING_SOON = PowerUpMessage.POWER_UP_ENDING_SOON;
+    public const string POWER_UP_ENEMIES_DIE_ON_ONE_HIT = PowerUpMessage.POWER_UP_ENEMIES_DIE_ON_ONE_HIT;
+    public const string POWER_UP_MULTIPLIER = PowerUpMessage.POWER_UP_MULTIPLIER;
+    public const string POWER_UP_MYSTERY_BOX = PowerUpMessage.POWER_UP_MYSTERY_BOX;
+    public const string POWER_UP_PLAYER_PROJECTILE_BOMB = PowerUpMessage.POWER_UP_PLAYER_PROJECTILE_BOMB;
+    public const string POWER_UP_RUBY = PowerUpMessage.POWER_UP_RUBY;
+    public const string POWER_UP_SINGLE_USE_AREA_SKIP = PowerUpMessage.POWER_UP_SINGLE_USE_AREA_SKIP;
+    public const string POWER_UP_SINGLE_USE_CUTLASS = PowerUpMessage.POWER_UP_SINGLE_USE_CUTLASS;
+    public const string POWER_UP_SINGLE_USE_INCREASE = PowerUpMessage.POWER_UP_SINGLE_USE_INCREASE;
+    public const string POWER_UP_SINGLE_USE_SCORE_BONUS = PowerUpMessage.POWER_UP_SINGLE_USE_SCORE_BONUS;
+    public const string POWER_UP_SINGLE_USE_SLOW_DOWN = PowerUpMessage.POWER_UP_SINGLE_USE_SLOW_DOWN;
+    public const string POWER_UP_SINGLE_USE_ULTRA_AREA_SKIP = PowerUpMessage.POWER_UP_SINGLE_USE_ULTRA_AREA_SKIP;
+    public const string POWER_UP_UPGRADE = PowerUpMessage.POWER_UP_UPGRADE;
+    public const string POWER_UP_UPGRADE_UPDATED = PowerUpMessage.POWER_UP_UPGRADE_UPDATED;
+    public const string STOP_COIN_RUSH_MUSIC = AudioMessage.STOP_COIN_RUSH_MUSIC;
+    public const string STOP_LOOPING_EFFECT = EffectsMessage.STOP_LOOPING_EFFECT;
+    public const string WEEKLY_CHALLENGE_TOKEN_COLLECTED = "WEEKLY_CHALLENGE_TOKEN_COLLECTED";
+
+    public class ComboCommands
+    {
+        public const string SUCCESSFUL_COMBO = Messages.SUCCESSFUL_COMBO;
+    }
+
+    public class EffectCommands
+    {
+        public const string PLAY_EFFECT = EffectsMessage.PLAY_EFFECT;
+    }
+
+    public class GameOverCommands
+    {
+        public const string DOUBLE_COINS_SCREEN = UIMessages.DOUBLE_COINS_SCREEN;
+        public const string GAME_OVER_POP_UP = UIMessages.GAME_OVER_POP_UP;
+    }
+
+    public class GameStateCommands
+    {
+        public const string RESUME_GAME = Messages.RESUME_GAME;
+    }
+
+    public class InGamePopUpCommands
+    {
+        public const string START_COUNTDOWN = Messages.START_COUNTDOWN;
+    }
+
+    public class PlayerCommands
+    {
+        public const string PLAYER_CHARACTER_PROMOTION_POP_UP = UIMessages.PLAYER_CHARACTER_PROMOTION_POP_UP;
+        public const string PLAYER_CUTLASS_PROMOTION_POP_UP = UIMessages.PLAYER_CUTLASS_PROMOTION_POP_UP;
+    }
+
+    public class PopUpQueueCommands
+    {
+        public const string CLOSE_POP_UP = Messages.CLOSE_POP_UP;
+        public const string REMOVE_POP_UP = "REMOVE_POP_UP";
+    }
+
+    public class ScoreCommands
+    {
+        public const string ADD_SCORE = Messages.ADD_SCORE;
+    }
+
+    public class SingleUsePowerUpCommands
+    {
+        public const string POWER_UP_MYSTERY_BOX = PowerUpMessage.POWER_UP_MYSTERY_BOX;
+    }
+
+    public class StartMenuCommands
+    {
+        public const string MENU_POP_UP = UIMessages.MENU_POP_UP;
+    }
 }

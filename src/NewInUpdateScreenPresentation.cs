@@ -24,6 +24,10 @@ public class NewInUpdateScreenPresentation : AbstractPresentation, IInitialize {
 		screen = screenModel.newInUpdateScreenScreen;
 	}
 
+	public void CloseButton() {
+		HideScreen();
+	}
+
 	/// <summary>
 	/// The menu presentation, built earlier, has already asked for its interstitial on this
 	/// message, and ChartBoostCommand skipped it because the news was still unseen.

@@ -19,7 +19,7 @@ public class PowerUpCoinAreaCommand : AbstractPowerUpCommand
 	{
 		this.model.coinArea = PowerUpInUse.InUse;
 		
-		this.model.iconType = CurrentPowerupTile.Powerup_CoinFarmer;
+		this.model.iconType = InGamePowerUpIcons.COIN_AREAS;
 		
 		// Update this for the next area
 		this.coinModel.coinsCollectedInCoinArea = 0;

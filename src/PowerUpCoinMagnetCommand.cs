@@ -25,7 +25,7 @@ public class PowerUpCoinMagnetCommand : AbstractPowerUpCommand
 	public override void Execute()
 	{
 		this.model.coinMagnet = PowerUpInUse.InUse;		
-		this.model.iconType = CurrentPowerupTile.Powerup_CoinMagnet;
+		this.model.iconType = InGamePowerUpIcons.COIN_MAGNET;
 		
 		// Collects coins that are already on screen when the magnet starts.
 		CollectExistingCoins();

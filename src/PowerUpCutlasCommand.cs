@@ -18,7 +18,7 @@ public class PowerUpCutlasCommand : AbstractPowerUpCommand
 	public override void Execute()
 	{
 		this.model.cutlass = PowerUpInUse.InUse;
-		this.model.iconType = CurrentPowerupTile.Powerup_Cutlass;
+		this.model.iconType = InGamePowerUpIcons.CUTLAS;
 		
 		Messenger.Broadcast<GameObject>(Messages.CUTLASS_HAND, playerModel.playerInGame);
 		DestroyProjectiles();

@@ -21,7 +21,7 @@ public class PowerUpDestroyBombAndShieldCommand : AbstractPowerUpCommand
 	
 	public override void Execute()
 	{
-		this.model.iconType = CurrentPowerupTile.Powerup_Hammer;
+		this.model.iconType = InGamePowerUpIcons.DESTROY_BOMB_SHIELD;
 		
 		Messenger.Broadcast(Messages.POWER_UP_DESTROY_BOMB_AND_SHIELD_START);
 		

@@ -24,7 +24,7 @@ public class PowerUpEnemiesDieOnOneHitCommand : AbstractPowerUpCommand
 	
 	public override void Execute()
 	{		
-		this.model.iconType = CurrentPowerupTile.Powerup_One_Hit;
+		this.model.iconType = InGamePowerUpIcons.ENEMIES_DIE_ON_ONE_HIT;
 		
 		this.playerProjectileModel.projectileType = PlayerProjectileType.OneHit;
 		

@@ -21,7 +21,7 @@ public class PowerUpMultiplierCommand : AbstractPowerUpCommand
 	{
 		// The flag is set before the broadcast, so listeners see InUse.
 		this.model.multiplier = PowerUpInUse.InUse;
-		this.model.iconType = CurrentPowerupTile.Powerup_X2;
+		this.model.iconType = InGamePowerUpIcons.MULTIPLER;
 		
 		Messenger.Broadcast(Messages.MULTIPLIER_UPDATE);
 		

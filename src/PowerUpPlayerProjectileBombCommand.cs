@@ -23,7 +23,7 @@ public class PowerUpPlayerProjectileBombCommand : AbstractPowerUpCommand
 	public override void Execute()
 	{
 		this.model.playerProjectileBomb = PowerUpInUse.InUse;
-		this.model.iconType = CurrentPowerupTile.Powerup_Bomb;
+		this.model.iconType = InGamePowerUpIcons.PLAYER_PROJECTILE_BOMB;
 		
 		this.playerProjectileModel.projectileType = PlayerProjectileType.Bomb;
 

@@ -26,7 +26,7 @@ public class PowerUpSingleUseSlowDownCommand : AbstractPowerUpCommand
 
 			model.slowDown = PowerUpInUse.InUse;
 
-			model.iconType = ItemIconType.Frozen.ToString();
+			model.iconType = InGamePowerUpIcons.SLOW_DOWN;
 			// The time scale and music pitch are set from one value so the music slows with the
 			// game.
 			audioModel.gameMusic.pitch = Time.timeScale = powerUpModel.slowDownTime;

@@ -61,13 +61,8 @@ public class SettingsScreenPresentation : AbstractPresentation, IInitialize {
 		Messenger.Broadcast("LEADERBOARD_LOGIN");
 	}
 
-	/// <summary>
-	/// After signing out the game goes back to the title scene, where QQ and WeChat sign-in are
-	/// offered again.
-	/// </summary>
 	public void TencentLogoutButton() {
 		tencentPlatform.Logout();
-		Messenger.Broadcast("GO_TO_TITLE_SCENE");
 	}
 
 	public void TutorialButton() {

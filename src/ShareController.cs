@@ -138,7 +138,7 @@ public class ShareController : IInitialize
     {
         Debug.Log("Post Score To Twitter");
         // Only Twitter score shares are logged to analytics.
-        analytics.LogEvent(global::Analytics.TWITTER_SCORE_SHARE);
+        analytics.LogEvent(AnalyticsTypes.TWITTER_SCORE_SHARE);
         shareService.PostScoreToTwitter (score);
     }
 

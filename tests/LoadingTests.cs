@@ -90,9 +90,11 @@ namespace Tests
 		{
 			Start();
 			Load("MainMenuLoading");
+			int tipsShown = -1;
+			Messenger.AddListener("GO_TO_MENU_SCENE", () => tipsShown = Active("tip1", "tip2", "tip3"));
 			Do("wait 0.1");
-			Assert.Equal(1, Active("tip1", "tip2", "tip3"));
-			Assert.Contains(printed, line => line.StartsWith("scene MainMenu"));
+			Assert.Equal(1, tipsShown);
+			Assert.Contains("scene MainMenu", printed);
 		}
 
 		[Fact]

@@ -1,7 +1,9 @@
-// Stand-in for the Tencent platform SDK's plugin (QQ and WeChat sign-in, sharing, native alerts).
-// It answers as the native plugin does, through TencentPluginManager's methods by name: a sign-in
-// succeeds (a test may set refuseLogin to have it refused) and is kept on the device, as the
-// SDK keeps its session; alerts print their buttons and wait for the host's answer.
+// Stand-in for the Tencent platform SDK's plugin (QQ and WeChat sign-in, payment, sharing, native
+// alerts). It answers as the native plugin does, through TencentPluginManager's methods by name: a
+// sign-in succeeds (a test may set refuseLogin to have it refused) and is kept on the device, as
+// the SDK keeps its session; a payment is never made: it answers unpaid, unless a test's own call
+// to PayForTest lets the next one through; alerts print their buttons and wait for the host's
+// answer.
 using System;
 using Prime31;
 using UnityEngine;
@@ -42,6 +44,23 @@ public static class TencentPlugin
 			PlayerPrefs.SetString(SESSION, platform.ToString());
 		}
 		AbstractManager.UnitySendMessage(typeof(TencentPluginManager), "LoggedIn", refuseLogin ? "False" : "True");
+	}
+
+	private static bool paidForTest;
+
+	/// <summary>Only a test calls this: the next payment goes through.</summary>
+	public static void PayForTest()
+	{
+		paidForTest = true;
+	}
+
+	/// <summary>The billing service's answer to a payment for the goods.</summary>
+	public static void Pay(string goodsId)
+	{
+		bool paid = paidForTest;
+		paidForTest = false;
+		Engine.output("tencent: pay for " + goodsId + (paid ? "" : ", unpaid"));
+		AbstractManager.UnitySendMessage(typeof(TencentPluginManager), paid ? "PaymentSuccess" : "PaymentFail", goodsId);
 	}
 
 	public static void Logout()

@@ -33,11 +33,12 @@ namespace UnityEngine
 		public Texture mainTexture { get; set; }
 	}
 
+	/// <summary>A renderer has a blank material of its own until one is set.</summary>
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
 
-		public Material material { get; set; }
+		public Material material { get; set; } = new Material(null);
 	}
 
 	public class AudioClip : Object
@@ -45,7 +46,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A blank clip: a sound that does not loop ends on the frame after it starts. The
-	/// host prints what starts playing while not muted.</summary>
+	/// host prints what starts and stops playing.</summary>
 	public class AudioSource : Behaviour
 	{
 		private int playedFrame = -1;
@@ -78,6 +79,7 @@ namespace UnityEngine
 
 		public void Stop()
 		{
+			if (isPlaying) Engine.output("audio: " + gameObject.name + " stops");
 			playing = false;
 		}
 	}

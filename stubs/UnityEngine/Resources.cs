@@ -84,11 +84,18 @@ namespace UnityEngine
 
 		/// <summary>An entry is {"components": {"Type": {"field": value}}, "children": {"name":
 		/// entry}, "active": false}; every part may be left out.</summary>
-		private static GameObject Build(string name, JsonObject entry, Transform parent)
+		/// <summary>A blank part of a prefab placeholder, made for one of its unset fields.</summary>
+		internal static GameObject AssetPart(string name, Transform parent)
 		{
 			GameObject go = new GameObject(name, true);
 			go.placeholder = true;
 			go.transform.parent = parent;
+			return go;
+		}
+
+		private static GameObject Build(string name, JsonObject entry, Transform parent)
+		{
+			GameObject go = AssetPart(name, parent);
 			if (entry["active"] != null) go.activeSelfValue = entry["active"].GetValue<bool>();
 			if (entry["children"] is JsonObject children)
 			{
@@ -107,6 +114,7 @@ namespace UnityEngine
 					c.name = name;
 					go.components.Add(c);
 					SetValues(c, component.Value.AsObject());
+					if (!Engine.AddedOnRequest(type)) Engine.FillFields(c);
 				}
 			}
 			return go;

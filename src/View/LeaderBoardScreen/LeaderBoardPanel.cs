@@ -91,7 +91,7 @@ namespace View.LeaderBoardScreen
 
 			// The title scene uses a larger avatar at a different offset than the game scene: 60
 			// units against 53.
-			if (scene == GameScenes.TITLESCENE)
+			if (scene == GameScenes.Title)
 			{
 				avatar.transform.localPosition = titleScenePosition;
 				avatar.transform.localScale = new Vector3 ( 60, 60, 1 );

@@ -342,7 +342,7 @@ namespace View.MenuScreen.PowerUpDrawScreen {
 		private GameObject CreateLevelObject(int position)
 		{
 			GameObject powerUp = null;
-			PowerUpUpgradesData.Upgrade upgrade = presentation.GetPowerUpUpgrade(presentation.powerUpSelected);
+			PowerUpUpgrade upgrade = presentation.GetPowerUpUpgrade(presentation.powerUpSelected);
 
 			// The upgrade enum value is the highest filled index, so a value of 0 still gives one
 			// star.

@@ -92,7 +92,7 @@ namespace View.MenuScreen.PowerUpDrawScreen {
 		private GameObject CreateLevelObject(int position)
 		{
 			GameObject powerUp = null;
-			PowerUpUpgradesData.Upgrade upgrade = presentation.GetPowerUpUpgrade(this.powerUp);
+			PowerUpUpgrade upgrade = presentation.GetPowerUpUpgrade(this.powerUp);
 			
 			if (position <= (int)upgrade)
 			{

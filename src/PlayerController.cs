@@ -1,0 +1,207 @@
+using System.Collections;
+using IoC;
+using UnityEngine;
+
+/// <summary>
+/// Makes the player object from the equipped character and dresses it with the equipped cutlass,
+/// gun and projectile, plays its animations and shows or hides its pistol. Everything it makes is
+/// kept in the player model, where the screens and the game commands find it.
+/// </summary>
+public class PlayerController : IInitialize
+{
+	const string MENU_IDLE = "Menu_Idle";
+	const string CHARACTER_SELECT = "Character_Select";
+	const string GAME_SHOOT = "Game_Shoot";
+	const string GAME_RUN = "Game_Run";
+	const string GAME_START = "Game_Start";
+	const string GAME_SLASH = "Game_Slash";
+	const string GAME_MAGIC = "Game_Magic";
+	const string FINISHED_RUN = "Finished_Run";
+
+	[Inject]
+	public PlayerModel playerModel { private get; set; }
+
+	public PlayerController()
+	{
+	}
+
+	/// <summary>
+	/// Nothing asks for a player on entering a scene, and the menu places it as soon as its view
+	/// starts, so the first player is made here; CREATE_PLAYER makes it again after a selection.
+	/// </summary>
+	public void OnInject()
+	{
+		Messenger.AddListener("CREATE_PLAYER", CreatePlayer);
+		Messenger.AddListener<PlayerAnimation>("PLAYER_ANIMATION", PlayPlayerAnimation);
+		Messenger.AddListener<PlayerAnimation, GameObject>("PLAY_CHARACTER_ANIMATION", PlayAnimation);
+		Messenger.AddListener<GameObject>("CUTLASS_HAND", CutlassHand);
+		Messenger.AddListener<GameObject>("CUTLASS_BODY", CutlassBody);
+		Messenger.AddListener("ADD_GUN_PROJECTILE", AddGunProjectile);
+		Messenger.AddListener("SHOW_PISTOL", ShowPistol);
+		Messenger.AddListener("HIDE_PISTOL", HidePistol);
+
+		CreatePlayer();
+	}
+
+	/// <summary>
+	/// The prefabs are loaded from the equipped items every time, so a new selection is picked up.
+	/// The previous player goes with the cutlass, gun and projectile attached to it; the new one
+	/// starts hidden and undressed, until a screen or the game places it and asks for its weapons.
+	/// </summary>
+	private void CreatePlayer()
+	{
+		playerModel.playerPrefab = Resources.Load(playerModel.playerCharacter.resource) as GameObject;
+		playerModel.playerCutlassPrefab = Resources.Load(playerModel.playerCutlass.resource) as GameObject;
+		playerModel.playerGunPrefab = Resources.Load(playerModel.playerGun.resource) as GameObject;
+		playerModel.playerProjectilePrefab = Resources.Load(playerModel.playerProjectile.resource) as GameObject;
+
+		if(playerModel.playerInGame != null)
+		{
+			Object.Destroy(playerModel.playerInGame);
+		}
+		playerModel.playerInGameCutlass = null;
+		playerModel.playerInGameGun = null;
+		playerModel.playerInGameProjectile = null;
+
+		playerModel.playerInGame = (GameObject)Object.Instantiate(playerModel.playerPrefab);
+		playerModel.playerInGame.SetActive(false);
+
+		PlayerCharacterObject characterObject = playerModel.playerInGame.GetComponent<PlayerCharacterObject>();
+		playerModel.playerInGamePistol = characterObject.pistol;
+
+		Messenger.Broadcast("PLAYER_CREATED");
+	}
+
+	private void PlayPlayerAnimation(PlayerAnimation playerAnimation)
+	{
+		PlayAnimation(playerAnimation, playerModel.playerInGame);
+	}
+
+	/// <summary>
+	/// The poses the character holds loop; the others play once and are followed by the shooting
+	/// pose, which the run keeps between them. NoAnimation plays nothing.
+	/// </summary>
+	private void PlayAnimation(PlayerAnimation playerAnimation, GameObject character)
+	{
+		switch(playerAnimation)
+		{
+			case PlayerAnimation.MenuIdle:
+				LoopAnimation(character, MENU_IDLE);
+				break;
+			case PlayerAnimation.CharacterSelect:
+				LoopAnimation(character, CHARACTER_SELECT);
+				break;
+			case PlayerAnimation.GameShoot:
+				LoopAnimation(character, GAME_SHOOT);
+				break;
+			case PlayerAnimation.GameRun:
+				LoopAnimation(character, GAME_RUN);
+				break;
+			case PlayerAnimation.GameStart:
+				SingleAnimation(character, GAME_START);
+				break;
+			case PlayerAnimation.GameSlash:
+				SingleAnimation(character, GAME_SLASH);
+				break;
+			case PlayerAnimation.GameMagic:
+				SingleAnimation(character, GAME_MAGIC);
+				break;
+			case PlayerAnimation.FinishedRun:
+				SingleAnimation(character, FINISHED_RUN);
+				break;
+		}
+	}
+
+	private void LoopAnimation(GameObject character, string animationName)
+	{
+		Animation animation = character.animation;
+
+		AnimationState state = animation[animationName];
+		state.wrapMode = WrapMode.Loop;
+		state.enabled = true;
+		animation.Play(animationName);
+	}
+
+	private void SingleAnimation(GameObject character, string animationName)
+	{
+		Animation animation = character.animation;
+
+		AnimationState state = animation[animationName];
+		state.wrapMode = WrapMode.Once;
+		state.enabled = true;
+		animation.Play(animationName);
+
+		Coroutiner.StartCoroutine(ShootAnimation(character, animation.clip.length));
+	}
+
+	private IEnumerator ShootAnimation(GameObject character, float time)
+	{
+		yield return new WaitForSeconds(time);
+		LoopAnimation(character, GAME_SHOOT);
+	}
+
+	private void CutlassHand(GameObject player)
+	{
+		AttachCutlass(player.GetComponent<PlayerCharacterObject>().cutlassHand);
+	}
+
+	private void CutlassBody(GameObject player)
+	{
+		AttachCutlass(player.GetComponent<PlayerCharacterObject>().cutlassBody);
+	}
+
+	/// <summary>
+	/// The cutlass is made once for each player and afterwards only moves between the hand and the
+	/// body.
+	/// </summary>
+	private void AttachCutlass(GameObject anchor)
+	{
+		if(playerModel.playerInGameCutlass == null)
+		{
+			playerModel.playerInGameCutlass = (GameObject)Object.Instantiate(playerModel.playerCutlassPrefab);
+		}
+		Attach(playerModel.playerInGameCutlass, anchor);
+	}
+
+	/// <summary>
+	/// The gun goes into the pistol and the projectile into the pistol's cork. They are made once
+	/// for each player; asking again only puts them back in place.
+	/// </summary>
+	private void AddGunProjectile()
+	{
+		PlayerCharacterObject characterObject = playerModel.playerInGame.GetComponent<PlayerCharacterObject>();
+
+		if(playerModel.playerInGameGun == null)
+		{
+			playerModel.playerInGameGun = (GameObject)Object.Instantiate(playerModel.playerGunPrefab);
+		}
+		Attach(playerModel.playerInGameGun, characterObject.pistol);
+
+		if(playerModel.playerInGameProjectile == null)
+		{
+			playerModel.playerInGameProjectile = (GameObject)Object.Instantiate(playerModel.playerProjectilePrefab);
+		}
+		Attach(playerModel.playerInGameProjectile, characterObject.pistolCork);
+	}
+
+	/// <summary>
+	/// The item sits at the anchor's origin with unit scale and no rotation.
+	/// </summary>
+	private void Attach(GameObject item, GameObject anchor)
+	{
+		item.transform.parent = anchor.transform;
+		item.transform.localPosition = Vector3.zero;
+		item.transform.localScale = Vector3.one;
+		item.transform.localEulerAngles = Vector3.zero;
+	}
+
+	private void ShowPistol()
+	{
+		playerModel.playerInGamePistol.SetActive(true);
+	}
+
+	private void HidePistol()
+	{
+		playerModel.playerInGamePistol.SetActive(false);
+	}
+}
