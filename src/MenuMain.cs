@@ -58,6 +58,7 @@ public class MenuMain : IContextRoot
 		// type. Whether they resolve to one shared instance depends on the container.
 		container.Bind<IPopUpAdvert>().AsSingle<TencentAdsService>();
 		container.Bind<IWatchVideoAdvert>().AsSingle<TencentAdsService>();
+		container.Bind<IBannerAd>().AsSingle<TencentAdsService>();
 		container.Bind<Backend.IBackend>().AsSingle<TencentBackendHandler>();
 		container.Bind<IShareService>().AsSingle<TencentShareService>();
 		container.Bind<IExternalStorePurchase>().AsSingle<TencentInAppPurchase>();
