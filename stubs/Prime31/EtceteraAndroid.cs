@@ -16,10 +16,8 @@ public static class EtceteraAndroid
 
 	public static void showAlert(string title, string message, string positiveButton, string negativeButton)
 	{
-		string buttons = negativeButton == null ? positiveButton : positiveButton + " | " + negativeButton;
-		Engine.output("alert: " + title + " \"" + message + "\" [" + buttons + "]");
-		Engine.openAlert = button =>
-			AbstractManager.UnitySendMessage(typeof(EtceteraAndroidManager), "alertButtonClicked", button);
+		Engine.ShowAlert(title, message, positiveButton, negativeButton, button =>
+			AbstractManager.UnitySendMessage(typeof(EtceteraAndroidManager), "alertButtonClicked", button));
 	}
 
 	public static void showEmailComposer(string toAddress, string subject, string text, bool isHTML)

@@ -88,9 +88,7 @@ public static class TencentPlugin
 	/// <summary>Prints the alert; the host's answer command presses one of its buttons.</summary>
 	public static void showAlert(string title, string message, string positiveButton, string negativeButton)
 	{
-		string buttons = negativeButton == null ? positiveButton : positiveButton + " | " + negativeButton;
-		Engine.output("alert: " + title + " \"" + message + "\" [" + buttons + "]");
-		Engine.openAlert = button =>
-			AbstractManager.UnitySendMessage(typeof(TencentPluginManager), "AlertButtonClicked", button);
+		Engine.ShowAlert(title, message, positiveButton, negativeButton, button =>
+			AbstractManager.UnitySendMessage(typeof(TencentPluginManager), "AlertButtonClicked", button));
 	}
 }
