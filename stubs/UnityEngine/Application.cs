@@ -122,54 +122,28 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	/// <summary>Input as the host feeds it: one touch (which is also the mouse) and the device's
-	/// back key, each seen by the frames until the host lifts it.</summary>
+	/// <summary>Input as the host feeds it: the device's back key, seen by the next frame.</summary>
 	public static class Input
 	{
 		private static readonly List<Touch> touches = new List<Touch>();
 		private static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		private static bool mouseUp;
 
 		internal static void Reset()
 		{
 			touches.Clear();
 			keysDown.Clear();
-			mouseUp = false;
 		}
 
-		/// <summary>Called by the engine after each frame: a key press or a lifted touch lasts
-		/// one frame.</summary>
+		/// <summary>Called by the engine after each frame: a key press lasts one frame.</summary>
 		internal static void EndFrame()
 		{
 			keysDown.Clear();
-			mouseUp = false;
-			touches.RemoveAll(t => t.phase == TouchPhase.Ended);
 		}
 
 		/// <summary>The host's key press, seen by the next frame.</summary>
 		public static void PressKey(KeyCode key)
 		{
 			keysDown.Add(key);
-		}
-
-		/// <summary>The host's touch at a screen position: it begins, and a later Lift ends it.</summary>
-		public static void Touch(Vector2 position)
-		{
-			touches.Clear();
-			touches.Add(new Touch { position = position, phase = TouchPhase.Began });
-			mousePosition = position;
-		}
-
-		public static void Lift()
-		{
-			for (int i = 0; i < touches.Count; i++)
-			{
-				Touch t = touches[i];
-				t.phase = TouchPhase.Ended;
-				t.deltaPosition = new Vector2(0f, 0f);
-				touches[i] = t;
-			}
-			mouseUp = true;
 		}
 
 		public static int touchCount
@@ -186,7 +160,7 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonUp(int button)
 		{
-			return button == 0 && mouseUp;
+			return false;
 		}
 
 		public static bool GetKeyDown(KeyCode key)

@@ -43,21 +43,11 @@ namespace UnityEngine
 			File.WriteAllText(path, JsonSerializer.Serialize(Data));
 		}
 
-		public static bool HasKey(string key)
-		{
-			return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
-		}
-
 		public static void DeleteKey(string key)
 		{
 			Data.ints.Remove(key);
 			Data.floats.Remove(key);
 			Data.strings.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			store = new Store();
 		}
 
 		public static int GetInt(string key, int defaultValue = 0)
