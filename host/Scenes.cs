@@ -103,11 +103,18 @@ namespace Host
 			return screen;
 		}
 
-		/// <summary>The studio splash: its context builds TeldeTixLoadingMain.</summary>
-		private static void Splash()
+		/// <summary>The context of the splash, loading and intro scenes, which builds
+		/// TeldeTixLoadingMain, and their UI camera.</summary>
+		private static GameObject LoadingContext()
 		{
 			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
-			GameObject uiCamera = UiCamera(false);
+			return UiCamera(false);
+		}
+
+		/// <summary>The studio splash.</summary>
+		private static void Splash()
+		{
+			GameObject uiCamera = LoadingContext();
 			Screen<TeldetixLoadingScreenView>("TeldetixLoadingScreen", uiCamera, true);
 		}
 
@@ -141,8 +148,7 @@ namespace Host
 		/// <summary>The game loading scene: a tip, then the game scene.</summary>
 		private static void GameLoading()
 		{
-			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
-			GameObject uiCamera = UiCamera(false);
+			GameObject uiCamera = LoadingContext();
 			Screen<GameLoadingScreenView>("GameLoadingScreen", uiCamera, true, view =>
 			{
 				view.sceneToLoad = SceneToLoad.GameScene;
@@ -155,8 +161,7 @@ namespace Host
 		/// scene.</summary>
 		private static void MenuLoading()
 		{
-			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
-			GameObject uiCamera = UiCamera(false);
+			GameObject uiCamera = LoadingContext();
 			Screen<MenuLoadingScreenView>("MenuLoadingScreen", uiCamera, true, view =>
 			{
 				view.sceneToLoad = MenuSceneToLoad.MenuScene;
@@ -167,8 +172,7 @@ namespace Host
 		/// <summary>The intro scene: the intro movie and the screen with its skip button.</summary>
 		private static void Intro()
 		{
-			Add("SceneContext").AddComponent<TeldeTixSceneContext>();
-			GameObject uiCamera = UiCamera(false);
+			GameObject uiCamera = LoadingContext();
 			Add("IntroMovie").AddComponent<PlayIntroView>();
 			Screen<IntroScreenView>("IntroScreen", uiCamera, true);
 		}
