@@ -3,12 +3,17 @@ using IoC;
 
 /// <summary>
 /// The store on the Tencent platform. Its goods are not listed by the platform, so the product
-/// list is made from the ids asked for; a purchase is paid through the Tencent plugin, whose
-/// answer comes back through TencentPluginManager. There is nothing to restore, so a restore
-/// ends as a failed payment.
+/// list is made from the ids asked for that the Tencent payment model sells, at its prices in
+/// yuan; a purchase is paid through the Tencent plugin, whose answer comes back through
+/// TencentPluginManager. There is nothing to restore, so a restore ends as a failed payment.
 /// </summary>
 public class TencentInAppPurchase : IInitialize, IExternalStorePurchase
 {
+	private const string CURRENCY_SYMBOL = "¥";
+
+	[Inject]
+	public TencentPaymentModel paymentModel { private get; set; }
+
 	public bool productListLoaded { get; set; }
 
 	public void OnInject()
@@ -19,7 +24,8 @@ public class TencentInAppPurchase : IInitialize, IExternalStorePurchase
 	}
 
 	/// <summary>
-	/// Empty slots in the array, left for ids that are not goods, are skipped.
+	/// Empty slots in the array, left for ids that are not goods, are skipped, as are the goods
+	/// not sold on this platform.
 	/// </summary>
 	public void RequestProductData(string[] productIdentifiers)
 	{
@@ -28,10 +34,17 @@ public class TencentInAppPurchase : IInitialize, IExternalStorePurchase
 		{
 			if(!string.IsNullOrEmpty(id))
 			{
-				ExternalStoreItem item = new ExternalStoreItem();
-				item.productIdentifier = id;
-				item.title = id;
-				items.Add(item);
+				ExternalStoreItemID goods = (ExternalStoreItemID)System.Enum.Parse(typeof(ExternalStoreItemID), id);
+				if(paymentModel.IsIapAvailable(goods))
+				{
+					ExternalStoreItem item = new ExternalStoreItem();
+					item.productIdentifier = id;
+					item.title = id;
+					item.price = paymentModel.GetRealWorldCurrencyCost(goods).ToString();
+					item.currencySymbol = CURRENCY_SYMBOL;
+					item.formattedPrice = CURRENCY_SYMBOL + item.price;
+					items.Add(item);
+				}
 			}
 		}
 		productListLoaded = true;
