@@ -2,17 +2,22 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using System.Collections.Generic;
+using View;
 using View.AboutUsScreen;
 using View.Currency;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GetCoinsScreen;
+using View.GetFreeCoinsScreen;
 using View.IntroScreen;
 using View.MenuScreen;
 using View.MenuScreen.MissionGoalsScreen;
 using View.MenuScreen.PowerUpDrawScreen;
+using View.MenuScreen.PromotionalPopUps;
 using View.NewInUpdateScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
+using View.UpgradesScreen;
 using View.WeeklyChallenge;
 using View.LoadingScreen;
 using View.PlayIntro;
@@ -217,6 +222,39 @@ namespace Host
 			}
 		}
 
+		/// <summary>The power-up screen's detail panel, a panel for each single-use boost in the shop
+		/// and one for each timed power-up; each panel is its own button.</summary>
+		private static void PowerUpPanels(PowerUpScreenView view)
+		{
+			Engine.AddComponent<PowerUpDrawView>(Add("powerUpDraw", view.gameObject), null);
+			PowerUpSingleUse[] boosts = { PowerUpSingleUse.ClearArea, PowerUpSingleUse.SlowDown, PowerUpSingleUse.Cutlas,
+				PowerUpSingleUse.AreaSkip, PowerUpSingleUse.ScoreBonus, PowerUpSingleUse.UltraAreaSkip };
+			foreach (PowerUpSingleUse boost in boosts)
+			{
+				Engine.AddComponent<SingleUsePowerUpPanel>(Add(boost.ToString(), view.gameObject), p =>
+				{
+					p.powerUpSingleUse = boost;
+					p.button = p.gameObject;
+				});
+			}
+			foreach (PowerUp powerUp in Enum.GetValues(typeof(PowerUp)))
+			{
+				Engine.AddComponent<UpgradePowerUpPanel>(Add("upgrade" + powerUp, view.gameObject), p =>
+				{
+					p.powerUp = powerUp;
+					p.button = p.gameObject;
+				});
+			}
+		}
+
+		/// <summary>A pop-up's holder, hidden until the pop-up queue shows it.</summary>
+		private static GameObject PopUpHolder(Component view)
+		{
+			GameObject holder = Add("holder", view.gameObject);
+			holder.SetActive(false);
+			return holder;
+		}
+
 		/// <summary>
 		/// The menu scene: the hub and its panels, the currency bars and every screen the menu
 		/// opens, with its view where there is one.
@@ -227,6 +265,8 @@ namespace Host
 			Engine.AddComponent<MenuSceneContext>(Add("SceneContext"), c => c.uiCamera = uiCamera);
 			Add("softCurrencyBar", uiCamera).AddComponent<SoftCurrencyView>();
 			Add("premiumCurrencyBar", uiCamera).AddComponent<PremiumCurrencyView>();
+			Engine.AddComponent<PurchaseConfirmScreenView>(Add("purchaseConfirm", uiCamera), v => v.purchaseConfirmHolder = PopUpHolder(v));
+			Engine.AddComponent<FreeRubyConfirmScreenView>(Add("freeRubyConfirm", uiCamera), v => v.holder = PopUpHolder(v));
 			Screens(uiCamera,
 				Screen<DailyRewardScreenView>("dailyRewardScreen", uiCamera, false),
 				Screen<MenuScreenView>("menuScreen", uiCamera, false),
@@ -237,12 +277,29 @@ namespace Host
 				Screen<CharacterSelectScreenView>("characterSelectScreen", uiCamera, false),
 				Screen<CutlassSelectScreenView>("cutlassSelectScreen", uiCamera, false),
 				Screen<GunSelectScreenView>("gunSelectScreen", uiCamera, false),
-				Screen<PowerUpScreenView>("powerUpScreen", uiCamera, false),
+				Screen<PowerUpScreenView>("powerUpScreen", uiCamera, false, PowerUpPanels),
 				Screen<TreasureScreenView>("treasureScreen", uiCamera, false, view => view.treasures = Treasures(view.gameObject)),
 				Screen<WeeklyChallengeScreenView>("weeklyChallengeScreen", uiCamera, false, WeeklyChallengeTokens),
 				Screen<BuyMysteryBoxScreenView>("buyMysteryBox", uiCamera, false),
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
-				Screen<NewInUpdateScreenView>("newInUpdateScreenScreen", uiCamera, false));
+				Screen<NewInUpdateScreenView>("newInUpdateScreenScreen", uiCamera, false),
+				Screen<ProjectileSelectScreenView>("projectileSelectScreen", uiCamera, false),
+				Screen<GetCoinsScreenView>("getCoinsScreen", uiCamera, false),
+				Screen<GetFreeCoinsScreenView>("getFreeCoinsScreen", uiCamera, false),
+				Screen<UpgradesScreenView>("upgradesScreen", uiCamera, false),
+				Screen<MysteryBoxScreenView>("mysteryBoxScreen", uiCamera, false),
+				Screen<MysteryBoxPrizesScreenView>("mysteryBoxPrizesScreen", uiCamera, false),
+				Screen<TrialUpsellScreenView>("trialUpsellScreen", uiCamera, false),
+				Screen<PlayerCharacterPromotionalPopUpView>("playerCharacterPromotionalPopUp", uiCamera, false, view =>
+				{
+					view.leftPirateType = PlayerCharacterType.dragon;
+					view.rightPirateType = PlayerCharacterType.wolf;
+				}),
+				Screen<PlayerCutlassPromotionalPopUpView>("playerCutlassPromotionalPopUp", uiCamera, false, view =>
+				{
+					view.leftCutlssType = PlayerCutlassType.Samuri;
+					view.rightCutlssType = PlayerCutlassType.Ukelele;
+				}));
 		}
 	}
 }
