@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -29,8 +31,15 @@ namespace Tests
 			get { return prefs; }
 		}
 
+		/// <summary>Starts as a new program: the last run's scene is left, which detaches its
+		/// services from the plugins' static events, and the shared sale tables are empty.</summary>
 		protected void Start()
 		{
+			Messenger.Broadcast("SCENE_CHANGE");
+			foreach (FieldInfo table in typeof(SaleEventsModel).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+			{
+				((IDictionary)table.GetValue(null)).Clear();
+			}
 			GameHost.Start();
 		}
 

@@ -42,14 +42,6 @@ namespace Tests
 			get { return Build<PremiumCurrencyModel>().playerPremiumCurrency; }
 		}
 
-		/// <summary>Leaving the scene detaches the store from the plugin's static events, which would
-		/// otherwise outlive the run.</summary>
-		public override void Dispose()
-		{
-			Messenger.Broadcast("SCENE_CHANGE");
-			base.Dispose();
-		}
-
 		[Fact]
 		public void PowerUpShopSellsBoostsAndUpgradesThenStartsTheRun()
 		{
@@ -115,6 +107,104 @@ namespace Tests
 			Assert.True(Shown("CP_HER_Cutlass_05(Clone)"));
 			Do("tap projectileSelectButton");
 			Assert.Equal("Selected", Label("selectLabel"));
+		}
+
+		[Fact]
+		public void NotEnoughCoinsRubiesOrTokensSaysSoAndOffersTheStore()
+		{
+			StartMenu();
+			Do("tap characterSelectButton", "tap 2_playerCharacter", "tap selectButton");
+			Assert.Contains("alert: Not Enough Coins \"You need 4500 more coins. Buy Bag of Coins for \u00a530?\" [Buy | Cancel]", printed);
+			Do("answer Buy", "wait 0.1");
+			Assert.Contains("tencent: pay for BagOfCoins, unpaid", printed);
+			Assert.False(Shown("purchaseScreen"));
+			Assert.Equal(500, Coins);
+
+			Do("tap 3_playerCharacter", "tap selectButton");
+			Assert.Contains("alert: Not Enough Rubies \"You need 77 more rubies. Buy Bag of Rubies for \u00a530?\" [Buy | Cancel]", printed);
+			Do("answer Cancel", "tap 16_playerCharacter", "tap selectButton");
+			Assert.Contains("alert:  \"You need 100 more tokens to unlock this.\" [OK]", printed);
+			Do("answer OK");
+			Assert.Equal(3, Rubies);
+			Assert.Equal(PlayerCharacterType.erric, Build<PlayerModel>().playerCharacter.type);
+		}
+
+		[Fact]
+		public void TheStoreSellsPacksAtTheirPricesAndGrantsOnlyWhatIsPaid()
+		{
+			StartMenu();
+			Do("tap coinsStoreButton", "wait 0.1");
+			Assert.Equal("6 \u00a56", Label("PileOfRubies"));
+			Assert.Equal("33250 \u00a530", Label("BagOfCoins"));
+			Assert.False(Shown("VaultOfRubies"));
+
+			Do("tap BagOfCoins", "wait 0.1");
+			Assert.Contains("tencent: pay for BagOfCoins, unpaid", printed);
+			Assert.False(Shown("purchaseScreen"));
+			Assert.Equal(500, Coins);
+
+			TencentPlugin.PayForTest();
+			Do("tap PileOfRubies", "wait 0.1");
+			Assert.Contains("alert: Purchase Complete \"Thank you! Your purchase has been added.\" [OK]", printed);
+			Do("answer OK", "wait 0.5");
+			Assert.Equal(9, Rubies);
+			Assert.Equal("9", Label("premiumCurrency"));
+			Assert.False(Shown("purchaseScreen"));
+
+			Do("tap restoreButton", "wait 0.1", "tap BagOfCoins", "wait 0.1");
+			Assert.Equal(500, Coins);
+			Assert.Equal(9, Rubies);
+		}
+
+		[Fact]
+		public void FreeCoinsAreGrantedOnceAndTheVideoOnlyWhenTheAdServiceShowsOne()
+		{
+			StartMenu();
+			// The menu's free coins button sends this; the Tencent build hides the button.
+			Messenger.Broadcast("GET_FREE_COINS_SCREEN");
+			Do("wait 0.1");
+			Assert.Equal("250", Label("LikeGameFacebook"));
+			Do("tap LikeGameFacebook", "tap RateTheApp", "wait 0.1");
+			Assert.Contains(printed, line => line.StartsWith("tencent: share "));
+			Assert.Equal(1000, Coins);
+			Assert.False(Shown("LikeGameFacebook"));
+			Assert.False(Shown("RateTheApp"));
+
+			Do("tap WatchVideo", "wait 0.1");
+			Assert.Equal(1000, Coins);
+			Assert.True(Shown("WatchVideo"));
+			Do("quit");
+
+			StartMenu();
+			Messenger.Broadcast("GET_FREE_COINS_SCREEN");
+			Do("wait 0.1");
+			Assert.False(Shown("LikeGameFacebook"));
+			Assert.True(Shown("EmailFriends"));
+			Do("tap menuButton", "wait 0.1");
+			Assert.True(Shown("menuScreen"));
+		}
+
+		[Fact]
+		public void AMysteryBoxIsBoughtRevealedAndItsPrizeGranted()
+		{
+			StartMenu();
+			Do("tap mysteryBoxButton", "wait 0.1");
+			Assert.Equal("500", Label("currencyCost"));
+			Do("tap currencyButton", "wait 0.1");
+			Assert.Equal(0, Coins);
+			Assert.True(Shown("mysteryBoxScreen"));
+			Do("tap openButton", "wait 0.1");
+			Assert.Equal("Coins500", Label("prize"));
+			Assert.Equal(500, Coins);
+
+			Do("tap viewPrizesButton", "wait 0.1");
+			Assert.True(Shown("mysteryBoxPrizesScreen"));
+			Do("tap backButton", "wait 0.1");
+			Assert.Equal("Coins500", Label("prize"));
+			Assert.Equal(500, Coins);
+			Do("tap closeButton", "wait 0.1");
+			Assert.True(Shown("menuScreen"));
+			Assert.False(Shown("mysteryBoxScreen"));
 		}
 	}
 }
