@@ -248,9 +248,9 @@ namespace Host
 		}
 
 		/// <summary>A pop-up's holder, hidden until the pop-up queue shows it.</summary>
-		private static GameObject PopUpHolder(Component view)
+		private static GameObject PopUpHolder(string name, Component view)
 		{
-			GameObject holder = Add("holder", view.gameObject);
+			GameObject holder = Add(name, view.gameObject);
 			holder.SetActive(false);
 			return holder;
 		}
@@ -265,8 +265,8 @@ namespace Host
 			Engine.AddComponent<MenuSceneContext>(Add("SceneContext"), c => c.uiCamera = uiCamera);
 			Add("softCurrencyBar", uiCamera).AddComponent<SoftCurrencyView>();
 			Add("premiumCurrencyBar", uiCamera).AddComponent<PremiumCurrencyView>();
-			Engine.AddComponent<PurchaseConfirmScreenView>(Add("purchaseConfirm", uiCamera), v => v.purchaseConfirmHolder = PopUpHolder(v));
-			Engine.AddComponent<FreeRubyConfirmScreenView>(Add("freeRubyConfirm", uiCamera), v => v.holder = PopUpHolder(v));
+			Engine.AddComponent<PurchaseConfirmScreenView>(Add("purchaseConfirm", uiCamera), v => v.purchaseConfirmHolder = PopUpHolder("purchaseConfirmHolder", v));
+			Engine.AddComponent<FreeRubyConfirmScreenView>(Add("freeRubyConfirm", uiCamera), v => v.holder = PopUpHolder("freeRubyHolder", v));
 			Screens(uiCamera,
 				Screen<DailyRewardScreenView>("dailyRewardScreen", uiCamera, false),
 				Screen<MenuScreenView>("menuScreen", uiCamera, false),

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using Backend.Shared.Model;
 using UnityEngine;
 using View.MenuScreen.PowerUpDrawScreen;
 using Xunit;
@@ -205,6 +208,211 @@ namespace Tests
 			Do("tap closeButton", "wait 0.1");
 			Assert.True(Shown("menuScreen"));
 			Assert.False(Shown("mysteryBoxScreen"));
+		}
+
+		/// <summary>Sale events as the backend's start-up sync hands them on: wolf and the pile of
+		/// rubies on sale, pearl on trial, each for an hour.</summary>
+		private static void LoadSales()
+		{
+			const long HOUR = 3600000;
+			Messenger.Broadcast("SALE_EVENTS_DATA_LOADED", new SaleEventDTO(new List<SaleEvent>
+			{
+				new SaleEvent("iap", "wolf", 40, 0, HOUR),
+				new SaleEvent("iap", "PileOfRubies", 12, 0, HOUR),
+				new SaleEvent("trial", "pearl", 20, 0, HOUR)
+			}));
+		}
+
+		/// <summary>Moves every saved trial's expiry into the past, as the clock passing it does.</summary>
+		private void ExpireTrials()
+		{
+			SaleEventsModel sales = Build<SaleEventsModel>();
+			foreach (TrialItem item in new List<TrialItem>(sales.GetTrialItems().Values))
+			{
+				TrialItem expired = item;
+				expired.expiryTime = 0;
+				sales.SaveTrialItem(expired);
+			}
+		}
+
+		/// <summary>From the menu, with the sales loaded, pearl is equipped on trial.</summary>
+		private void EquipPearlOnTrial()
+		{
+			Do("tap characterSelectButton", "tap 7_playerCharacter");
+			Assert.Equal("Free", Label("selectLabel"));
+			Assert.StartsWith("00 : 59 : 5", Label("trialTimeRemaining"));
+			Do("tap selectButton", "wait 1.1");
+			Assert.Equal(PlayerCharacterType.pearl, Build<PlayerModel>().playerCharacter.type);
+			Assert.True(Shown("CH_HER_Pearl(Clone)"));
+		}
+
+		[Fact]
+		public void SalesShowTheirPricesAndATrialItemIsEquippedUntilItsTimeEnds()
+		{
+			StartMenu();
+			LoadSales();
+			Do("wait 0.1");
+			Assert.True(Shown("playerCharacterSale"));
+			Assert.True(Shown("playerCharacterTrial"));
+			Assert.True(Shown("premiumCurrencySale"));
+			Assert.False(Shown("cutlassSale"));
+			Do("tap coinsStoreButton", "wait 0.1");
+			Assert.Equal("12 \u00a56", Label("PileOfRubies"));
+			Assert.StartsWith("00 : 59 : 5", Label("sale"));
+			Do("tap menuButton", "tap characterSelectButton", "tap 3_playerCharacter");
+			Assert.Equal("40", Label("specialOfferAmount"));
+			Do("tap menuButton");
+
+			EquipPearlOnTrial();
+			Assert.False(Shown("trialUpsellScreen"));
+			ExpireTrials();
+			Do("wait 1.1");
+			Assert.Equal(PlayerCharacterType.erric, Build<PlayerModel>().playerCharacter.type);
+			Assert.Equal("Buy now: 43% off", Label("buyNow"));
+			Assert.Equal("20", Label("newAmount"));
+			Build<PremiumCurrencyModel>().IncreasePlayerPremiumCurrency(17);
+			Do("tap buyButton", "wait 0.1");
+			Assert.Equal(0, Rubies);
+			Assert.Equal(PlayerCharacterType.pearl, Build<PlayerModel>().playerCharacter.type);
+			Assert.True(Build<PlayerCharactersModel>().GetPlayerCharacter(PlayerCharacterType.pearl).isOwned);
+		}
+
+		[Fact]
+		public void ADeclinedTrialLeavesTheLastOwnedItemAndTheFullPrice()
+		{
+			StartMenu();
+			LoadSales();
+			Do("wait 0.1");
+			EquipPearlOnTrial();
+			ExpireTrials();
+			Do("wait 1.1", "tap closeButton", "wait 0.1");
+			Assert.False(Shown("trialUpsellScreen"));
+			Assert.True(Shown("CH_HER_EricPirate(Clone)"));
+			Do("tap characterSelectButton", "tap 7_playerCharacter");
+			Assert.Equal("35", Label("selectLabel"));
+			Assert.Equal(35, Build<PlayerCharactersModel>().GetCost(PlayerCharacterType.pearl));
+			Do("tap menuButton");
+			Assert.False(Shown("playerCharacterTrial"));
+			Do("quit");
+
+			StartMenu();
+			Assert.Equal(PlayerCharacterType.erric, Build<PlayerModel>().playerCharacter.type);
+		}
+
+		[Fact]
+		public void OnTheSecondAndThirdSessionSinceAnUpdateTheOffersShowAndBuyDirectly()
+		{
+			StartMenu();
+			Build<PremiumCurrencyModel>().IncreasePlayerPremiumCurrency(57);
+			Build<GameStateModel>().gameSessionsSinceUpdate = 2;
+			Do("tap startGameButton", "wait 0.1");
+			Assert.Equal("Dragon", Label("nameLeftPirate"));
+			Assert.Equal("35", Label("leftPirateAmount"));
+			Assert.False(Shown("playerCutlassPromotionalPopUp"));
+			Do("tap buyLeftPirate", "wait 0.1");
+			Assert.Equal(25, Rubies);
+			Assert.Equal(PlayerCharacterType.dragon, Build<PlayerModel>().playerCharacter.type);
+			Assert.True(Shown("menuScreen"));
+
+			Build<GameStateModel>().gameSessionsSinceUpdate = 3;
+			Messenger.Broadcast("GO_TO_MENU_SCENE");
+			Do("wait 0.2", "tap startGameButton", "wait 0.1");
+			Assert.False(Shown("playerCharacterPromotionalPopUp"));
+			Assert.Equal("Ukulele", Label("nameRightCutlass"));
+			Do("tap buyRightCutlassButton", "wait 0.1");
+			Assert.Equal(0, Rubies);
+			Assert.Equal(PlayerCutlassType.Ukelele, Build<PlayerModel>().playerCutlass.type);
+			Assert.True(Shown("CP_HER_Cutlass_06(Clone)"));
+		}
+
+		[Fact]
+		public void TimedPopUpsShowOneAfterAnother()
+		{
+			StartMenu();
+			Do("tap startGameButton", "wait 0.1", "tap ClearArea", "tap buyButton");
+			// As a rewarded video's completion does.
+			Messenger.Broadcast("FREE_RUBY_POP_UP", 1);
+			Assert.True(Shown("purchaseConfirmHolder"));
+			Assert.False(Shown("freeRubyHolder"));
+			bool rubyShown = false;
+			for (int frame = 0; frame < 30; frame++)
+			{
+				Do("wait 0.016");
+				Assert.False(Shown("purchaseConfirmHolder") && Shown("freeRubyHolder"));
+				rubyShown |= Shown("freeRubyHolder");
+			}
+			Assert.True(rubyShown);
+			Assert.False(Shown("purchaseConfirmHolder"));
+			Assert.Equal("1", Label("count"));
+		}
+
+		[Fact]
+		public void APaymentNeedsTheWholePriceAndTakesExactlyIt()
+		{
+			StartMenu();
+			Build<CoinsModel>().IncreasePlayerCoinsNotSession(4499);
+			Build<UnlockTokenModel>().IncreaseCharacterTokens(UnlockToken.BambooToken, 99);
+			Do("tap characterSelectButton", "tap 2_playerCharacter", "tap selectButton");
+			Assert.Contains(printed, line => line.StartsWith("alert: Not Enough Coins \"You need 1 more coins."));
+			Do("answer Cancel");
+			Assert.Equal(4999, Coins);
+			Build<CoinsModel>().IncreasePlayerCoinsNotSession(1);
+			Do("tap selectButton", "wait 0.1");
+			Assert.Equal(0, Coins);
+			Assert.Equal(PlayerCharacterType.bear, Build<PlayerModel>().playerCharacter.type);
+
+			Do("tap characterSelectButton", "tap 16_playerCharacter", "tap selectButton");
+			Assert.Contains("alert:  \"You need 1 more tokens to unlock this.\" [OK]", printed);
+			Do("answer OK");
+			Assert.Equal("99 / 100", Label("selectLabel"));
+			Build<UnlockTokenModel>().IncreaseCharacterTokens(UnlockToken.BambooToken, 1);
+			Do("tap selectButton", "wait 0.1");
+			Assert.Equal(0, Build<UnlockTokenModel>().GetUnlockTokens(UnlockToken.BambooToken));
+			Assert.True(Build<PlayerCharactersModel>().GetPlayerCharacter(PlayerCharacterType.bamboo).isOwned);
+		}
+
+		[Fact]
+		public void MysteryBoxPrizesAreDrawnByTheirWeights()
+		{
+			const int DRAWS = 20000;
+			StartMenu();
+			MysteryBoxModel box = Build<MysteryBoxModel>();
+			Dictionary<string, int> drawn = new Dictionary<string, int>();
+			for (int i = 0; i < DRAWS; i++)
+			{
+				Messenger.Broadcast("POWER_UP_MYSTERY_BOX");
+				Messenger.Broadcast("CHECK_MYSTERY_BOX");
+				MysteryBoxPrize prize = box.mysteryBoxPrize;
+				string name = prize.type == MysteryBoxType.regular ? prize.regular.ToString()
+					: prize.type == MysteryBoxType.premium ? prize.premium.ToString() : prize.grandPrize.ToString();
+				drawn[name] = drawn.TryGetValue(name, out int count) ? count + 1 : 1;
+			}
+			// The odds are weights out of 1000.
+			Action<string, int> drawnByOdds = (prize, odds) =>
+				Assert.InRange(drawn.GetValueOrDefault(prize) / (double)DRAWS, odds / 1000.0 - 0.01, odds / 1000.0 + 0.01);
+			foreach (MysteryBoxRegularType prize in Enum.GetValues(typeof(MysteryBoxRegularType)))
+			{
+				drawnByOdds(prize.ToString(), box.GetOddsForMysteryBoxPrize(prize));
+			}
+			foreach (MysteryBoxPremiumType prize in Enum.GetValues(typeof(MysteryBoxPremiumType)))
+			{
+				drawnByOdds(prize.ToString(), box.GetOddsForMysteryBoxPrize(prize));
+			}
+			Assert.InRange(drawn.GetValueOrDefault("Coins100000"), 1, 100);
+		}
+
+		[Fact]
+		public void TheMenuEnteredForPowerUpsOpensOnTheUpgradesScreen()
+		{
+			StartMenu();
+			// As the game over screen asks for it.
+			Messenger.Broadcast("GO_TO_MENU_SCENE_POWER_UP_WINDOW");
+			Do("wait 0.2");
+			Assert.True(Shown("upgradesScreen"));
+			Assert.False(Shown("menuScreen"));
+			Do("tap menuButton", "wait 0.1");
+			Assert.False(Shown("upgradesScreen"));
+			Assert.True(Shown("menuScreen"));
 		}
 	}
 }
