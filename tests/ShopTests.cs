@@ -7,28 +7,8 @@ using Xunit;
 
 namespace Tests
 {
-	public class ShopTests : GameRun
+	public class ShopTests : MenuRun
 	{
-		/// <summary>From the start through the title with the tutorial done, to the menu.</summary>
-		private void StartMenu()
-		{
-			Start();
-			Build<TutorialModel>().playTutorial = false;
-			Do("wait 3.1");
-			Do(TencentPlugin.IsLoggedIn() ? "wait 2.1" : "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
-			Assert.Equal("MainMenu", Engine.loadedLevel);
-		}
-
-		private static string Label(string name)
-		{
-			return Engine.Find(name).GetComponent<UILabel>().text;
-		}
-
-		private static bool Shown(string name)
-		{
-			return Engine.Find(name) != null;
-		}
-
 		/// <summary>The stars a timed power-up's panel shows, one a level.</summary>
 		private static int Stars(string panel)
 		{
@@ -315,8 +295,8 @@ namespace Tests
 			Assert.True(Shown("menuScreen"));
 
 			Build<GameStateModel>().gameSessionsSinceUpdate = 3;
-			Messenger.Broadcast("GO_TO_MENU_SCENE");
-			Do("wait 0.2", "tap startGameButton", "wait 0.1");
+			EnterMenuAgain();
+			Do("tap startGameButton", "wait 0.1");
 			Assert.False(Shown("playerCharacterPromotionalPopUp"));
 			Assert.Equal("Ukulele", Label("nameRightCutlass"));
 			Do("tap buyRightCutlassButton", "wait 0.1");

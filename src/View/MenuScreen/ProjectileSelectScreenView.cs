@@ -60,8 +60,10 @@ namespace View.MenuScreen
 
 		public void OnDisable()
 		{
-			Messenger.RemoveListener<InternalPaymentDetails>("PROJECTILE_UNLOCKED", ProjectileUnlocked);
-			Messenger.RemoveListener("SALE_EVENTS_DATA_SORTED", CreateAlertIcons);
+			if (Messenger.eventTable.ContainsKey("PROJECTILE_UNLOCKED"))
+				Messenger.RemoveListener<InternalPaymentDetails>("PROJECTILE_UNLOCKED", ProjectileUnlocked);
+			if (Messenger.eventTable.ContainsKey("SALE_EVENTS_DATA_SORTED"))
+				Messenger.RemoveListener("SALE_EVENTS_DATA_SORTED", CreateAlertIcons);
 			UIEventListener.Get(UICamera.genericEventHandler).onClick -= OnClickDelegate;
 		}
 
