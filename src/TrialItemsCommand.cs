@@ -13,8 +13,9 @@ public class TrialItemsCommand : Command.ICommand
 
 	public void Execute()
 	{
-		// Only the character model is checked before all four kinds are used.
-		if (playerCharactersModel != null)
+		// Only the character model is checked before all four kinds are used; a root that sets up
+		// no characters (the title) leaves it empty.
+		if (playerCharactersModel != null && playerCharactersModel.GetAllPlayerCharacters().Count > 0)
 		{
 		    PlayerCharacter();
             PlayerCutlass();
