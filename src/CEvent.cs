@@ -1,0 +1,6 @@
+/// <summary>
+/// An event handed to a DataEventHandlerFunction by an IDispatcher.
+/// </summary>
+public class CEvent
+{
+}
