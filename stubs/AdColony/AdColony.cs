@@ -8,9 +8,9 @@ public static class AdColony
 	/// <summary>Called when a video closes, with whether it was shown.</summary>
 	public static Action<bool> OnVideoFinished;
 
-	public static void Configure(string appVersion, string appId, string zoneId)
+	public static void Configure(string store, string appId, string zoneId)
 	{
-		Engine.output("adcolony: configured " + appId + " for " + appVersion);
+		Engine.output("adcolony: configured " + appId + " for " + store);
 	}
 
 	public static bool IsVideoAvailable(string zoneId)

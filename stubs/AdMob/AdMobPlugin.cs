@@ -10,9 +10,9 @@ public class AdMobPlugin : MonoBehaviour
 		public static readonly AdSize SmartBanner = new AdSize();
 	}
 
-	public static void CreateBannerView(string publisherId, AdSize adSize, bool positionAtTop)
+	public static void CreateBannerView(string id, AdSize size, bool atTop)
 	{
-		Engine.output("admob: banner " + publisherId + " created");
+		Engine.output("admob: banner " + id + " created");
 	}
 
 	public static void ShowBannerView()

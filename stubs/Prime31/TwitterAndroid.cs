@@ -19,7 +19,7 @@ namespace Prime31
 			return loggedIn;
 		}
 
-		public static void showLoginDialog(bool useExternalBrowserForAuthentication)
+		public static void showLoginDialog(bool inBrowser)
 		{
 			loggedIn = true;
 			Engine.output("twitter: signed in");

@@ -62,9 +62,9 @@ namespace Prime31.WinPhoneAdMob
 
 	public static class WinPhoneAdMob
 	{
-		public static void createBanner(string adUnitId, AdFormat format, AdHorizontalAlignment horizontalAlignment, AdVerticalAlignment verticalAlignment, bool refresh)
+		public static void createBanner(string id, AdFormat format, AdHorizontalAlignment horizontal, AdVerticalAlignment vertical, bool option)
 		{
-			Engine.output("windows phone admob: banner " + adUnitId + " shown");
+			Engine.output("windows phone admob: banner " + id + " shown");
 		}
 
 		public static void removeBanner()

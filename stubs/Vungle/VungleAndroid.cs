@@ -15,7 +15,7 @@ public static class VungleAndroid
 		return true;
 	}
 
-	public static void playAd(bool incentivized, string user)
+	public static void playAd(bool rewarded, string tag)
 	{
 		Engine.output("vungle: video watched");
 		VungleAndroidManager.AdEnded();
