@@ -4,16 +4,23 @@ using UnityEngine;
 using System.Collections.Generic;
 using View.AboutUsScreen;
 using View.Currency;
+using View.DailyChallenge;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
 using View.IntroScreen;
+using View.LeaderBoardScreen;
+using View.LevelUpScreen;
 using View.MenuScreen;
 using View.MenuScreen.MissionGoalsScreen;
 using View.MenuScreen.PowerUpDrawScreen;
 using View.NewInUpdateScreen;
+using View.PlayWithYourFriendsScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
+using View.UltimateMysteryBoxScreen;
 using View.WeeklyChallenge;
+using View.WeeklyScoreBoardView;
+using Presenter;
 using View.LoadingScreen;
 using View.PlayIntro;
 using View.TitleScreen;
@@ -185,10 +192,16 @@ namespace Host
 			{
 				GameObject asset = Add(treasure + "Model", screen);
 				asset.SetActive(false);
+				GameObject panel = Add(treasure + "Panel", screen);
+				Engine.AddComponent<TreasurePanelView>(panel, p =>
+				{
+					p.treasure = treasure;
+					p.tick = Add(treasure + "Tick", panel);
+				});
 				treasures.Add(new UltimateMysteryBoxTreasureView
 				{
 					treasure = treasure,
-					treasurePanel = Add(treasure + "Panel", screen),
+					treasurePanel = panel,
 					treasureAsset = asset
 				});
 			}
@@ -217,6 +230,82 @@ namespace Host
 			}
 		}
 
+		/// <summary>The mission set's three goals on the goals panel, each with its tick and its
+		/// progress.</summary>
+		private static void MissionGoals(MissionGoalsScreenView view)
+		{
+			view.missionHolder = Add("missionHolder", view.gameObject);
+			for (int i = 0; i < 3; i++)
+			{
+				GameObject goal = Add("goal" + (i + 1), view.missionHolder);
+				int index = i;
+				Engine.AddComponent<MissionGoalTickView>(goal, tick =>
+				{
+					tick.goal = index;
+					tick.goalTick = Add("goalTick" + (index + 1), goal);
+					tick.goalValue = Add("goalValue" + (index + 1), goal);
+				});
+				Engine.AddComponent<MissionGoalView>(goal, text =>
+				{
+					text.goal = index;
+					text.goalText = Add("goalText" + (index + 1), goal);
+				});
+			}
+		}
+
+		/// <summary>The level-up pop-up, hidden until the pop-up queue shows it.</summary>
+		private static void LevelUp(LevelUpScreenView view)
+		{
+			GameObject holder = view.levelUpHolder = Add("levelUpHolder", view.gameObject);
+			view.title = Add("levelUpTitle", holder);
+			view.multiplierText = Add("levelUpMultiplier", holder);
+			view.coins = Add("levelUpCoins", holder);
+			view.coinsText = Add("levelUpCoinsText", view.coins);
+			view.ruby = Add("levelUpRuby", holder);
+			view.rubyText = Add("levelUpRubyText", view.ruby);
+			holder.SetActive(false);
+		}
+
+		/// <summary>The daily challenge screen's five day panels.</summary>
+		private static void DailyChallengeDays(DailyChallengeScreenView view)
+		{
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject panel = Add("day" + (i + 1), view.gameObject);
+				int day = i;
+				Engine.AddComponent<DailyChallengePanelView>(panel, p =>
+				{
+					p.day = day;
+					p.title = Add("dayTitle" + (day + 1), panel);
+					p.tickSprite = Add("dayTick" + (day + 1), panel);
+				});
+			}
+		}
+
+		/// <summary>A hidden row for a list view to copy.</summary>
+		private static GameObject Row<T>(string name, GameObject parent, Action<T> init = null) where T : Component
+		{
+			GameObject row = Add(name, parent);
+			row.SetActive(false);
+			Engine.AddComponent(row, init);
+			return row;
+		}
+
+		/// <summary>The weekly scoreboard's two kinds of row: a player's, with its rank move, and a
+		/// rank's.</summary>
+		private static void WeeklyScoreBoardRows(WeeklyScoreBoardGameView view)
+		{
+			view.weeklyScoreBoardPanel = Row<WeeklyScoreBoardPanel>("weeklyScoreBoardPanel", view.gameObject, row =>
+				row.weeklyScorePosition = new WeeklyScorePosition
+				{
+					upSprite = Add("upSprite", row.gameObject),
+					downSprite = Add("downSprite", row.gameObject),
+					sameSprite = Add("sameSprite", row.gameObject),
+					newSprite = Add("newSprite", row.gameObject)
+				});
+			view.weeklyScoreBoardRankPanel = Row<WeeklyScoreBoardRankPanel>("weeklyScoreBoardRankPanel", view.gameObject);
+		}
+
 		/// <summary>
 		/// The menu scene: the hub and its panels, the currency bars and every screen the menu
 		/// opens, with its view where there is one.
@@ -230,7 +319,20 @@ namespace Host
 			Screens(uiCamera,
 				Screen<DailyRewardScreenView>("dailyRewardScreen", uiCamera, false),
 				Screen<MenuScreenView>("menuScreen", uiCamera, false),
-				Screen<MissionGoalsScreenView>("goalsScreen", uiCamera, false),
+				Screen<MissionGoalsScreenView>("goalsScreen", uiCamera, false, MissionGoals),
+				Screen<LevelUpScreenView>("levelUpScreen", uiCamera, true, LevelUp),
+				Screen<DailyChallengeScreenView>("dailyChallengeScreen", uiCamera, false, DailyChallengeDays),
+				Screen<UltimateMysteryBoxScreenView>("ultimateMysteryBoxScreen", uiCamera, false),
+				Screen<UltimateMysteryBoxPrizesScreenView>("ultimateMysteryBoxPrizesScreen", uiCamera, false),
+				Screen<WeeklyScoreBoardGameView>("weeklyScoreBoardScreen", uiCamera, false, view =>
+				{
+					view.gameObject.AddComponent<WeeklyScoreBoardScreenView>();
+					WeeklyScoreBoardRows(view);
+				}),
+				Screen<WeeklyScoreBoardPrizeScreenView>("weeklyScoreBoardPrizeScreen", uiCamera, false),
+				Screen<LeaderBoardScreenView>("leaderBoardScreen", uiCamera, false, view =>
+					view.leaderBoardPanel = Row<LeaderBoardPanel>("leaderBoardPanel", view.gameObject)),
+				Screen<PlayWithYourFriendsScreenView>("playWithYourFriendsScreen", uiCamera, false),
 				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.MainMenu),
 				Screen<LanguageScreenView>("languageScreen", uiCamera, false),
 				Screen<AboutUsScreenView>("aboutUsScreen", uiCamera, false),

@@ -11,6 +11,7 @@ public class GoalsScreenPresentation : AbstractPresentation,IInitialize {
 	public void OnInject() {
 		Messenger.AddListener("MENU_SCREEN",DisplayScreen);
 		Messenger.AddListener("MENU_SCREEN_ADVERT",DisplayScreen);
+		Messenger.AddListener("GOALS_SCREEN",DisplayScreen);
 		Messenger.AddListener("GET_COINS_SCREEN",HideScreen);
 		Messenger.AddListener("GET_FREE_COINS_SCREEN",HideScreen);
 		Messenger.AddListener("UPGRADES_SCREEN",HideScreen);

@@ -13,6 +13,9 @@ public class LeaderboardController : IInitialize
     [Inject]
     public ICommandFactory commandFactory { private get; set; }
 
+    [Inject]
+    public ILeaderBoardService leaderBoardService { private get; set; }
+
     public void OnInject()
     {
         BuildCommands();
@@ -36,6 +39,17 @@ public class LeaderboardController : IInitialize
         gameLeaderBoardUpdateScoreDifferenceCommand = commandFactory.Build<GameLeaderBoardUpdateScoreDifferenceCommand>();
         // The score argument is ignored, and the command reads ScoreModel instead.
         Messenger.AddListener<int>("SCORE_UPDATE", GameLeaderBoardUpdateScoreDifference);
+
+        // The service answers a load with LEADERBOARD_LOADED, DATA_NOT_LOADED or NOT_LOGGED_IN.
+        Messenger.AddListener<bool>("GET_LEADERBOARD", leaderBoardService.LoadLeaderBoard);
+        Messenger.AddListener("LEADERBOARD_LOGIN", LeaderBoardLogin);
+        Messenger.AddListener<int>("ADD_LEADBOARD_SCORE", leaderBoardService.SaveScore);
+        Messenger.AddListener<int>(LeaderBoardMessage.POST_SCORE_TO_FACEBOOK_WALL, leaderBoardService.PostScoreToWall);
+    }
+
+    private void LeaderBoardLogin()
+    {
+        leaderBoardService.LoadLeaderBoard(true);
     }
 
     private void GameLeaderBoardUpdateScoreDifference(int score)

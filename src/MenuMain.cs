@@ -181,6 +181,8 @@ public class MenuMain : IContextRoot
 		//MYSTERY BOX
 		container.Bind<MysteryBoxModel>().AsSingle();
 		container.Bind<MysteryBoxController>().AsSingle();
+		container.Bind<UltimateMysteryBoxScreenPresentation>().AsSingle();
+		container.Bind<UltimateMysteryBoxPrizesScreenPresentation>().AsSingle();
 
 		//OBJECT POOL
 		container.Bind<ObjectPoolModel>().AsSingle();
@@ -339,6 +341,8 @@ public class MenuMain : IContextRoot
 
 		//MYSTERY BOX
 		container.Build<MysteryBoxController>();
+		container.Build<UltimateMysteryBoxScreenPresentation>();
+		container.Build<UltimateMysteryBoxPrizesScreenPresentation>();
 
 		//OBJECT POOL
 		container.Build<MenuObjectPoolController>();

@@ -81,6 +81,12 @@ public class MissionGoalCommandFactory
                 ((ActorTypeCommand)cmd).actorType = missionGoal.actorType;
                 break;
             case MissionTypes.PowerUp:
+                if (missionGoal.powerUpType == InGamePowerUpType.MysteryBox)
+                {
+                    cmd = commandFactory.Build<BuyMysteryBoxCommand>();
+                    ((BuyMysteryBoxCommand)cmd).powerUpType = missionGoal.powerUpType;
+                    break;
+                }
                 cmd = commandFactory.Build<PowerUpCollectedMissionCommand>();
                 ((PowerUpCollectedMissionCommand)cmd).powerUpType = missionGoal.powerUpType;
                 break;

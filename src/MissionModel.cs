@@ -55,6 +55,11 @@ public class MissionModel
 		currentMissionData[goal] = score;
 	}
 
+	public int GetCurrentMissionData(int goal)
+	{
+		return currentMissionData[goal];
+	}
+
 	/// <summary>
 	/// Oldest first, so the level-up rewards are given in the order the sets were completed.
 	/// </summary>

@@ -22,13 +22,6 @@ namespace Model
 }
 
 /// <summary>
-/// The game's presenters; the weekly score board view imports it.
-/// </summary>
-namespace Presenter
-{
-}
-
-/// <summary>
 /// The game's event handlers; the cutlass select screen imports it.
 /// </summary>
 namespace EventHandlers

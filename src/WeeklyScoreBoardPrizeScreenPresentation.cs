@@ -29,4 +29,15 @@ public class WeeklyScoreBoardPrizeScreenPresentation : AbstractPresentation, IIn
 		weeklyScoreBoardModel.unclaimedPrize = false;
 		base.DisplayScreen();
 	}
+
+	/// <summary>
+	/// The rank the prize was won at.
+	/// </summary>
+	public int GetRankForPreviousWeek() {
+		return weeklyScoreBoardModel.GetRankForPreviousWeek();
+	}
+
+	public void CloseButton() {
+		HideScreen();
+	}
 }

@@ -61,6 +61,10 @@ public class WeeklyScoreBoardScreenPresentation : AbstractPresentation, IInitial
 	protected override void DisplayScreen() {
 		weeklyScoreBoardModel.weeklyScoreNotification = false;
 		base.DisplayScreen();
+		// Last week's prize, not yet claimed, shows over the board.
+		if(weeklyScoreBoardModel.unclaimedPrize) {
+			Messenger.Broadcast("WEEKLY_SCORE_BOARD_PRIZES_SCREEN");
+		}
 	}
 
 	/// <summary>
@@ -105,6 +109,33 @@ public class WeeklyScoreBoardScreenPresentation : AbstractPresentation, IInitial
 		return 0;
 	}
 
+	public bool IsCurrentUser(int id) {
+		return id == userAccountModel.id;
+	}
+
+	/// <summary>
+	/// Where the rank of a score stands against the rank saved for last week; a lower rank id is a
+	/// higher rank.
+	/// </summary>
+	public RankPosition GetRankPosition(int score) {
+		int previousRank = weeklyScoreBoardModel.GetRankForPreviousWeek();
+		int rank = weeklyScoreBoardModel.GetRank(score);
+		if(previousRank == weeklyScoreBoardModel.NO_PREVIOUS_WEEK) {
+			return RankPosition.NEW;
+		}
+		if(rank < previousRank) {
+			return RankPosition.UP;
+		}
+		if(rank > previousRank) {
+			return RankPosition.DOWN;
+		}
+		return RankPosition.SAME;
+	}
+
+	public int GetTrophyCountForRank(int rank) {
+		return weeklyScoreBoardModel.GetTrophyCountForRank(rank);
+	}
+
 	public int GetCurrentWeek() {
 		return weeklyScoreBoardModel.currentWeek;
 	}
@@ -133,5 +164,9 @@ public class WeeklyScoreBoardScreenPresentation : AbstractPresentation, IInitial
 
 	public bool DisplayAdverts() {
 		return advertModel.displayAdverts;
+	}
+
+	public void BackButton() {
+		Messenger.Broadcast("MENU_SCREEN");
 	}
 }

@@ -4,37 +4,8 @@ using Xunit;
 
 namespace Tests
 {
-	public class MenuTests : GameRun
+	public class MenuTests : MenuRun
 	{
-		private const int DAY = 86400;
-
-		/// <summary>From the start through the title (signing in, or signed in already) with the
-		/// tutorial done; "new in this update", shown on the first entry, is closed.</summary>
-		private void StartMenu()
-		{
-			Start();
-			Build<TutorialModel>().playTutorial = false;
-			Do("wait 3.1");
-			Do(TencentPlugin.IsLoggedIn() ? "wait 2.1" : "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
-			Assert.Equal("MainMenu", Engine.loadedLevel);
-		}
-
-		private void EnterMenuAgain()
-		{
-			Messenger.Broadcast("GO_TO_MENU_SCENE");
-			Do("wait 0.2");
-		}
-
-		private static string Label(string name)
-		{
-			return Engine.Find(name).GetComponent<UILabel>().text;
-		}
-
-		private static bool Shown(string name)
-		{
-			return Engine.Find(name) != null;
-		}
-
 		[Fact]
 		public void EnteringTheMenuShowsTheHubAndGrantsTheDailyRewardOnceADay()
 		{
