@@ -328,10 +328,14 @@ namespace Host
 				{
 					view.gameObject.AddComponent<WeeklyScoreBoardScreenView>();
 					WeeklyScoreBoardRows(view);
+					view.connectButton = Add("connectButton", view.connectHolder = Add("connectHolder", view.gameObject));
 				}),
 				Screen<WeeklyScoreBoardPrizeScreenView>("weeklyScoreBoardPrizeScreen", uiCamera, false),
 				Screen<LeaderBoardScreenView>("leaderBoardScreen", uiCamera, false, view =>
-					view.leaderBoardPanel = Row<LeaderBoardPanel>("leaderBoardPanel", view.gameObject)),
+				{
+					view.leaderBoardPanel = Row<LeaderBoardPanel>("leaderBoardPanel", view.gameObject);
+					view.connectButton = Add("connectButton", view.connectHolder = Add("connectHolder", view.gameObject));
+				}),
 				Screen<PlayWithYourFriendsScreenView>("playWithYourFriendsScreen", uiCamera, false),
 				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.MainMenu),
 				Screen<LanguageScreenView>("languageScreen", uiCamera, false),
