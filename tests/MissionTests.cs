@@ -36,7 +36,13 @@ namespace Tests
 			Assert.Equal("CollectCoins 0/100", Label("goalText2"));
 			Assert.Equal("MaxComboInSession 0/2", Label("goalText3"));
 
-			Play(3, 40, 1);
+			// The goals button brings the goals up to date.
+			Build<CoinsModel>().IncreaseUserCoinAmount(40);
+			Do("tap missionGoalsScreenButton", "wait 0.1");
+			Assert.True(Shown("goalsScreen"));
+			Assert.Equal("CollectCoins 40/100", Label("goalText2"));
+
+			Play(3, 0, 1);
 			Assert.Equal("ClearAreas 3/3", Label("goalText1"));
 			Assert.True(Shown("goalTick1"));
 			Assert.False(Shown("goalValue1"));
