@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>The backend jobs, with the game server stand-in on a free loopback port.</summary>
-	public class BackendTests : GameRun
+	public class BackendTests : MenuRun
 	{
 		private GameServer server;
 
@@ -54,16 +54,6 @@ namespace Tests
 			Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port + "/");
 		}
 
-		/// <summary>From the start to the menu, with the tutorial done.</summary>
-		private void StartMenu()
-		{
-			Start();
-			Build<TutorialModel>().playTutorial = false;
-			Do("wait 3.1");
-			Do(TencentPlugin.IsLoggedIn() ? "wait 2.1" : "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
-			Assert.Equal("MainMenu", Engine.loadedLevel);
-		}
-
 		/// <summary>A run that ends with that score, as the game over tells it.</summary>
 		private void EndRun(int score)
 		{
@@ -83,11 +73,6 @@ namespace Tests
 			File.Delete(device);
 			Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefsFile);
 			return id;
-		}
-
-		private static string Label(string name)
-		{
-			return Engine.Find(name).GetComponent<UILabel>().text;
 		}
 
 		[Fact]
@@ -148,18 +133,18 @@ namespace Tests
 		public void AWeeklyScoreGoesWithItsHashAndComesBackRankedAmongTheOthers()
 		{
 			Serve();
-			int first = PlayOn(prefsFile + ".first", 500);
+			int first = PlayOn(prefsFile + ".first", 25000);
 			int third = PlayOn(prefsFile + ".third", 100);
 			StartMenu();
-			EndRun(300);
+			EndRun(12000);
 			int id = Build<UserAccountModel>().id;
 
 			Messenger.Broadcast("BULK_CLIENT_INIT");
 			Do("wait 0.1");
 			WeeklyScoreBoardModel board = Build<WeeklyScoreBoardModel>();
 			Assert.Equal(new[] { first, id, third }, board.scores.Select(score => score.id));
-			Assert.Equal(new[] { 500, 300, 100 }, board.scores.Select(score => score.score));
-			Assert.Equal(2, board.GetRank(300));
+			Assert.Equal(new[] { 25000, 12000, 100 }, board.scores.Select(score => score.score));
+			Assert.Equal(2, board.GetRank(12000));
 		}
 
 		[Fact]
@@ -173,17 +158,15 @@ namespace Tests
 			Do("quit");
 
 			StartMenu();
-			WeeklyScoreBoardScreenPresentation scoreBoard = Build<WeeklyScoreBoardScreenPresentation>();
-			bool noConnection = false;
-			scoreBoard.RegisterPropertyUpdate(scoreBoard.weeklyScoreDataNotLoaded, () => noConnection = true);
-			Messenger.Broadcast("BULK_CLIENT_INIT");
 			Messenger.Broadcast("SET_USER_ACCOUNT_DATA");
 			EndRun(300);
-			Assert.True(noConnection);
-			Assert.False(scoreBoard.dataFromBackend);
 			Assert.Equal(id, Build<UserAccountModel>().id);
+			Do("tap weeklyScoreButton", "wait 0.1");
+			Assert.True(Shown("connectHolder"));
+			Do("tap connectButton", "wait 0.1");
+			Assert.True(Shown("connectHolder"));
 
-			Do("tap weeklyChallengeButton");
+			Do("tap backButton", "wait 0.1", "tap weeklyChallengeButton");
 			Assert.Equal("No Connection", Label("timeRemaining"));
 			Do("tap backButton", "tap infoButton");
 			Assert.Equal("Pirate ID: " + id, Label("userId"));

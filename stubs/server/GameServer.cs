@@ -1,6 +1,7 @@
 // Stand-in for the game's server: a small HTTP server on a loopback port that answers the
-// endpoints the game calls, in the JSON shapes of src/Backend/Shared/Model. Its sale events and
-// video advert order come from data.json beside it; its accounts and scores live in memory.
+// endpoints the game calls, in the JSON shapes of src/Backend/Shared/Model. Its sale events, video
+// advert order and scoreboard ranks come from data.json beside it; its accounts and scores live
+// in memory.
 // Paths are read with their empty parts dropped, so "//useraccount/updateuser/" reaches the same
 // handler as "useraccount/updateuser".
 using System;
@@ -21,12 +22,6 @@ namespace Server
 	/// </summary>
 	public class GameServer : IDisposable
 	{
-		/// <summary>The scoreboard's first places that get a rank of their own.</summary>
-		private const int RANKED_PLACES = 3;
-
-		/// <summary>The rank id of the ceiling above the first place, which the game does not show.</summary>
-		private const int CEILING_RANK = 10;
-
 		private static readonly DateTime FIRST_MONDAY = new DateTime(1970, 1, 5, 0, 0, 0, DateTimeKind.Utc);
 
 		private readonly HttpListener listener = new HttpListener();
@@ -167,20 +162,13 @@ namespace Server
 
 		/// <summary>
 		/// The week's best scores of that country, highest first, each with its player's account
-		/// (the password left out); and the ranks: score thresholds, highest first, where a score
-		/// above a threshold and up to the one before it has that threshold's rank.
+		/// (the password left out), and the ranks of the data file.
 		/// </summary>
 		private JsonObject WeeklyScoreBoard(int week, string country)
 		{
-			List<JsonObject> board = scores.Where(s => s.Key.week == week && (string)s.Value["country"] == country)
-				.Select(s => s.Value).OrderByDescending(s => (int)s["score"]).ToList();
-			JsonArray ranks = new JsonArray(Rank(CEILING_RANK, int.MaxValue));
-			for (int place = 1; place <= RANKED_PLACES && place <= board.Count; place++)
-			{
-				ranks.Add(Rank(place, place < board.Count ? (int)board[place]["score"] : 0));
-			}
 			JsonArray rows = new JsonArray();
-			foreach (JsonObject score in board)
+			foreach (JsonObject score in scores.Where(s => s.Key.week == week && (string)s.Value["country"] == country)
+				.Select(s => s.Value).OrderByDescending(s => (int)s["score"]))
 			{
 				JsonObject row = (JsonObject)score.DeepClone();
 				JsonObject account = (JsonObject)accounts[(int)score["id"]].DeepClone();
@@ -188,12 +176,7 @@ namespace Server
 				row["userAccount"] = account;
 				rows.Add(row);
 			}
-			return new JsonObject { ["currentWeek"] = week, ["weeklyScoreBoardRanks"] = ranks, ["scores"] = rows };
-		}
-
-		private static JsonObject Rank(int id, int threshold)
-		{
-			return new JsonObject { ["id"] = id, ["rank"] = threshold };
+			return new JsonObject { ["currentWeek"] = week, ["weeklyScoreBoardRanks"] = data["weeklyScoreBoardRanks"].DeepClone(), ["scores"] = rows };
 		}
 
 		private JsonNode GenerateUser()
