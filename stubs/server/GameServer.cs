@@ -27,9 +27,10 @@ namespace Server
 		private readonly HttpListener listener = new HttpListener();
 		private readonly JsonObject data;
 		private readonly DateTime started = DateTime.UtcNow;
+		private readonly Dictionary<(int week, int id), JsonObject> scores = new Dictionary<(int week, int id), JsonObject>();
+
 		/// <summary>The accounts by id, each with the fields last sent for it.</summary>
 		public readonly Dictionary<int, JsonObject> accounts = new Dictionary<int, JsonObject>();
-		private readonly Dictionary<(int week, int id), JsonObject> scores = new Dictionary<(int week, int id), JsonObject>();
 
 		/// <summary>The push registrations and queries received, each its path and body.</summary>
 		public readonly List<string> recorded = new List<string>();
