@@ -4,10 +4,12 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// A run of the program that goes on to the menu, with what the menu's tests read of it.
+	/// A run of the program that reaches the menu scene as a player does.
 	/// </summary>
 	public abstract class MenuRun : GameRun
 	{
+		protected const int DAY = 86400;
+
 		/// <summary>From the start through the title (signing in, or signed in already) with the
 		/// tutorial done; "new in this update", shown on the first entry, is closed.</summary>
 		protected void StartMenu()

@@ -6,8 +6,6 @@ namespace Tests
 {
 	public class MenuTests : MenuRun
 	{
-		private const int DAY = 86400;
-
 		[Fact]
 		public void EnteringTheMenuShowsTheHubAndGrantsTheDailyRewardOnceADay()
 		{
