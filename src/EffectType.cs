@@ -42,5 +42,6 @@ public enum EffectType {
 	OrangeRight,
 	SnowBallHitEffect,
 	BossHit,
-	BossMiss
+	BossMiss,
+	Unknown
 }

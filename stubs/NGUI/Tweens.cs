@@ -1,6 +1,7 @@
 // Stand-in for the UI toolkit's tweens (NGUI): UITweener, TweenPosition, TweenScale, TweenRotation,
 // TweenAlpha and SpringPanel. Nothing animates: a playing tween jumps to its end value on its next
-// Update, stops and calls onFinished; a spring puts the panel at its target on its next Update.
+// Update (one that keeps to game time, ignoreTimeScale off, once its duration has passed), stops and
+// calls onFinished; a spring puts the panel at its target on its next Update.
 using UnityEngine;
 
 [StandIn]
@@ -23,7 +24,7 @@ public abstract class UITweener : MonoBehaviour
 
 	public float duration;
 
-	public bool ignoreTimeScale;
+	public bool ignoreTimeScale = true;
 
 	public Method method;
 
@@ -33,11 +34,14 @@ public abstract class UITweener : MonoBehaviour
 
 	private bool reverse;
 
+	private float startTime;
+
 	/// <summary>Plays towards to (forward) or back towards from; it ends on the next
-	/// frame.</summary>
+	/// frame, or in game time after its duration.</summary>
 	public void Play(bool forward)
 	{
 		reverse = !forward;
+		startTime = Time.time;
 		enabled = true;
 	}
 
@@ -67,6 +71,7 @@ public abstract class UITweener : MonoBehaviour
 
 	private void Update()
 	{
+		if (!ignoreTimeScale && Time.time < startTime + duration) return;
 		Apply(!reverse);
 		enabled = false;
 		if (onFinished != null) onFinished(this);

@@ -11,6 +11,13 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
+		/// <summary>A component is named as its object is.</summary>
+		public new string name
+		{
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
+
 		public Transform transform
 		{
 			get { return gameObject.transform; }
