@@ -3,14 +3,21 @@ using System.Reflection;
 using UnityEngine;
 using System.Collections.Generic;
 using View.AboutUsScreen;
+using View.BuyPowerInGameUpScreen;
+using View.ContinueScreen;
 using View.Currency;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GameScreen.GameOverScreen;
 using View.IntroScreen;
 using View.MenuScreen;
 using View.MenuScreen.MissionGoalsScreen;
 using View.MenuScreen.PowerUpDrawScreen;
 using View.NewInUpdateScreen;
+using View.NotEnoughCoinsScreen;
+using View.NotEnoughRubiesScreen;
+using View.PauseScreen;
+using View.QuitScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
 using View.WeeklyChallenge;
@@ -44,6 +51,8 @@ namespace Host
 					return Intro;
 				case "MainMenu":
 					return Menu;
+				case "Game":
+					return Game;
 				default:
 					return null;
 			}
@@ -243,6 +252,71 @@ namespace Host
 				Screen<BuyMysteryBoxScreenView>("buyMysteryBox", uiCamera, false),
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
 				Screen<NewInUpdateScreenView>("newInUpdateScreenScreen", uiCamera, false));
+		}
+
+		/// <summary>An area template from Resources, placed under its holder.</summary>
+		private static GameObject Area(string name, GameObject holder)
+		{
+			GameObject area = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Areas/" + name));
+			area.name = name;
+			area.transform.parent = holder.transform;
+			return area;
+		}
+
+		private static GameObject GroundTemplate(string name)
+		{
+			return (GameObject)Resources.Load("Prefabs/GroundTemplates/" + GroundTemplates.Jungle + "/" + name);
+		}
+
+		/// <summary>
+		/// The game scene: the main camera, the game's screens, and the area generator with the
+		/// run's area templates, all placed under the areas object that the run builds in.
+		/// </summary>
+		private static void Game()
+		{
+			GameObject mainCamera = Add("MainCamera");
+			mainCamera.tag = "MainCamera";
+			mainCamera.AddComponent<Camera>();
+			GameObject uiCamera = UiCamera();
+			Add("SceneContext").AddComponent<GameSceneContext>();
+			Screens(uiCamera,
+				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
+				Screen<QuitScreenView>("quitScreen", uiCamera, false),
+				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
+				Screen<GameOverScreenView>("gameOverScreen", uiCamera, false),
+				Screen<DoubleCoinsScreenView>("doubleCoinsScreen", uiCamera, false),
+				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.Game),
+				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
+				Screen<GroundTemplateSelectScreenView>("groundTemplateSelectScreen", uiCamera, false),
+				Screen<NotEnougCoinsScreenView>("notEnoughCoinsScreen", uiCamera, false),
+				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false),
+				Screen<BuyPowerUpInGameScreenView>("buyPowerUpInGameScreen", uiCamera, false),
+				Screen<UpgradePowerUpInGameScreenView>("upgradePowerUpInGameScreen", uiCamera, false));
+			Add("CameraMediator").AddComponent<CameraMediator>();
+			Add("ExitMediator").AddComponent<ExitMediator>();
+			GameObject areas = Add("Areas");
+			GameObject normalAreas = Add("NormalAreas", areas);
+			GameObject siegeAreas = Add("SiegeAreas", areas);
+			Engine.AddComponent<GenerateRandomAreaMediator>(Add("AreaGenerator"), generator =>
+			{
+				generator.areaOutputObject = areas;
+				generator.introArea = Area("IntroArea", areas);
+				generator.areas = normalAreas;
+				Area("Area1", normalAreas);
+				Area("Area2", normalAreas);
+				generator.siegeAreas = siegeAreas;
+				Area("SiegeArea1", siegeAreas);
+				generator.warpArea = Area("WarpArea", areas);
+				generator.cannonBossArea = Area("CannonBossArea", areas);
+				generator.krakenBossArea = Area("KrakenBossArea", areas);
+				generator.dailyChallengeArea = Area("DailyChallengeArea", areas);
+				generator.tutorialAreas = new List<GameObject> { Area("TutorialArea1", areas) };
+				generator.groundTemplates = new List<GameObject> { GroundTemplate("Ground01"), GroundTemplate("Ground02") };
+				generator.bossGroundTemplate = GroundTemplate("GroundBoss");
+				generator.warpAreaMod = 5;
+				generator.krakenBossAtArea = 12;
+				generator.cannonBossAtArea = 24;
+			});
 		}
 	}
 }

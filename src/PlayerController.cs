@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// Makes the player object from the equipped character and dresses it with the equipped cutlass,
-/// gun and projectile, plays its animations and shows or hides its pistol. Everything it makes is
-/// kept in the player model, where the screens and the game commands find it.
+/// gun and projectile, plays its animations and shows or hides its pistol. In a run it puts the
+/// player in the first area and moves it on with the areas. Everything it makes is kept in the
+/// player model, where the screens and the game commands find it.
 /// </summary>
 public class PlayerController : IInitialize
 {
@@ -17,9 +18,20 @@ public class PlayerController : IInitialize
 	const string GAME_SLASH = "Game_Slash";
 	const string GAME_MAGIC = "Game_Magic";
 	const string FINISHED_RUN = "Finished_Run";
+	const string BOMB = "Prefabs/Projectiles/player/CH_HER_Bomb";
+	const float MOVE_TIME = 3f;
 
 	[Inject]
 	public PlayerModel playerModel { private get; set; }
+
+	[Inject]
+	public IGenerateAreaModel generateAreaModel { private get; set; }
+
+	[Inject]
+	public AreaModel areaModel { private get; set; }
+
+	[Inject]
+	public Command.ICommandFactory commandFactory { private get; set; }
 
 	public PlayerController()
 	{
@@ -39,6 +51,10 @@ public class PlayerController : IInitialize
 		Messenger.AddListener("ADD_GUN_PROJECTILE", AddGunProjectile);
 		Messenger.AddListener("SHOW_PISTOL", ShowPistol);
 		Messenger.AddListener("HIDE_PISTOL", HidePistol);
+		Messenger.AddListener("FIRST_AREA_CREATED", commandFactory.Build<AddPlayerInGameCommand>().Execute);
+		Messenger.AddListener("MOVE_PLAYER", MovePlayer);
+		Messenger.AddListener("MOVE_PLAYER_TO_NEXT_AREA_CENTER", MovePlayer);
+		Messenger.AddListener("MOVE_PLAYER_TO_CENTER", MovePlayerToCenter);
 
 		CreatePlayer();
 	}
@@ -62,6 +78,7 @@ public class PlayerController : IInitialize
 		playerModel.playerInGameCutlass = null;
 		playerModel.playerInGameGun = null;
 		playerModel.playerInGameProjectile = null;
+		playerModel.playerInGameBomb = null;
 
 		playerModel.playerInGame = (GameObject)Object.Instantiate(playerModel.playerPrefab);
 		playerModel.playerInGame.SetActive(false);
@@ -164,8 +181,9 @@ public class PlayerController : IInitialize
 	}
 
 	/// <summary>
-	/// The gun goes into the pistol and the projectile into the pistol's cork. They are made once
-	/// for each player; asking again only puts them back in place.
+	/// The gun goes into the pistol and the projectile into the pistol's cork, with the bomb, hidden,
+	/// that thrown bombs start from. They are made once for each player; asking again only puts them
+	/// back in place.
 	/// </summary>
 	private void AddGunProjectile()
 	{
@@ -182,6 +200,37 @@ public class PlayerController : IInitialize
 			playerModel.playerInGameProjectile = (GameObject)Object.Instantiate(playerModel.playerProjectilePrefab);
 		}
 		Attach(playerModel.playerInGameProjectile, characterObject.pistolCork);
+
+		if(playerModel.playerInGameBomb == null)
+		{
+			playerModel.playerInGameBomb = (GameObject)Object.Instantiate(Resources.Load(BOMB));
+			playerModel.playerInGameBomb.SetActive(false);
+		}
+		Attach(playerModel.playerInGameBomb, characterObject.pistolCork);
+	}
+
+	/// <summary>
+	/// The player runs on by one area while the camera follows, to its place in the next area,
+	/// which the model's position keeps.
+	/// </summary>
+	private void MovePlayer()
+	{
+		playerModel.zpos += areaModel.moveArea;
+		playerModel.position = new Vector3(playerModel.xpos, playerModel.ypos, playerModel.zpos);
+		Move(playerModel.position);
+	}
+
+	private void MovePlayerToCenter()
+	{
+		Move(new Vector3(playerModel.xpos, playerModel.ypos, generateAreaModel.currentArea.position.z));
+	}
+
+	private void Move(Vector3 position)
+	{
+		PlayPlayerAnimation(PlayerAnimation.GameRun);
+		TweenPosition move = TweenPosition.Begin(playerModel.playerInGame, MOVE_TIME, position);
+		move.ignoreTimeScale = false;
+		move.onFinished = tween => PlayPlayerAnimation(PlayerAnimation.GameShoot);
 	}
 
 	/// <summary>

@@ -22,6 +22,8 @@ namespace Tests
 		{
 			Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefs);
 			Engine.output = printed.Add;
+			// The current scene is kept in a static, which only a restart of the program clears.
+			new SceneModel().currentScene = default(GameScenes);
 		}
 
 		protected string prefsFile

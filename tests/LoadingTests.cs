@@ -65,7 +65,7 @@ namespace Tests
 			Assert.Equal(0, Active("socialTip1", "socialTip2"));
 			Assert.DoesNotContain(printed, line => line.StartsWith("scene Game "));
 			Do("wait 0.2");
-			Assert.Contains("scene Game asked for; it is not in the build yet", printed);
+			Assert.Contains("scene Game", printed);
 			Assert.Equal(new[] { "end SESSION_LENGTH_WITHOUT_DIEING", "start SESSION_LENGTH_WITHOUT_DIEING" }, analytics.logged);
 		}
 

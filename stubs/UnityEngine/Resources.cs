@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources: the game's resources in their plainest form, read
 // from the Resources folder beside the program. Prefabs are placeholders listed in one manifest,
 // Resources/prefabs.json: each prefab path names the components its object carries, with the
-// field values a job needs, and its child objects. Text assets are files (Resources/PATH.txt). A
+// field values a job needs (a GameObject field names a prefab path), its position and its child
+// objects. Text assets are files (Resources/PATH.txt). A
 // path with neither loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -82,8 +83,6 @@ namespace UnityEngine
 			return entry == null ? null : Build(Path.GetFileName(path), entry.AsObject(), null);
 		}
 
-		/// <summary>An entry is {"components": {"Type": {"field": value}}, "children": {"name":
-		/// entry}, "active": false}; every part may be left out.</summary>
 		/// <summary>A blank part of a prefab placeholder, made for one of its unset fields.</summary>
 		internal static GameObject AssetPart(string name, Transform parent)
 		{
@@ -93,10 +92,14 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>An entry is {"components": {"Type": {"field": value}}, "children": {"name":
+		/// entry}, "position": {"x": 0, "y": 0, "z": 0}, "active": false}; every part may be left
+		/// out.</summary>
 		private static GameObject Build(string name, JsonObject entry, Transform parent)
 		{
 			GameObject go = AssetPart(name, parent);
 			if (entry["active"] != null) go.activeSelfValue = entry["active"].GetValue<bool>();
+			if (entry["position"] != null) go.transform.localPosition = entry["position"].Deserialize<Vector3>(options);
 			if (entry["children"] is JsonObject children)
 			{
 				foreach (KeyValuePair<string, JsonNode> child in children)
@@ -125,6 +128,11 @@ namespace UnityEngine
 			foreach (KeyValuePair<string, JsonNode> value in values)
 			{
 				FieldInfo f = c.GetType().GetField(value.Key, BindingFlags.Public | BindingFlags.Instance);
+				if (f != null && f.FieldType == typeof(GameObject))
+				{
+					f.SetValue(c, Load(value.Value.GetValue<string>()));
+					continue;
+				}
 				if (f != null)
 				{
 					f.SetValue(c, value.Value.Deserialize(f.FieldType, options));

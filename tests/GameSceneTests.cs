@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class GameSceneTests : GameRun
+	{
+		/// <summary>From the start through the title and the menu's play and start buttons, with
+		/// the tutorial done, into the game scene's intro area.</summary>
+		protected void StartRun()
+		{
+			Start();
+			Build<TutorialModel>().playTutorial = false;
+			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
+			Do("tap startGameButton", "tap startGame", "wait 1");
+			Assert.Equal("Game", Engine.loadedLevel);
+		}
+
+		/// <summary>Past the intro into the warp area, the run's first area.</summary>
+		protected IGenerateAreaModel StartRunAtTheWarp()
+		{
+			StartRun();
+			Do("wait 5");
+			IGenerateAreaModel areas = Build<IGenerateAreaModel>();
+			Assert.Equal("WarpArea", areas.currentArea.gameObject.name);
+			return areas;
+		}
+
+		[Fact]
+		public void StartingARunFillsThePoolsAndPutsTheEquippedPlayerInTheIntroArea()
+		{
+			StartRun();
+			Assert.Equal(GameScenes.Game, Build<SceneModel>().currentScene);
+			Assert.NotNull(ObjectPoolModel.instance.GetObjectForType("EnemyStatic", true));
+			Assert.NotNull(ObjectPoolModel.instance.GetObjectForType("Ground01", true));
+			IGenerateAreaModel areas = Build<IGenerateAreaModel>();
+			Assert.Equal("IntroArea", areas.currentArea.gameObject.name);
+			Assert.True(Build<AreaModel>().introArea);
+
+			PlayerModel player = Build<PlayerModel>();
+			Assert.True(player.playerInGame.activeInHierarchy);
+			Assert.Same(areas.areaOutputObject.transform, player.playerTransform.parent);
+			Assert.Equal(player.playerCharacter.resource.Split('/').Last() + "(Clone)", player.playerInGame.name);
+			PlayerCharacterObject character = player.playerInGame.GetComponent<PlayerCharacterObject>();
+			Assert.Same(character.cutlassBody.transform, player.playerInGameCutlass.transform.parent);
+			Assert.Same(character.pistol.transform, player.playerInGameGun.transform.parent);
+			Assert.Same(character.pistolCork.transform, player.playerInGameProjectile.transform.parent);
+		}
+
+		[Fact]
+		public void CompletingAnAreaMovesCameraAndPlayerToTheNextAreaAndPoolsThePreviousOne()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			Messenger.Broadcast("WARP_ZOOM_CAMERA");
+			Do("wait 5");
+			Transform first = areas.currentArea;
+			GameObject firstGround = Build<GroundTemplatesModel>().currentAreaGroundTemplate;
+			float cameraZ = Camera.main.transform.position.z;
+			List<ActorLevelData> added = new List<ActorLevelData>();
+			Messenger.AddListener<ActorLevelData>("ADD_ACTOR", added.Add);
+
+			Messenger.Broadcast("ENEMY_DESTROYED");
+			Do("wait 1");
+			Assert.Same(first, areas.currentArea);
+			Messenger.Broadcast("ENEMY_DESTROYED");
+			Do("wait 5");
+
+			Transform next = areas.currentArea;
+			Assert.NotSame(first, next);
+			Assert.Equal(first.position.z + 11, next.position.z);
+			Assert.Equal(cameraZ + 11, Camera.main.transform.position.z);
+			PlayerModel player = Build<PlayerModel>();
+			Assert.Equal(next.position.z - 4.25f, player.playerTransform.position.z);
+			Assert.Equal(player.position, player.playerTransform.position);
+			Assert.Equal(areas.GetAreaActorData(next), added);
+			Assert.False(first.gameObject.activeSelf);
+			Assert.False(firstGround.activeSelf);
+			Assert.Equal("ObjectPoolContainer", firstGround.transform.parent.name);
+		}
+
+		[Fact]
+		public void TheWarpSwapsTheGroundTemplateSetAndThePoolsWithIt()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			GroundTemplatesModel grounds = Build<GroundTemplatesModel>();
+			grounds.groundTemplateSelected = GroundTemplates.GhostShip;
+			GameObject warpGround = grounds.currentAreaGroundTemplate;
+			GameObject pooledGround = ObjectPoolModel.instance.GetObjectForType("Ground01", true);
+			GameObject pooledEnemy = ObjectPoolModel.instance.GetObjectForType("EnemyStatic", true);
+			ObjectPoolModel.instance.PoolObject(pooledGround);
+			ObjectPoolModel.instance.PoolObject(pooledEnemy);
+
+			Messenger.Broadcast("WARP_ZOOM_CAMERA");
+			Do("wait 1");
+			Assert.Equal(GroundTemplates.GhostShip, grounds.groundTemplates);
+			Assert.True(warpGround == null);
+			Assert.True(pooledGround == null);
+			Assert.True(pooledEnemy == null);
+			Assert.NotNull(grounds.currentAreaGroundTemplate);
+			Assert.Same(areas.currentArea, grounds.currentAreaGroundTemplate.transform.parent);
+			Assert.NotNull(ObjectPoolModel.instance.GetObjectForType("EnemyStatic", true));
+			Do("wait 4");
+			Assert.NotEqual("WarpArea", areas.currentArea.gameObject.name);
+		}
+
+		/// <summary>Generates the area after the given count, as the next area would be.</summary>
+		private static AreaModel AreaAfter(IGenerateAreaModel areas, int count)
+		{
+			areas.areaCounter = count;
+			Messenger.Broadcast("GENERATE_NEW_AREA");
+			Assert.Equal(count + 1, areas.areaCounter);
+			return MonoInjection.container.Build<AreaModel>();
+		}
+
+		[Fact]
+		public void SiegeWarpAndBossAreasComeAtTheirCounts()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			GroundTemplatesModel grounds = Build<GroundTemplatesModel>();
+			grounds.groundTemplates = GroundTemplates.Jungle;
+
+			Assert.True(AreaAfter(areas, 6).siegeArea);
+			Assert.Equal("SiegeArea1", areas.currentArea.gameObject.name);
+			Assert.True(AreaAfter(areas, 9).warpArea);
+			Assert.Equal("WarpArea", areas.currentArea.gameObject.name);
+			AreaModel area = AreaAfter(areas, 11);
+			Assert.False(area.bossArea || area.siegeArea || area.warpArea);
+			Assert.StartsWith("Area", areas.currentArea.gameObject.name);
+
+			grounds.groundTemplates = GroundTemplates.GhostShip;
+			Assert.True(AreaAfter(areas, 11).bossArea);
+			Assert.Equal("KrakenBossArea", areas.currentArea.gameObject.name);
+			Assert.False(AreaAfter(areas, 23).bossArea);
+			grounds.groundTemplates = GroundTemplates.MermaidLagoon;
+			Assert.True(AreaAfter(areas, 23).bossArea);
+			Assert.Equal("CannonBossArea", areas.currentArea.gameObject.name);
+			Assert.True(AreaAfter(areas, 13).siegeArea);
+		}
+	}
+}
