@@ -109,8 +109,8 @@ public class ActorController : IInitialize
 
     private void RemoveEnemies(AllowDropCoins allowDropCoins)
     {
-        // Only AllowDropCoins.Drop maps to true; every other enum value disables coin drops.
-        bool allowDrop = allowDropCoins == AllowDropCoins.Drop ? true : false;
+        // Only AllowDropCoins.TRUE maps to true; every other enum value disables coin drops.
+        bool allowDrop = allowDropCoins == AllowDropCoins.TRUE ? true : false;
 
         removeEnemiesCommand.allowDropCoins = allowDrop;
         removeEnemiesCommand.Execute();

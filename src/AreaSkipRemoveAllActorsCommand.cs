@@ -24,7 +24,7 @@ public class AreaSkipRemoveAllActorsCommand : ICommand
 
         EffectType effectType = EffectType.AreaSkipEffect;
 
-        if (powerUpModel.clearArea == ClearArea.ClearArea)
+        if (powerUpModel.clearArea == PowerUpInUse.InUse)
         {
             effectType = EffectType.ClearAreaEffect;
         }

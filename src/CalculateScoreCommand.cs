@@ -35,7 +35,7 @@ public class CalculateScoreCommand : ICommand
 
         // While area skip is active, penalties and zero-value hits are dropped so they cannot
         // lower the score.
-        if (powerUpModel.areaSkip == PowerUpState.Active
+        if (powerUpModel.areaSkip == PowerUpInUse.InUse
             && myAddScore.amount <= 0)
         {
             return;

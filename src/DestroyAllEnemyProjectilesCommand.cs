@@ -4,8 +4,8 @@ using IoC;
 using UnityEngine;
 
 /// <summary>
-/// Destroys every recorded projectile with score added, clears the list, then asks whether the area
-/// is complete.
+/// Clears every recorded projectile, without score, clears the list, then asks whether the area is
+/// complete.
 /// </summary>
 public class DestroyAllEnemyProjectilesCommand : ICommand
 {
@@ -25,7 +25,7 @@ public class DestroyAllEnemyProjectilesCommand : ICommand
 			if(projectile != null)
 			{
  				IEnemyProjectile enemyProjectile = projectile.GetComponent(typeof(IEnemyProjectile)) as IEnemyProjectile;
-				enemyProjectile.EnemyProjectileDestroyed(updateScoreAmount: true);
+				enemyProjectile.EnemyProjectileDestroyed(clearAll: true);
 			}
 		}
 		

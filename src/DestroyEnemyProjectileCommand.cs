@@ -25,7 +25,7 @@ public class DestroyEnemyProjectileCommand : ICommand
 		if(model.IsEnemyProjectile(enemyProjectileObj) && enemyProjectileObj.gameObject != null && comboModel.GetComboAmount() == 0)
 		{
 			IEnemyProjectile projectile = enemyProjectileObj.GetComponent(typeof(IEnemyProjectile)) as IEnemyProjectile;
-			projectile.EnemyProjectileDestroyed(updateScoreAmount: false);
+			projectile.EnemyProjectileDestroyed(clearAll: false);
 			PlayerLookAtProjectile(enemyProjectileObj.transform.position);
 			Messenger.Broadcast(MessengerEvents.PLAYER_ANIMATION, PlayerAnimation.GameSlash);
 

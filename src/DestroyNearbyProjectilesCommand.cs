@@ -4,7 +4,7 @@ using IoC;
 using UnityEngine;
 
 /// <summary>
-/// Destroys tracked projectiles within DISTANCE of a point, without adding score.
+/// Destroys tracked projectiles within DISTANCE of a point, as a touch does.
 /// </summary>
 public class DestroyNearbyProjectilesCommand : ICommand
 {
@@ -29,7 +29,7 @@ public class DestroyNearbyProjectilesCommand : ICommand
 			if(isWithinDistance)
 			{
 				IEnemyProjectile enemyProjectile = projectile.GetComponent<EnemyProjectileBase>();
-				enemyProjectile.EnemyProjectileDestroyed(updateScoreAmount: false);
+				enemyProjectile.EnemyProjectileDestroyed(clearAll: false);
 				model.RemoveProjectile(projectile);
 			}
 		}

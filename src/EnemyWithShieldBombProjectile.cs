@@ -50,7 +50,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
         // The old effect is turned off before fireEffect changes, because SetFlameEffect only
         // touches the effect that matches the current flag.
         SetFlameEffect(false);
-        if (powerUpModel.destoryBombsAndShields == DestoryBombsAndShields.Activated)
+        if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
         {
             fireEffect = false;
         }
@@ -127,7 +127,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 				
 			} else {
 				
-                if (powerUpModel.destoryBombsAndShields == DestoryBombsAndShields.Activated)
+                if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
                 {
 					Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.RockHammerHit);
 					Messenger.Broadcast<PlayerAnimation>("PLAYER_ANIMATION", PlayerAnimation.GameSlash);
@@ -147,7 +147,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
         {
             // A projectile breaks the enemy when the exposed renderer is on or the power-up is
             // active, whichever form is flagged.
-            if (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == DestoryBombsAndShields.Activated)
+            if (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
             {
                 Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.MonkeyHit);
                 base.ProjectileHit();
@@ -220,7 +220,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
         if (!destroy)
         {
             // The rock-hit effect plays only when a shielded form is broken by the power-up.
-            if (powerUpModel.destoryBombsAndShields == DestoryBombsAndShields.Activated && visible == false)
+            if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse && visible == false)
             {
                 PlayEffect(EffectType.RockHitEffect, this.transform.position);
             }

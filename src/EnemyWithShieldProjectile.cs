@@ -84,7 +84,7 @@ public class EnemyWithShieldProjectile : EnemyProjectile
 				
 			} else {
 				
-				if (powerUpModel.destoryBombsAndShields == DestoryBombsAndShields.Activated)
+				if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
                 {
 					Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.RockHammerHit);
 					Messenger.Broadcast<PlayerAnimation>("PLAYER_ANIMATION", PlayerAnimation.GameSlash);

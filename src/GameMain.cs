@@ -93,12 +93,19 @@ public class GameMain : IContextRoot
 		container.Bind<TargetModel>().AsSingle();
 		container.Bind<TargetController>().AsSingle();
 		container.Bind<ActorModel>().AsSingle();
+		container.Bind<ActorController>().AsSingle();
+		container.Bind<IActorFactory>().AsSingle<ActorFactory>();
+		container.Bind<IEnemyProjectilesFactory>().AsSingle<EnemyProjectilesFactory>();
+		container.Bind<EnemyProjectileController>().AsSingle();
+		container.Bind<IPlayerProjectileFactory>().AsSingle<PlayerBombProjetileFactory>();
+		container.Bind<IPowerUpFactory>().AsSingle<InGamePowerUpFactory>();
 		container.Bind<EnemyProjectilesModel>().AsSingle();
 		container.Bind<CannonBossModel>().AsSingle();
 		container.Bind<KrakenBossModel>().AsSingle();
 		container.Bind<EffectsModel>().AsSingle();
 		container.Bind<EffectsController>().AsSingle();
 		container.Bind<ScoreModel>().AsSingle();
+		container.Bind<ScoreController>().AsSingle();
 		container.Bind<ComboModel>().AsSingle();
 		container.Bind<ComboController>().AsSingle();
 		container.Bind<CoinsModel>().AsSingle();
@@ -271,6 +278,9 @@ public class GameMain : IContextRoot
 
 		//GAMEPLAY
 		container.Build<GameStateController>();
+		container.Build<ActorController>();
+		container.Build<EnemyProjectileController>();
+		container.Build<ScoreController>();
 		container.Build<EffectsController>();
 		container.Build<ComboController>();
 		container.Build<CoinController>();

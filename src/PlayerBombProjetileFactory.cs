@@ -5,7 +5,7 @@ using UnityEngine;
 /// Spawns the player's bomb beside the player's in-game bomb, aimed at the chosen target. It also
 /// turns the player toward the bomb's end point.
 /// </summary>
-public class PlayerBombProjetileFactory
+public class PlayerBombProjetileFactory : IPlayerProjectileFactory
 {
 
     #region models

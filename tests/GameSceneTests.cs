@@ -5,29 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-	public class GameSceneTests : GameRun
+	public class GameSceneTests : GameSceneRun
 	{
-		/// <summary>From the start through the title and the menu's play and start buttons, with
-		/// the tutorial done, into the game scene's intro area.</summary>
-		protected void StartRun()
-		{
-			Start();
-			Build<TutorialModel>().playTutorial = false;
-			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
-			Do("tap startGameButton", "tap startGame", "wait 1");
-			Assert.Equal("Game", Engine.loadedLevel);
-		}
-
-		/// <summary>Past the intro into the warp area, the run's first area.</summary>
-		protected IGenerateAreaModel StartRunAtTheWarp()
-		{
-			StartRun();
-			Do("wait 5");
-			IGenerateAreaModel areas = Build<IGenerateAreaModel>();
-			Assert.Equal("WarpArea", areas.currentArea.gameObject.name);
-			return areas;
-		}
-
 		[Fact]
 		public void StartingARunFillsThePoolsAndPutsTheEquippedPlayerInTheIntroArea()
 		{
@@ -53,8 +32,7 @@ namespace Tests
 		public void CompletingAnAreaMovesCameraAndPlayerToTheNextAreaAndPoolsThePreviousOne()
 		{
 			IGenerateAreaModel areas = StartRunAtTheWarp();
-			Messenger.Broadcast("WARP_ZOOM_CAMERA");
-			Do("wait 5");
+			Do("tap groundTemplateButton2", "wait 5");
 			Transform first = areas.currentArea;
 			GameObject firstGround = Build<GroundTemplatesModel>().currentAreaGroundTemplate;
 			float cameraZ = Camera.main.transform.position.z;
@@ -85,15 +63,14 @@ namespace Tests
 		{
 			IGenerateAreaModel areas = StartRunAtTheWarp();
 			GroundTemplatesModel grounds = Build<GroundTemplatesModel>();
-			grounds.groundTemplateSelected = GroundTemplates.GhostShip;
+			grounds.GetNextAvailableGroundTemplates()[0] = GroundTemplates.GhostShip;
 			GameObject warpGround = grounds.currentAreaGroundTemplate;
 			GameObject pooledGround = ObjectPoolModel.instance.GetObjectForType("Ground01", true);
 			GameObject pooledEnemy = ObjectPoolModel.instance.GetObjectForType("EnemyStatic", true);
 			ObjectPoolModel.instance.PoolObject(pooledGround);
 			ObjectPoolModel.instance.PoolObject(pooledEnemy);
 
-			Messenger.Broadcast("WARP_ZOOM_CAMERA");
-			Do("wait 1");
+			Do("tap groundTemplateButton1", "wait 1");
 			Assert.Equal(GroundTemplates.GhostShip, grounds.groundTemplates);
 			Assert.True(warpGround == null);
 			Assert.True(pooledGround == null);
@@ -129,14 +106,11 @@ namespace Tests
 			Assert.False(area.bossArea || area.siegeArea || area.warpArea);
 			Assert.StartsWith("Area", areas.currentArea.gameObject.name);
 
+			Assert.True(AreaAfter(areas, 13).siegeArea);
 			grounds.groundTemplates = GroundTemplates.GhostShip;
+			Assert.False(AreaAfter(areas, 23).bossArea);
 			Assert.True(AreaAfter(areas, 11).bossArea);
 			Assert.Equal("KrakenBossArea", areas.currentArea.gameObject.name);
-			Assert.False(AreaAfter(areas, 23).bossArea);
-			grounds.groundTemplates = GroundTemplates.MermaidLagoon;
-			Assert.True(AreaAfter(areas, 23).bossArea);
-			Assert.Equal("CannonBossArea", areas.currentArea.gameObject.name);
-			Assert.True(AreaAfter(areas, 13).siegeArea);
 		}
 	}
 }

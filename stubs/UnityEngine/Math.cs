@@ -83,6 +83,13 @@ namespace UnityEngine
 			get { return (float)Math.Sqrt(sqrMagnitude); }
 		}
 
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+		{
+			Vector3 delta = target - current;
+			float distance = delta.magnitude;
+			return distance <= maxDistanceDelta || distance == 0f ? target : current + delta / distance * maxDistanceDelta;
+		}
+
 		public static Vector3 operator +(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -262,6 +269,22 @@ namespace UnityEngine
 		public static int RoundToInt(float f)
 		{
 			return (int)Math.Round(f, MidpointRounding.ToEven);
+		}
+
+		public static float Cos(float f)
+		{
+			return (float)System.Math.Cos(f);
+		}
+
+		public static float Sin(float f)
+		{
+			return (float)System.Math.Sin(f);
+		}
+
+		public static float PingPong(float t, float length)
+		{
+			t %= 2f * length;
+			return t > length ? 2f * length - t : t;
 		}
 
 		public static float Clamp01(float value)

@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine's Resources: the game's resources in their plainest form, read
 // from the Resources folder beside the program. Prefabs are placeholders listed in one manifest,
 // Resources/prefabs.json: each prefab path names the components its object carries, with the
-// field values a job needs (a GameObject field names a prefab path), its position and its child
-// objects. Text assets are files (Resources/PATH.txt). A
+// field values a job needs (a GameObject field names a child of the prefab or a prefab path), its
+// position and its child objects. Text assets are files (Resources/PATH.txt). A
 // path with neither loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -130,7 +130,9 @@ namespace UnityEngine
 				FieldInfo f = c.GetType().GetField(value.Key, BindingFlags.Public | BindingFlags.Instance);
 				if (f != null && f.FieldType == typeof(GameObject))
 				{
-					f.SetValue(c, Load(value.Value.GetValue<string>()));
+					string reference = value.Value.GetValue<string>();
+					Transform child = c.transform.children.Find(t => t.gameObject.name == reference);
+					f.SetValue(c, child != null ? child.gameObject : Load(reference));
 					continue;
 				}
 				if (f != null)

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace KrakenBoss
+{
+	/// <summary>
+	/// Third phase: three hits in a row.
+	/// </summary>
+	public class KrakenBossStateThree : KrakenBossStateOne
+	{
+		public KrakenBossStateThree()
+		{
+			hitAmount = 3;
+		}
+
+		public override void Init(GameObject gameObject, KrakenBossModel krakenBossModel)
+		{
+			Messenger.Broadcast("PLAY_AUDIO", AudioType.CannonBossLife2);
+			base.Init(gameObject, krakenBossModel);
+		}
+	}
+}

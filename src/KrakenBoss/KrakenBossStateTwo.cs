@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace KrakenBoss
+{
+	/// <summary>
+	/// Second phase: two hits in a row.
+	/// </summary>
+	public class KrakenBossStateTwo : KrakenBossStateOne
+	{
+		public KrakenBossStateTwo()
+		{
+			hitAmount = 2;
+		}
+
+		public override void Init(GameObject gameObject, KrakenBossModel krakenBossModel)
+		{
+			Messenger.Broadcast("PLAY_AUDIO", AudioType.CannonBossLife1);
+			base.Init(gameObject, krakenBossModel);
+		}
+	}
+}

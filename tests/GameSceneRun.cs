@@ -1,0 +1,33 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// A run of the program into the game scene, as a player starts one from the menu.
+	/// </summary>
+	public abstract class GameSceneRun : GameRun
+	{
+		/// <summary>From the start through the title and the menu's play and start buttons, with
+		/// the tutorial done, into the game scene's intro area.</summary>
+		protected void StartRun()
+		{
+			Start();
+			Build<TutorialModel>().playTutorial = false;
+			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
+			Do("tap startGameButton", "tap startGame", "wait 1");
+			Assert.Equal("Game", Engine.loadedLevel);
+		}
+
+		/// <summary>Past the intro into the warp area, the run's first area, where the next ground
+		/// template sets are offered.</summary>
+		protected IGenerateAreaModel StartRunAtTheWarp()
+		{
+			StartRun();
+			Do("wait 6");
+			IGenerateAreaModel areas = Build<IGenerateAreaModel>();
+			Assert.Equal("WarpArea", areas.currentArea.gameObject.name);
+			return areas;
+		}
+	}
+}
