@@ -92,13 +92,22 @@ namespace Host
 			}
 		}
 
-		/// <summary>A UI click on the active object of that name.</summary>
+		/// <summary>A UI click on the active object of that name, or, for an object of the game's
+		/// world, a touch at its position (its collider's centre, if it has one).</summary>
 		private static void Tap(string name)
 		{
 			GameObject target = Engine.Find(name);
 			if (target == null)
 			{
 				Engine.output("nothing named " + name + " is active");
+				return;
+			}
+			if (Camera.main != null && !Engine.Components(target.transform.root.gameObject).OfType<UIRoot>().Any())
+			{
+				BoxCollider box = Engine.Components(target).OfType<BoxCollider>().FirstOrDefault();
+				Vector3 position = target.transform.position + (box == null ? Vector3.zero : box.center);
+				Input.Tap(Camera.main.WorldToScreenPoint(position));
+				Frames(1);
 				return;
 			}
 			UICamera.currentTouch = new UICamera.MouseOrTouch { current = target };

@@ -122,7 +122,8 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	/// <summary>Input as the host feeds it: the device's back key, seen by the next frame.</summary>
+	/// <summary>Input as the host feeds it: the device's back key and a tap, seen by the next
+	/// frame.</summary>
 	public static class Input
 	{
 		private static readonly List<Touch> touches = new List<Touch>();
@@ -134,10 +135,19 @@ namespace UnityEngine
 			keysDown.Clear();
 		}
 
-		/// <summary>Called by the engine after each frame: a key press lasts one frame.</summary>
+		/// <summary>Called by the engine after each frame: a key press or a tap lasts one
+		/// frame.</summary>
 		internal static void EndFrame()
 		{
 			keysDown.Clear();
+			touches.Clear();
+		}
+
+		/// <summary>The host's tap at a screen position: one touch that ends in the next
+		/// frame.</summary>
+		public static void Tap(Vector2 position)
+		{
+			touches.Add(new Touch { position = position, phase = TouchPhase.Ended });
 		}
 
 		/// <summary>The host's key press, seen by the next frame.</summary>
