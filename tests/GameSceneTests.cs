@@ -91,6 +91,26 @@ namespace Tests
 			return MonoInjection.container.Build<AreaModel>();
 		}
 
+		/// <summary>The kind of Area1's stepped enemy (a bucket each three areas: static, double
+		/// hit, three hits) when Area1 is the area after the given count.</summary>
+		private static ActorType SteppedEnemyAfter(IGenerateAreaModel areas, int count)
+		{
+			AreaAfter(areas, count);
+			return MonoInjection.container.Build<ActorModel>().GetAllActors(areas.currentArea.gameObject)
+				.Last(actor => actor.GameObject.transform.localPosition.x == -2f).actorType;
+		}
+
+		[Fact]
+		public void AnAreasActorsComeFromItsStepperBucketForTheAreaCountAndTheLastBucketStays()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			areas.availableAreas.RemoveAll(area => area.gameObject.name != "Area1");
+			Assert.Equal(ActorType.Static, SteppedEnemyAfter(areas, 2));
+			Assert.Equal(ActorType.StaticDoubleHit, SteppedEnemyAfter(areas, 3));
+			Assert.Equal(ActorType.StaticThreeHit, SteppedEnemyAfter(areas, 7));
+			Assert.Equal(ActorType.StaticThreeHit, SteppedEnemyAfter(areas, 32));
+		}
+
 		[Fact]
 		public void SiegeWarpAndBossAreasComeAtTheirCounts()
 		{
