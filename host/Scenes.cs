@@ -443,6 +443,7 @@ namespace Host
 			GameObject uiCamera = UiCamera();
 			Add("SceneContext").AddComponent<GameSceneContext>();
 			Screens(uiCamera,
+				Add("popUpPanel", uiCamera),
 				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),

@@ -111,6 +111,8 @@ public class GameMain : IContextRoot
 		container.Bind<CoinsModel>().AsSingle();
 		container.Bind<CoinComboModel>().AsSingle();
 		container.Bind<CoinController>().AsSingle();
+		container.Bind<PopUpTextModel>().AsSingle();
+		container.Bind<PopUpLabelController>().AsSingle();
 		container.Bind<PremiumCurrencyModel>().AsSingle();
 		container.Bind<FreeCurrencyModel>().AsSingle();
 
@@ -284,6 +286,7 @@ public class GameMain : IContextRoot
 		container.Build<EffectsController>();
 		container.Build<ComboController>();
 		container.Build<CoinController>();
+		container.Build<PopUpLabelController>();
 
 		//SCREENS
 		container.Build<ScreenController>();

@@ -29,6 +29,7 @@ public class PopUpLabelController : IoC.IInitialize
 
 		countDownCommand = commandFactory.Build<CountDownCommand>();
 		Messenger.AddListener(Messages.InGamePopUpCommands.START_COUNTDOWN, CountDown);
+		Messenger.AddListener(Messages.START_GAME_COUNTDOWN, StartGameCountDown);
 
 		tutorialComplete = commandFactory.Build<TutorialCompletePopUpCommand>();
 		Messenger.AddListener("TUTORIAL_COMPLETED", tutorialComplete.Execute);
@@ -38,8 +39,7 @@ public class PopUpLabelController : IoC.IInitialize
     }
 
 	/// <summary>
-	/// Not wired to a message here; it uses a higher position and a shorter hold than the resume
-	/// countdown.
+	/// The run's start countdown: a higher position and a shorter hold than the resume countdown.
 	/// </summary>
 	void StartGameCountDown()
 	{

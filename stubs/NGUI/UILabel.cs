@@ -29,6 +29,8 @@ public class UILabel : UIWidget
 {
 	public string text;
 
+	public UIFont font;
+
 	public Color effectColor;
 }
 
