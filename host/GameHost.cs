@@ -9,7 +9,7 @@ namespace Host
 	/// <summary>
 	/// Plays Unity's part: loads the scenes the game asks for, runs frames at a fixed step and
 	/// passes on the player's input:
-	/// tap NAME, back, answer BUTTON, wait SECONDS, show, pause, resume, quit.
+	/// tap NAME, swipe NAME..., back, answer BUTTON, wait SECONDS, show, pause, resume, quit.
 	/// </summary>
 	public static class GameHost
 	{
@@ -36,6 +36,9 @@ namespace Host
 			{
 				case "tap":
 					Tap(argument);
+					break;
+				case "swipe":
+					Swipe(argument.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
 					break;
 				case "back":
 					Input.PressKey(KeyCode.Escape);
@@ -78,7 +81,7 @@ namespace Host
 					Engine.Frame();
 					break;
 				default:
-					Engine.output("commands: tap NAME, back, answer BUTTON, wait SECONDS, show, pause, resume, quit");
+					Engine.output("commands: tap NAME, swipe NAME..., back, answer BUTTON, wait SECONDS, show, pause, resume, quit");
 					break;
 			}
 			return !Engine.quitRequested;
@@ -104,9 +107,7 @@ namespace Host
 			}
 			if (Camera.main != null && !Engine.Components(target.transform.root.gameObject).OfType<UIRoot>().Any())
 			{
-				BoxCollider box = Engine.Components(target).OfType<BoxCollider>().FirstOrDefault();
-				Vector3 position = target.transform.position + (box == null ? Vector3.zero : box.center);
-				Input.Tap(Camera.main.WorldToScreenPoint(position));
+				Input.Tap(ScreenPosition(target));
 				Frames(1);
 				return;
 			}
@@ -115,8 +116,35 @@ namespace Host
 			Frames(1);
 		}
 
+		/// <summary>Where a touch on an object of the game's world lands: its collider's centre, if
+		/// it has one, else its position.</summary>
+		private static Vector2 ScreenPosition(GameObject target)
+		{
+			BoxCollider box = Engine.Components(target).OfType<BoxCollider>().FirstOrDefault();
+			Vector3 position = target.transform.position + (box == null ? Vector3.zero : box.center);
+			return Camera.main.WorldToScreenPoint(position);
+		}
+
+		/// <summary>In the game scene, one touch that moves over the active objects of those names,
+		/// a frame on each, and ends on the last.</summary>
+		private static void Swipe(string[] names)
+		{
+			GameObject[] targets = names.Select(Engine.Find).ToArray();
+			if (names.Length == 0 || targets.Contains(null) || Camera.main == null)
+			{
+				Engine.output("swipe takes the names of active objects of the run, e.g. swipe EnemyStatic Barrel");
+				return;
+			}
+			for (int i = 0; i < targets.Length; i++)
+			{
+				Input.Tap(ScreenPosition(targets[i]), i < targets.Length - 1 ? TouchPhase.Moved : TouchPhase.Ended);
+				Frames(1);
+			}
+		}
+
 		/// <summary>The renderer's stand-in: the active objects of the scene as a tree, with the
-		/// text of their labels.</summary>
+		/// text of their labels, the names of their sprites and the width of a plain sprite, such as
+		/// a bar.</summary>
 		public static string Show()
 		{
 			StringBuilder text = new StringBuilder();
@@ -135,6 +163,10 @@ namespace Host
 			{
 				UILabel label = c as UILabel;
 				if (label != null && !string.IsNullOrEmpty(label.text)) text.Append(": \"").Append(label.text).Append('"');
+				UISprite sprite = c as UISprite;
+				if (sprite != null) text.Append(string.IsNullOrEmpty(sprite.spriteName)
+					? " (width " + go.transform.localScale.x.ToString("0.#", CultureInfo.InvariantCulture) + ")"
+					: " [" + sprite.spriteName + "]");
 			}
 			text.AppendLine();
 			for (int i = 0; i < go.transform.childCount; i++)

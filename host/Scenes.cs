@@ -25,6 +25,7 @@ using View.NotEnoughCoinsScreen;
 using View.NotEnoughRubiesScreen;
 using View.PauseScreen;
 using View.PlayWithYourFriendsScreen;
+using View.PowerUpActiveScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
@@ -431,6 +432,64 @@ namespace Host
 			return (GameObject)Resources.Load("Prefabs/GroundTemplates/" + GroundTemplates.Jungle + "/" + name);
 		}
 
+		/// <summary>A hidden object for a view to copy.</summary>
+		private static GameObject Template(string name, GameObject parent)
+		{
+			GameObject template = Add(name, parent);
+			template.SetActive(false);
+			return template;
+		}
+
+		/// <summary>Sets each of the view's object fields whose name starts so, and that is unset, to a
+		/// new child of the parent.</summary>
+		private static void Children(Component view, string prefix, GameObject parent)
+		{
+			foreach (FieldInfo field in view.GetType().GetFields())
+			{
+				if (field.FieldType == typeof(GameObject) && field.Name.StartsWith(prefix) && field.GetValue(view) == null)
+				{
+					field.SetValue(view, Add(field.Name, parent));
+				}
+			}
+		}
+
+		/// <summary>
+		/// The game screen, the run's HUD: the bar of single-use boosts, each boost's holder in the
+		/// grid with its button, count, loading bar, "add more" sign and grey overlay; the active
+		/// power-up's icon and time bar (100 wide when full) with its upgrade stars; the banner that
+		/// names a power-up as it starts.
+		/// </summary>
+		private static GameObject GameScreen(GameObject uiCamera)
+		{
+			GameObject gameScreen = Add("gameScreen", uiCamera);
+			gameScreen.SetActive(false);
+			Engine.AddComponent<PowerUpSingleUseView>(Add("powerUpSingleUse", gameScreen), view =>
+			{
+				view.grid = Add("grid", view.gameObject);
+				foreach (string boost in new[] { "areaSkip", "scoreBonus", "ultraAreaSkip", "cutlass", "slowDown", "clearArea" })
+				{
+					GameObject holder = Add(boost + "Holder", view.grid);
+					typeof(PowerUpSingleUseView).GetField(boost + "Holder").SetValue(view, holder);
+					Children(view, boost, holder);
+				}
+			});
+			Engine.AddComponent<PowerUpView>(Add("powerUp", gameScreen), view =>
+			{
+				view.barUI = Add("barUI", view.gameObject);
+				view.barUI.AddComponent<UISprite>();
+				view.barUI.transform.localScale = new Vector3(100f, 1f, 1f);
+				view.upgradeButton = Add("upgradeButton", view.upgradeButtonHolder = Add("upgradeButtonHolder", view.gameObject));
+				view.upgradeLevelFull = Template("upgradeLevelFull", view.gameObject);
+				view.pointer = Add("pointer", view.tutorialHolder = Add("tutorialHolder", view.gameObject));
+			});
+			Engine.AddComponent<PowerUpActiveScreenView>(Add("powerUpActive", gameScreen), view =>
+			{
+				view.upgradeLevelFull = Template("upgradeLevelFull", view.gameObject);
+				Children(view, "", view.powerUpActiveHolder = Add("powerUpActiveHolder", view.gameObject));
+			});
+			return gameScreen;
+		}
+
 		/// <summary>
 		/// The game scene: the main camera, the game's screens, and the area generator with the
 		/// run's area templates, all placed under the areas object that the run builds in.
@@ -443,6 +502,7 @@ namespace Host
 			GameObject uiCamera = UiCamera();
 			Add("SceneContext").AddComponent<GameSceneContext>();
 			Screens(uiCamera,
+				GameScreen(uiCamera),
 				Add("popUpPanel", uiCamera),
 				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),

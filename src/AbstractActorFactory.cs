@@ -1,11 +1,15 @@
+using IoC;
 using UnityEngine;
 
 /// <summary>
 /// Shared set-up of the actor factories: the actor is taken from its pool and placed where its data
-/// says, with its type and the pool it goes back to.
+/// says, with its type, the pool it goes back to and the power-ups it answers to.
 /// </summary>
 public abstract class AbstractActorFactory
 {
+	[Inject]
+	public PowerUpModel powerUpModel { private get; set; }
+
 	protected T Take<T>(ActorData actorData, string objectPoolName) where T : ActorBase
 	{
 		GameObject actorObject = ObjectPoolModel.instance.GetObjectForType(objectPoolName, false);
@@ -14,6 +18,7 @@ public abstract class AbstractActorFactory
 		T actor = actorObject.GetComponent<T>();
 		actor.actorType = actorData.actorType;
 		actor.objectPoolName = objectPoolName;
+		actor.powerUpModel = powerUpModel;
 		return actor;
 	}
 

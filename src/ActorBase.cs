@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// A pooled actor of an area. A touch targets it, so the player throws at it; each projectile hit
-/// counts, and the hit that reaches hitsNeeded destroys it for the player: it scores, counts as a
-/// kill, drops its coin and goes back to its pool. Actors come alive (Enable) when the camera has
-/// moved into their area.
+/// A pooled actor of an area. A touch targets it, so the player throws at it, and counts it in the
+/// touch's combo; each projectile hit counts, and the hit that reaches hitsNeeded (the first one
+/// while enemies die on one hit) destroys it for the player: it scores, counts as a kill, drops its
+/// coin and goes back to its pool. Actors come alive (Enable) when the camera has moved into their
+/// area.
 /// </summary>
 public class ActorBase : MonoBehaviour, IActor
 {
@@ -41,6 +42,8 @@ public class ActorBase : MonoBehaviour, IActor
 	public bool addToTileGrid { get; set; } = true;
 
 	public int hitsNeeded { get; set; } = 1;
+
+	public PowerUpModel powerUpModel { protected get; set; }
 
 	/// <summary>
 	/// Called each time the actor is taken from its pool, after its factory has set it up.
@@ -86,13 +89,14 @@ public class ActorBase : MonoBehaviour, IActor
 			ActorTargeted actorTargeted = new ActorTargeted();
 			actorTargeted.actor = gameObject;
 			Messenger.Broadcast("ACTOR_TARGETED", actorTargeted);
+			Messenger.Broadcast("COMBO_COUNT", 1);
 		}
 	}
 
 	public virtual void ProjectileHit()
 	{
 		hits++;
-		if (hits < hitsNeeded)
+		if (hits < hitsNeeded && powerUpModel.enemiesDieOnOneHit == PowerUpInUse.NotInUse)
 		{
 			touched = false;
 			PlayEffect(EffectType.StaticDoubleHitEffect, transform.position);
@@ -151,6 +155,7 @@ public class ActorBase : MonoBehaviour, IActor
 			score.position = transform.position;
 			score.actorType = actorType;
 			score.addScore = true;
+			score.multiplier = true;
 			Messenger.Broadcast("CALCULATE_SCORE", score);
 		}
 	}

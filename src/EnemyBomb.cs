@@ -10,8 +10,6 @@ public class EnemyBomb : ActorBase
 
 	private float pathTime;
 
-	public PowerUpModel powerUpModel { private get; set; }
-
 	public BombData bombData { private get; set; }
 
 	public override void Init()

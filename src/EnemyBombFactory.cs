@@ -1,14 +1,9 @@
-using IoC;
-
 /// <summary>
 /// Builds a pooled lava bomb; the moving, orbiting and chained bombs below take their path from the
 /// actor data.
 /// </summary>
 public class EnemyBombFactory : AbstractActorFactory, IActorFactory
 {
-	[Inject]
-	public PowerUpModel powerUpModel { private get; set; }
-
 	protected virtual string objectPoolName
 	{
 		get { return "Bomb"; }
@@ -17,7 +12,6 @@ public class EnemyBombFactory : AbstractActorFactory, IActorFactory
 	public IActor Create(ActorData actorData)
 	{
 		EnemyBomb bomb = Take<EnemyBomb>(actorData, objectPoolName);
-		bomb.powerUpModel = powerUpModel;
 		bomb.bombData = actorData.bombData;
 		return Init(bomb);
 	}

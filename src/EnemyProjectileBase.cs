@@ -85,6 +85,7 @@ public class EnemyProjectileBase : MonoBehaviour, IEnemyProjectile
 			score.position = transform.position;
 			score.enemyProjectile = true;
 			score.addScore = true;
+			score.multiplier = true;
 			Messenger.Broadcast("CALCULATE_SCORE", score);
 			Messenger.Broadcast("PLAY_EFFECT", EffectType.EnemyProjectileHit, transform.position);
 		}

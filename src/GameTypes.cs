@@ -43,6 +43,7 @@ public enum PowerUp
 	PlayerProjectileBomb,
 	CoinMagnet,
 	CoinArea,
+	None,
 }
 
 public enum PowerUpInUse

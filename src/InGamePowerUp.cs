@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class InGamePowerUp : ActorBase
 {
-	public PowerUpModel powerUpModel { private get; set; }
-
 	public InGamePowerUpType inGamePowerUpType { get; set; }
 
 	public override void Init()

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A projectile the player has thrown: it flies from the player's hand to where its target stood
-/// and hits the target if it is still an actor of the current area, then goes back to its pool.
+/// and hits the target if it is still an actor of the current area, then goes back to its pool. A
+/// bomb (the exploding projectiles power-up) also blows up there, which hits the actors around.
 /// </summary>
 public class PlayerBombProjectile : MonoBehaviour
 {
@@ -24,9 +25,15 @@ public class PlayerBombProjectile : MonoBehaviour
 
 	public Vector3 endPosition { get; private set; }
 
+	/// <summary>
+	/// Where the target stood in its area, which the explosion of a bomb is measured from.
+	/// </summary>
+	private Vector3 areaPosition;
+
 	public void Init()
 	{
 		endPosition = currentTarget.transform.position;
+		areaPosition = currentTarget.transform.localPosition;
 		flying = true;
 	}
 
@@ -52,7 +59,11 @@ public class PlayerBombProjectile : MonoBehaviour
 		{
 			Messenger.Broadcast("PROJECTILE_HIT", currentTarget);
 		}
-		Messenger.Broadcast("PLAY_EFFECT", EffectType.BombPowerUpExplosion, endPosition);
+		if (playerProjectile.projectileType == PlayerProjectileType.Bomb)
+		{
+			Messenger.Broadcast("PLAY_EFFECT", EffectType.BombPowerUpExplosion, endPosition);
+			Messenger.Broadcast("EXPLODING_HIT", areaPosition);
+		}
 		ObjectPoolModel.instance.PoolObject(gameObject, objectPoolName);
 	}
 }

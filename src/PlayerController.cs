@@ -31,6 +31,12 @@ public class PlayerController : IInitialize
 	public AreaModel areaModel { private get; set; }
 
 	[Inject]
+	public PlayerCutlassModel playerCutlassModel { private get; set; }
+
+	[Inject]
+	public PlayerProjectileModel playerProjectileModel { private get; set; }
+
+	[Inject]
 	public Command.ICommandFactory commandFactory { private get; set; }
 
 	public PlayerController()
@@ -49,6 +55,8 @@ public class PlayerController : IInitialize
 		Messenger.AddListener<GameObject>("CUTLASS_HAND", CutlassHand);
 		Messenger.AddListener<GameObject>("CUTLASS_BODY", CutlassBody);
 		Messenger.AddListener("ADD_GUN_PROJECTILE", AddGunProjectile);
+		Messenger.AddListener<PlayerCutlassType>("UPDATE_PLAYER_CUTLASS", UpdatePlayerCutlass);
+		Messenger.AddListener<PlayerProjectileType>("UPDATE_PLAYER_PROJECTILE", UpdatePlayerProjectile);
 		Messenger.AddListener("SHOW_PISTOL", ShowPistol);
 		Messenger.AddListener("HIDE_PISTOL", HidePistol);
 		Messenger.AddListener("FIRST_AREA_CREATED", commandFactory.Build<AddPlayerInGameCommand>().Execute);
@@ -79,6 +87,7 @@ public class PlayerController : IInitialize
 		playerModel.playerInGameGun = null;
 		playerModel.playerInGameProjectile = null;
 		playerModel.playerInGameBomb = null;
+		playerModel.playerInGameOneHit = null;
 
 		playerModel.playerInGame = (GameObject)Object.Instantiate(playerModel.playerPrefab);
 		playerModel.playerInGame.SetActive(false);
@@ -207,6 +216,35 @@ public class PlayerController : IInitialize
 			playerModel.playerInGameBomb.SetActive(false);
 		}
 		Attach(playerModel.playerInGameBomb, characterObject.pistolCork);
+	}
+
+	/// <summary>
+	/// The player's cutlass becomes one of that kind, where the cutlass was: the hammer while the
+	/// bombs and shields power-up runs, the equipped one again after it, or one bought in the run.
+	/// </summary>
+	private void UpdatePlayerCutlass(PlayerCutlassType type)
+	{
+		GameObject anchor = playerModel.playerInGameCutlass.transform.parent.gameObject;
+		Object.Destroy(playerModel.playerInGameCutlass);
+		playerModel.playerInGameCutlass = null;
+		playerModel.playerCutlassPrefab = Resources.Load(playerCutlassModel.GetPlayerCutlass(type).resource) as GameObject;
+		AttachCutlass(anchor);
+	}
+
+	/// <summary>
+	/// The pistol's cork shows the bomb or the one-hit ball while their power-ups run, and the
+	/// equipped projectile otherwise.
+	/// </summary>
+	private void UpdatePlayerProjectile(PlayerProjectileType type)
+	{
+		if(playerModel.playerInGameOneHit == null)
+		{
+			playerModel.playerInGameOneHit = (GameObject)Object.Instantiate(Resources.Load(playerProjectileModel.GetPlayerProjectiles(PlayerProjectileType.OneHit).resource));
+			Attach(playerModel.playerInGameOneHit, playerModel.playerInGameProjectile.transform.parent.gameObject);
+		}
+		playerModel.playerInGameOneHit.SetActive(type == PlayerProjectileType.OneHit);
+		playerModel.playerInGameBomb.SetActive(type == PlayerProjectileType.Bomb);
+		playerModel.playerInGameProjectile.SetActive(type != PlayerProjectileType.OneHit && type != PlayerProjectileType.Bomb);
 	}
 
 	/// <summary>

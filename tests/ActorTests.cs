@@ -25,17 +25,6 @@ namespace Tests
 			Messenger.Broadcast("PLAY_GAME_MUSIC");
 		}
 
-		/// <summary>An actor of that kind made on that free tile of the current area, as the boss
-		/// states make them.</summary>
-		private static GameObject Create(ActorType actorType, float x, float z)
-		{
-			Messenger.Broadcast("CREATE_ACTOR_CURRENT_AREA", actorType, new Vector3(x, 0f, z));
-			IGenerateAreaModel areas = MonoInjection.container.Build<IGenerateAreaModel>();
-			IActor actor = MonoInjection.container.Build<ActorModel>().GetAllActors(areas.currentArea.gameObject).Last();
-			Assert.Equal(actorType, actor.actorType);
-			return actor.GameObject;
-		}
-
 		/// <summary>The coins that actors dropped in the area.</summary>
 		private static int Coins(GameObject area)
 		{

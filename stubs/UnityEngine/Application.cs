@@ -143,11 +143,11 @@ namespace UnityEngine
 			touches.Clear();
 		}
 
-		/// <summary>The host's tap at a screen position: one touch that ends in the next
-		/// frame.</summary>
-		public static void Tap(Vector2 position)
+		/// <summary>The host's tap at a screen position: one touch, seen by the next frame, that
+		/// ends there unless it moves on.</summary>
+		public static void Tap(Vector2 position, TouchPhase phase = TouchPhase.Ended)
 		{
-			touches.Add(new Touch { position = position, phase = TouchPhase.Ended });
+			touches.Add(new Touch { position = position, phase = phase });
 		}
 
 		/// <summary>The host's key press, seen by the next frame.</summary>

@@ -172,6 +172,13 @@ namespace UnityEngine
 			Vector3 c = transform.position + center;
 			return System.Math.Abs(point.x - c.x) <= size.x / 2f && System.Math.Abs(point.y - c.y) <= size.y / 2f;
 		}
+
+		/// <summary>How far the point lies from the box's centre, in x and y.</summary>
+		internal float Distance(Vector3 point)
+		{
+			Vector3 c = transform.position + center;
+			return new Vector3(point.x - c.x, point.y - c.y, 0f).magnitude;
+		}
 	}
 
 	public struct Ray
@@ -221,11 +228,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>Hits the last-made active box collider under the ray's x and y (the one drawn
-		/// on top).</summary>
+		/// <summary>Hits the active box collider under the ray's x and y whose centre is nearest to
+		/// it, the last-made one among equals (the one drawn on top).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			hit = new RaycastHit();
+			BoxCollider nearest = null;
 			List<GameObject> objects = Engine.sceneObjects;
 			for (int i = objects.Count - 1; i >= 0; i--)
 			{
@@ -234,15 +242,16 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 				{
 					BoxCollider box = c as BoxCollider;
-					if (box != null && !box.destroyed && box.Contains(ray.origin))
+					if (box != null && !box.destroyed && box.Contains(ray.origin) && (nearest == null || box.Distance(ray.origin) < nearest.Distance(ray.origin)))
 					{
-						hit.point = ray.origin;
-						hit.transform = go.transform;
-						return true;
+						nearest = box;
 					}
 				}
 			}
-			return false;
+			if (nearest == null) return false;
+			hit.point = ray.origin;
+			hit.transform = nearest.transform;
+			return true;
 		}
 	}
 }
