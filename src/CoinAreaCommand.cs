@@ -2,7 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Ends a coin area once the coin power-up is no longer in use.
+/// While the coin area power-up is in use, ends the current area for a coin area, and that one for
+/// a new one once all its coins are collected.
 /// </summary>
 public class CoinAreaCommand : Command.ICommand 
 {
@@ -16,7 +17,7 @@ public class CoinAreaCommand : Command.ICommand
 
     public void Execute ()
     {
-        if (powerUpModel.coinArea == PowerUpInUse.NotInUse)
+        if (powerUpModel.coinArea == PowerUpInUse.InUse)
         {   if (coinsModel.coinsCollectedInCoinArea == 0 || (coinsModel.coinsCollectedInCoinArea >= areaModel.coinsNeededToEndCoinArea && createNewArea && !generateAreaModel.movingArea))
             {
                 generateAreaModel.movingArea = true;

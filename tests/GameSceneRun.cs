@@ -25,9 +25,15 @@ namespace Tests
 
 		/// <summary>Past the intro into the warp area, the run's first area, where the next ground
 		/// template sets are offered.</summary>
-		protected IGenerateAreaModel StartRunAtTheWarp(Action setUp = null)
+		protected IGenerateAreaModel StartRunAtTheWarp()
 		{
-			StartRun(setUp);
+			StartRun();
+			return OnToTheWarp();
+		}
+
+		/// <summary>From the run's start past the intro into the warp area.</summary>
+		protected IGenerateAreaModel OnToTheWarp()
+		{
 			Do("wait 6");
 			IGenerateAreaModel areas = Build<IGenerateAreaModel>();
 			Assert.Equal("WarpArea", areas.currentArea.gameObject.name);

@@ -14,7 +14,14 @@ namespace Tests
 		/// power-up, a coin magnet, lies in it.</summary>
 		protected GameObject StartQuietRun(Action setUp = null)
 		{
-			IGenerateAreaModel areas = StartRunAtTheWarp(setUp);
+			StartRun(setUp);
+			return IntoTheQuietArea();
+		}
+
+		/// <summary>From the run's start through the warp into the quiet area.</summary>
+		protected GameObject IntoTheQuietArea()
+		{
+			IGenerateAreaModel areas = OnToTheWarp();
 			areas.availableAreas.RemoveAll(area => area.gameObject.name != "Area1");
 			Do("wait 9");
 			Assert.Equal("Area1", areas.currentArea.gameObject.name);
