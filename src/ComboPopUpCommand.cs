@@ -109,9 +109,10 @@ public class ComboPopUpCommand : Command.ICommand
 		addScore = new AddScore();
 		addScore.amount = score;
 		addScore.actorType = ActorType.None;
+		addScore.multiplier = true;
 		
-		// The raw combo score passes through the score model so the shown number matches the value
-		// it reports.
+		// The raw combo score passes through the score model, multiplied as AddComboScoreCommand
+		// adds it, so the shown number matches the value added.
 		score = scoreModel.GetScoreEnumeratorValue(addScore);
 	
 		switch (comboAmount) 

@@ -80,7 +80,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheMultiplierPowerUpDoublesWhatAKillScoresUntilItEnds()
+		public void TheMultiplierPowerUpDoublesWhatKillsAndCombosScoreUntilItEnds()
 		{
 			StartQuietRun();
 			ScoreModel score = Build<ScoreModel>();
@@ -91,15 +91,19 @@ namespace Tests
 
 			Messenger.Broadcast("POWER_UP_COLLECTED", InGamePowerUpType.Mulitplier);
 			Create(ActorType.SmashableBarrel, 4f, -3f);
-			Do("tap Barrel", "wait 0.5");
-			Assert.Equal(before + 3, score.score);
+			Create(ActorType.StaticDoubleHit, 3f, -2f);
+			Do("swipe Barrel EnemyStaticDouble");
+			Assert.Equal(before + 21, score.score);
+			Assert.Contains("PopUpLabel: \"OK +20\"", Shown());
+			Do("wait 0.5");
+			Assert.Equal(before + 23, score.score);
 			Assert.Contains("2", ScoreLabels());
 
 			Do("wait 10");
 			Assert.Equal(PowerUpInUse.NotInUse, Build<PowerUpModel>().multiplier);
 			Create(ActorType.Crate, -4f, -3f);
 			Do("tap SmashableCrate", "wait 0.5");
-			Assert.Equal(before + 4, score.score);
+			Assert.Equal(before + 24, score.score);
 		}
 	}
 }
