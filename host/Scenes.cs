@@ -10,6 +10,7 @@ using View.Currency;
 using View.DailyChallenge;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GameScreen;
 using View.GameScreen.GameOverScreen;
 using View.GetCoinsScreen;
 using View.GetFreeCoinsScreen;
@@ -28,6 +29,7 @@ using View.PlayWithYourFriendsScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
+using View.TutorialScreen;
 using View.UltimateMysteryBoxScreen;
 using View.UpgradesScreen;
 using View.WeeklyChallenge;
@@ -248,10 +250,16 @@ namespace Host
 		/// progress.</summary>
 		private static void MissionGoals(MissionGoalsScreenView view)
 		{
-			view.missionHolder = Add("missionHolder", view.gameObject);
+			view.missionHolder = MissionHolder(view.gameObject);
+		}
+
+		/// <summary>A screen's mission holder with the set's three goals.</summary>
+		private static GameObject MissionHolder(GameObject screen)
+		{
+			GameObject missionHolder = Add("missionHolder", screen);
 			for (int i = 0; i < 3; i++)
 			{
-				GameObject goal = Add("goal" + (i + 1), view.missionHolder);
+				GameObject goal = Add("goal" + (i + 1), missionHolder);
 				int index = i;
 				Engine.AddComponent<MissionGoalTickView>(goal, tick =>
 				{
@@ -265,6 +273,7 @@ namespace Host
 					text.goalText = Add("goalText" + (index + 1), goal);
 				});
 			}
+			return missionHolder;
 		}
 
 		/// <summary>The level-up pop-up, hidden until the pop-up queue shows it.</summary>
@@ -444,10 +453,18 @@ namespace Host
 			Add("SceneContext").AddComponent<GameSceneContext>();
 			Screens(uiCamera,
 				Add("popUpPanel", uiCamera),
-				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
+				Screen<GameScreenView>("gameScreen", uiCamera, false, view =>
+					Engine.AddComponent<TutorialScreenView>(Add("tutorialScreen", view.gameObject), tutorial =>
+						tutorial.popUpText = Add("popUpText", tutorial.popUp = Add("popUp", tutorial.gameObject)))),
+				Screen<PauseScreenView>("pauseScreen", uiCamera, false, view => view.missionHolder = MissionHolder(view.gameObject)),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
 				Screen<GameOverScreenView>("gameOverScreen", uiCamera, false),
+				Screen<UltimateMysteryBoxScreenView>("ultimateMysteryBoxScreen", uiCamera, false),
+				Screen<UltimateMysteryBoxPrizesScreenView>("ultimateMysteryBoxPrizesScreen", uiCamera, false),
+				Screen<MysteryBoxScreenView>("mysteryBoxScreen", uiCamera, false),
+				Screen<MysteryBoxPrizesScreenView>("mysteryBoxPrizesScreen", uiCamera, false),
+				Screen<LevelUpScreenView>("levelUpScreen", uiCamera, true, LevelUp),
 				Screen<DoubleCoinsScreenView>("doubleCoinsScreen", uiCamera, false),
 				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.Game),
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),

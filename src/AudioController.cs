@@ -30,8 +30,10 @@ public class AudioController : IoC.IInitialize, ITickable
         playGameMusicCommand = commandFactory.Build<PlayGameMusicCommand>();
         Messenger.AddListener("PLAY_GAME_MUSIC", PlayGameMusic);
         Messenger.AddListener("PLAY_COIN_RUSH_MUSIC", PlayCoinRushMusic);
-        // The start countdown also starts game music, through the same handler as PLAY_GAME_MUSIC.
+        // The run's start countdown and the resume countdown also start game music, through the
+        // same handler as PLAY_GAME_MUSIC.
         Messenger.AddListener("START_COUNTDOWN", PlayGameMusic);
+        Messenger.AddListener("START_GAME_COUNTDOWN", PlayGameMusic);
 
         var stopCoinRushMusicCommand = commandFactory.Build<StopCoinRushMusicCommand>();
         Messenger.AddListener("STOP_COIN_RUSH_MUSIC", stopCoinRushMusicCommand.Execute);

@@ -121,6 +121,8 @@ public class GameMain : IContextRoot
 		container.Bind<ScreenController>().AsSingle();
 		container.Bind<NotEnoughCurrencyController>().AsSingle();
 		container.Bind<GameScreenPresentation>().AsSingle();
+		container.Bind<PauseScreenPresentation>().AsSingle();
+		container.Bind<QuitScreenPresentation>().AsSingle();
 		container.Bind<ContinueScreenPresentation>().AsSingle();
 		container.Bind<GameOverScreenPresentation>().AsSingle();
 		container.Bind<GameLeaderBoardScreenPresentation>().AsSingle();
@@ -131,6 +133,10 @@ public class GameMain : IContextRoot
 		container.Bind<BuyPowerUpInGameScreenPresentation>().AsSingle();
 		container.Bind<UpgradePowerUpInGameScreenPresentation>().AsSingle();
 		container.Bind<UltimateMysteryBoxPrizesScreenPresentation>().AsSingle();
+		container.Bind<UltimateMysteryBoxScreenPresentation>().AsSingle();
+		container.Bind<MysteryBoxScreenPresentation>().AsSingle();
+		container.Bind<MysteryBoxPrizesScreenPresentation>().AsSingle();
+		container.Bind<LevelUpScreenPresentation>().AsSingle();
 		container.Bind<BossBannerPopUpPresentation>().AsSingle();
 		container.Bind<BossBannerComboPopUpPresentation>().AsSingle();
 		container.Bind<BossBannerTapPopUpPresentation>().AsSingle();
@@ -292,6 +298,8 @@ public class GameMain : IContextRoot
 		container.Build<ScreenController>();
 		container.Build<NotEnoughCurrencyController>();
 		container.Build<GameScreenPresentation>();
+		container.Build<PauseScreenPresentation>();
+		container.Build<QuitScreenPresentation>();
 		container.Build<ContinueScreenPresentation>();
 		container.Build<GameOverScreenPresentation>();
 		container.Build<GameLeaderBoardScreenPresentation>();
@@ -302,6 +310,10 @@ public class GameMain : IContextRoot
 		container.Build<BuyPowerUpInGameScreenPresentation>();
 		container.Build<UpgradePowerUpInGameScreenPresentation>();
 		container.Build<UltimateMysteryBoxPrizesScreenPresentation>();
+		container.Build<UltimateMysteryBoxScreenPresentation>();
+		container.Build<MysteryBoxScreenPresentation>();
+		container.Build<MysteryBoxPrizesScreenPresentation>();
+		container.Build<LevelUpScreenPresentation>();
 		container.Build<BossBannerPopUpPresentation>();
 		container.Build<BossBannerComboPopUpPresentation>();
 		container.Build<BossBannerTapPopUpPresentation>();

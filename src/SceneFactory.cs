@@ -2,7 +2,7 @@ using IoC;
 using UnityEngine;
 
 /// <summary>
-/// Changes scene: keeps the window the new scene opens on, tells the old scene's listeners, then
+/// Changes scene: keeps the scene and the window it opens on, tells the old scene's listeners, then
 /// loads the level named after the scene.
 /// </summary>
 public class SceneFactory
@@ -12,6 +12,7 @@ public class SceneFactory
 
 	public void ChangeScene(GameScenes scene, SceneWindow window)
 	{
+		sceneModel.currentScene = scene;
 		sceneModel.sceneWindow = window;
 		Messenger.Broadcast(Messages.SCENE_CHANGE);
 		Application.LoadLevel(scene.ToString());
