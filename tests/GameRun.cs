@@ -58,6 +58,16 @@ namespace Tests
 			return MonoInjection.container.Build<T>();
 		}
 
+		protected static string Label(string name)
+		{
+			return Engine.Find(name).GetComponent<UILabel>().text;
+		}
+
+		protected static bool Shown(string name)
+		{
+			return Engine.Find(name) != null;
+		}
+
 		public virtual void Dispose()
 		{
 			Engine.output = Console.WriteLine;

@@ -12,16 +12,6 @@ namespace Tests
 	/// </summary>
 	public class RunFlowTests : GameSceneRun
 	{
-		private static string Label(string name)
-		{
-			return Engine.Find(name).GetComponent<UILabel>().text;
-		}
-
-		private static bool Shown(string name)
-		{
-			return Engine.Find(name) != null;
-		}
-
 		/// <summary>The texts the floating labels show, in turn, over that many frames.</summary>
 		private void LabelsShown(List<string> texts, int frames)
 		{
@@ -43,6 +33,18 @@ namespace Tests
 			StartRun();
 			Do("wait 16");
 			Assert.Equal("Area2", Build<IGenerateAreaModel>().currentArea.gameObject.name);
+		}
+
+		/// <summary>A button of the pause screen opens its screen in the pause screen's place, and
+		/// that screen's button goes back to it.</summary>
+		private void OpensOverThePauseScreenAndGoesBack(string button, string screen, string back)
+		{
+			Do("tap " + button);
+			Assert.True(Shown(screen));
+			Assert.False(Shown("pauseScreen"));
+			Do("tap " + back);
+			Assert.True(Shown("pauseScreen"));
+			Assert.False(Shown(screen));
 		}
 
 		/// <summary>A coconut that the thrower or the cannon has thrown at the player.</summary>
@@ -164,24 +166,10 @@ namespace Tests
 		public void FromThePauseScreenSettingsAndTheEncyclopediaComeBackAndQuittingGoesToTheMenu()
 		{
 			StartRun();
-			Do("tap pauseButton", "tap settingsButton");
-			Assert.True(Shown("settingsScreen"));
-			Assert.False(Shown("pauseScreen"));
-			Do("tap backButton");
-			Assert.True(Shown("pauseScreen"));
-			Assert.False(Shown("settingsScreen"));
-			Do("tap encyclopediaButton");
-			Assert.True(Shown("encyclopediaScreen"));
-			Do("tap backButton");
-			Assert.True(Shown("pauseScreen"));
-			Assert.False(Shown("encyclopediaScreen"));
-
-			Do("tap menuButton");
-			Assert.True(Shown("quitScreen"));
-			Assert.False(Shown("pauseScreen"));
-			Do("tap keepPlayingButton");
-			Assert.True(Shown("pauseScreen"));
-			Assert.False(Shown("quitScreen"));
+			Do("tap pauseButton");
+			OpensOverThePauseScreenAndGoesBack("settingsButton", "settingsScreen", "backButton");
+			OpensOverThePauseScreenAndGoesBack("encyclopediaButton", "encyclopediaScreen", "backButton");
+			OpensOverThePauseScreenAndGoesBack("menuButton", "quitScreen", "keepPlayingButton");
 			Do("tap menuButton", "tap quitButton", "wait 0.5");
 			Assert.Equal(new[] { "scene MainMenuLoading", "scene MainMenu" }, printed.Where(line => line.StartsWith("scene M")).Skip(1));
 			Assert.Equal(1f, Time.timeScale);
