@@ -268,6 +268,8 @@ namespace Tests
 			Assert.Equal(GameState.Finished, Build<GameStateModel>().state);
 			Assert.True(Shown("mysteryBoxScreen"));
 			Do("tap openButton", "tap closeButton", "wait 0.1");
+			Assert.Contains("audio: MissionSetComplete plays", printed);
+			Assert.Empty(Build<MissionModel>().GetCompletedMissions());
 			Assert.True(Shown("gameOverScreen"));
 			Do("wait 3");
 			Assert.Equal(score.score.ToString(), Label("score"));
