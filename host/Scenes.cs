@@ -10,6 +10,7 @@ using View.Currency;
 using View.DailyChallenge;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GameScreen;
 using View.GameScreen.GameOverScreen;
 using View.GetCoinsScreen;
 using View.GetFreeCoinsScreen;
@@ -29,6 +30,7 @@ using View.PowerUpActiveScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
 using View.TreasureScreen;
+using View.TutorialScreen;
 using View.UltimateMysteryBoxScreen;
 using View.UpgradesScreen;
 using View.WeeklyChallenge;
@@ -249,10 +251,16 @@ namespace Host
 		/// progress.</summary>
 		private static void MissionGoals(MissionGoalsScreenView view)
 		{
-			view.missionHolder = Add("missionHolder", view.gameObject);
+			view.missionHolder = MissionHolder(view.gameObject);
+		}
+
+		/// <summary>A screen's mission holder with the set's three goals.</summary>
+		private static GameObject MissionHolder(GameObject screen)
+		{
+			GameObject missionHolder = Add("missionHolder", screen);
 			for (int i = 0; i < 3; i++)
 			{
-				GameObject goal = Add("goal" + (i + 1), view.missionHolder);
+				GameObject goal = Add("goal" + (i + 1), missionHolder);
 				int index = i;
 				Engine.AddComponent<MissionGoalTickView>(goal, tick =>
 				{
@@ -266,6 +274,7 @@ namespace Host
 					text.goalText = Add("goalText" + (index + 1), goal);
 				});
 			}
+			return missionHolder;
 		}
 
 		/// <summary>The level-up pop-up, hidden until the pop-up queue shows it.</summary>
@@ -461,8 +470,9 @@ namespace Host
 		/// </summary>
 		private static GameObject GameScreen(GameObject uiCamera)
 		{
-			GameObject gameScreen = Add("gameScreen", uiCamera);
-			gameScreen.SetActive(false);
+			GameObject gameScreen = Screen<GameScreenView>("gameScreen", uiCamera, false);
+			Engine.AddComponent<TutorialScreenView>(Add("tutorialScreen", gameScreen), tutorial =>
+				tutorial.popUpText = Add("popUpText", tutorial.popUp = Add("popUp", tutorial.gameObject)));
 			Engine.AddComponent<PowerUpSingleUseView>(Add("powerUpSingleUse", gameScreen), view =>
 			{
 				view.grid = Add("grid", view.gameObject);
@@ -504,10 +514,15 @@ namespace Host
 			Screens(uiCamera,
 				GameScreen(uiCamera),
 				Add("popUpPanel", uiCamera),
-				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
+				Screen<PauseScreenView>("pauseScreen", uiCamera, false, view => view.missionHolder = MissionHolder(view.gameObject)),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
 				Screen<GameOverScreenView>("gameOverScreen", uiCamera, false),
+				Screen<UltimateMysteryBoxScreenView>("ultimateMysteryBoxScreen", uiCamera, false),
+				Screen<UltimateMysteryBoxPrizesScreenView>("ultimateMysteryBoxPrizesScreen", uiCamera, false),
+				Screen<MysteryBoxScreenView>("mysteryBoxScreen", uiCamera, false),
+				Screen<MysteryBoxPrizesScreenView>("mysteryBoxPrizesScreen", uiCamera, false),
+				Screen<LevelUpScreenView>("levelUpScreen", uiCamera, true, LevelUp),
 				Screen<DoubleCoinsScreenView>("doubleCoinsScreen", uiCamera, false),
 				Screen<SettingsScreenView>("settingsScreen", uiCamera, false, view => view.scene = GameScenes.Game),
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
