@@ -4,6 +4,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using View;
 using View.AboutUsScreen;
+using View.BossBannerPopUp;
 using View.BuyPowerInGameUpScreen;
 using View.ContinueScreen;
 using View.Currency;
@@ -27,6 +28,7 @@ using View.PauseScreen;
 using View.PlayWithYourFriendsScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
+using View.SiegeAreaScreen;
 using View.TreasureScreen;
 using View.UltimateMysteryBoxScreen;
 using View.UpgradesScreen;
@@ -456,8 +458,33 @@ namespace Host
 				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false),
 				Screen<BuyPowerUpInGameScreenView>("buyPowerUpInGameScreen", uiCamera, false),
 				Screen<UpgradePowerUpInGameScreenView>("upgradePowerUpInGameScreen", uiCamera, false));
+			Engine.AddComponent<SiegeAreaScreenView>(Add("siegeAreaScreen", uiCamera), view =>
+			{
+				view.siegeText = Add("siegeText", view.siegeHolder = Add("siegeHolder", view.gameObject));
+				view.siegeCounterText = Add("siegeCounterText", view.siegeCounterHolder = Add("siegeCounterHolder", view.gameObject));
+			});
+			Engine.AddComponent<BossBannerPopUpView>(Add("bossBannerPopUp", uiCamera), view =>
+			{
+				view.banner = Add("bossBanner", view.gameObject);
+				view.title = Add("title", view.banner);
+				view.bossName = Add("bossName", view.banner);
+				view.alneVikLogo = Add("alneVikLogo", view.banner);
+				view.tencentLogo = Add("tencentLogo", view.banner);
+			});
+			Engine.AddComponent<BossBannerComboPopUpView>(Add("bossBannerComboPopUp", uiCamera), view =>
+				view.title = Add("title", view.banner = Add("bossBannerCombo", view.gameObject)));
+			Engine.AddComponent<BossBannerTapPopUpView>(Add("bossBannerTapPopUp", uiCamera), view =>
+			{
+				view.banner = Add("bossBannerTap", view.gameObject);
+				view.title = Add("title", view.banner);
+				view.background = Add("background", view.banner);
+			});
 			Add("CameraMediator").AddComponent<CameraMediator>();
-			Add("ExitMediator").AddComponent<ExitMediator>();
+			Engine.AddComponent<ExitMediator>(Add("ExitMediator"), exit =>
+			{
+				exit.pressurePadsCoveredToEndArea = 2;
+				exit.flipTilesRotatedToEndArea = 2;
+			});
 			GameObject areas = Add("Areas");
 			GameObject normalAreas = Add("NormalAreas", areas);
 			GameObject siegeAreas = Add("SiegeAreas", areas);
@@ -468,6 +495,7 @@ namespace Host
 				generator.areas = normalAreas;
 				Area("Area1", normalAreas);
 				Area("Area2", normalAreas);
+				Area("ExitArea", normalAreas);
 				generator.siegeAreas = siegeAreas;
 				Area("SiegeArea1", siegeAreas);
 				generator.warpArea = Area("WarpArea", areas);

@@ -115,8 +115,9 @@ public class ActorBase : MonoBehaviour, IActor
 	}
 
 	/// <summary>
-	/// Takes the actor off the area and back to its pool, once; an actor the player destroyed counts
-	/// as a kill and drops its coin.
+	/// Takes the actor off the area and back to its pool, once; an enemy the player destroyed (an
+	/// actor that drops a coin, unlike the crates and barrels around it) counts as a kill and drops
+	/// its coin.
 	/// </summary>
 	public virtual void DestroyActor()
 	{
@@ -126,13 +127,10 @@ public class ActorBase : MonoBehaviour, IActor
 		}
 		destroy = true;
 		RemoveEndAreaListener();
-		if (destroyedByPlayer)
+		if (destroyedByPlayer && dropCoin)
 		{
 			Messenger.Broadcast("ENEMY_DESTROYED");
-			if (dropCoin)
-			{
-				Messenger.Broadcast("COIN_TO_CREATE", transform.localPosition + coinOffset);
-			}
+			Messenger.Broadcast("COIN_TO_CREATE", transform.localPosition + coinOffset);
 		}
 		if (playDestroyEffect)
 		{

@@ -28,6 +28,9 @@ public class AddActorsToObjectPoolCommand : Command.ICommand
 		Create("ShakingCactus", AddActorsToObjectPoolCommand.DIR);
 		Create("HorizontalThreeGridTrack", AddActorsToObjectPoolCommand.DIR, 6);
 		Create("HorizontalNineGridTrack", AddActorsToObjectPoolCommand.DIR, 5);
+		Create("PressurePad", AddActorsToObjectPoolCommand.DIR);
+		Create("FlipTile", AddActorsToObjectPoolCommand.DIR);
+		Create("Exit", AddActorsToObjectPoolCommand.DIR, 1);
 		
 		//Daily challenge 
 		Create("DailyChallengeSlidePiece1", AddActorsToObjectPoolCommand.DIR_DAILY_CHALLENGE, 1);

@@ -47,6 +47,15 @@ public class EnemyProjectileBase : MonoBehaviour, IEnemyProjectile
 		flying = true;
 	}
 
+	/// <summary>
+	/// Flies on from where it is to the given point.
+	/// </summary>
+	protected void FlyTo(Vector3 point)
+	{
+		target = point;
+		flying = true;
+	}
+
 	public void Update()
 	{
 		if (!flying || destroyed)

@@ -3,13 +3,15 @@ using UnityEngine;
 namespace KrakenBoss
 {
 	/// <summary>
-	/// Third phase: three hits in a row.
+	/// Third phase: four rounds two seconds apart, and three hits in a row.
 	/// </summary>
 	public class KrakenBossStateThree : KrakenBossStateOne
 	{
 		public KrakenBossStateThree()
 		{
 			hitAmount = 3;
+			rounds = 4;
+			fireTime = 2f;
 		}
 
 		public override void Init(GameObject gameObject, KrakenBossModel krakenBossModel)
