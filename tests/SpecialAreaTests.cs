@@ -98,12 +98,6 @@ namespace Tests
 			Assert.True(grid.IsTileInUse(-1f, 0f) && grid.IsTileInUse(0f, 0f) && grid.IsTileInUse(1f, 0f));
 			Assert.False(grid.IsTileInUse(2f, 0f));
 			GameObject exit = Engine.Find("Exit");
-			// A power-up lying in a tile's column would take the touch meant for the tile (the
-			// host's touch sees no depth): it is picked up first.
-			foreach (InGamePowerUp powerUp in areas.currentArea.GetComponentsInChildren<InGamePowerUp>(false))
-			{
-				powerUp.Touched(powerUp.transform.position);
-			}
 
 			Do("tap PressurePad", "wait 0.6", "tap PressurePad", "wait 0.6");
 			Assert.Single(phases);
