@@ -7,7 +7,8 @@ using UnityEngine;
 /// Routes PLAY_TUTORIAL, sent to replay the tutorial, to PlayTutorialCommand. In the game it runs
 /// the tutorial: each tutorial area's step starts when the camera has reached the area, and a
 /// completed step ends its area; after the last one the tutorial is stored as done. It also shows
-/// the finger pointer that the tutorial and the other hints ask for.
+/// the finger pointer that the tutorial asks for, and hands the other hints' swipes to
+/// FingerPointerCommand.
 /// </summary>
 public class TutorialController : IInitialize
 {
@@ -27,6 +28,7 @@ public class TutorialController : IInitialize
 	public IAnalytics analytics { private get; set; }
 
 	private PlayTutorialCommand playTutorialCommand;
+	private FingerPointerCommand fingerPointerCommand;
 
 	/// <summary>
 	/// The steps in the order of the tutorial areas, built on the first one, as they belong to the
@@ -44,6 +46,7 @@ public class TutorialController : IInitialize
 		Messenger.AddListener(TutorialMessages.TUTORIAL_STEP_COMPLETE, StepComplete);
 
 		Messenger.AddListener<Vector3>(TutorialMessages.FINGER_POINTER_TAP, FingerPointerTap);
+		fingerPointerCommand = commandFactory.Build<FingerPointerCommand>();
 		Messenger.AddListener<Vector3[], float>(TutorialMessages.FINGER_POINTER_SWIPE, FingerPointerSwipe);
 		Messenger.AddListener(TutorialMessages.HIDE_FINGER_POINTER, HideFingerPointer);
 	}
@@ -89,11 +92,14 @@ public class TutorialController : IInitialize
 
 	private void FingerPointerSwipe(Vector3[] positions, float time)
 	{
-		TweenPosition.Begin(FingerPointer(positions[0]), time, ScreenPosition(positions[positions.Length - 1]));
+		fingerPointerCommand.positions = positions;
+		fingerPointerCommand.time = time;
+		fingerPointerCommand.Execute();
 	}
 
 	private void HideFingerPointer()
 	{
+		fingerPointerCommand.Hide();
 		if (tutorialModel.pointer != null)
 		{
 			objectPoolModel.PoolObject(tutorialModel.pointer, ObjectPoolTypes.FINGER_POINTER);
