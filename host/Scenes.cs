@@ -4,15 +4,18 @@ using UnityEngine;
 using System.Collections.Generic;
 using View;
 using View.AboutUsScreen;
+using View.BuyCutlassInGameScreen;
 using View.BuyPowerInGameUpScreen;
 using View.ContinueScreen;
 using View.Currency;
 using View.DailyChallenge;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GameScreen.GameLeaderBoard;
 using View.GameScreen.GameOverScreen;
 using View.GetCoinsScreen;
 using View.GetFreeCoinsScreen;
+using View.HighScoreScreen;
 using View.IntroScreen;
 using View.LeaderBoardScreen;
 using View.LevelUpScreen;
@@ -25,8 +28,10 @@ using View.NotEnoughCoinsScreen;
 using View.NotEnoughRubiesScreen;
 using View.PauseScreen;
 using View.PlayWithYourFriendsScreen;
+using View.PowerupPromptScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
+using View.SplatScreen;
 using View.TreasureScreen;
 using View.UltimateMysteryBoxScreen;
 using View.UpgradesScreen;
@@ -431,6 +436,48 @@ namespace Host
 			return (GameObject)Resources.Load("Prefabs/GroundTemplates/" + GroundTemplates.Jungle + "/" + name);
 		}
 
+		/// <summary>The not-enough-rubies screen's packs, each a button that buys its pack from the
+		/// store.</summary>
+		private static void RubyPacks(NotEnoughRubiesScreenView view)
+		{
+			foreach (FieldInfo field in typeof(NotEnoughRubiesScreenView).GetFields())
+			{
+				ExternalStoreItemID id;
+				if (!Enum.TryParse(field.Name, true, out id)) continue;
+				GameObject pack = Add(field.Name, view.gameObject);
+				Engine.AddComponent<ExternalStoreItemButton>(pack, button => button.externalStoreItemID = id);
+				field.SetValue(view, pack);
+			}
+		}
+
+		/// <summary>A view's holder (its field of that name), hidden until the view shows it, with
+		/// the view's other objects under it.</summary>
+		private static GameObject Holder(Component view, string name)
+		{
+			GameObject holder = PopUpHolder(name, view);
+			foreach (FieldInfo field in view.GetType().GetFields())
+			{
+				if (field.FieldType == typeof(GameObject) && field.Name != name && field.GetValue(view) == null) field.SetValue(view, Add(field.Name, holder));
+			}
+			return holder;
+		}
+
+		/// <summary>
+		/// The HUD's banners and tickers: the high score pop-up, the leaderboard ticker, and the
+		/// daily and weekly challenges' counters and pop-ups (an icon for each kind of weekly token).
+		/// </summary>
+		private static void HighScoreLeaderBoardAndChallenges(GameObject gameScreen)
+		{
+			Engine.AddComponent<HighScoreScreenView>(Add("highScore", gameScreen), v => v.highScoreHolder = Holder(v, "highScoreHolder"));
+			Engine.AddComponent<GameLeaderBoardScreenView>(Add("gameLeaderBoard", gameScreen), v => v.leaderBoardHolder = Holder(v, "leaderBoardHolder"));
+			Engine.AddComponent<DailyChallengeGameMapView>(Add("dailyChallengeGameMap", gameScreen), v => v.gameMapHolder = Holder(v, "gameMapHolder"));
+			Engine.AddComponent<DailyChallengePopUpView>(Add("dailyChallengePopUp", gameScreen), v => v.dailyChallengePopUpHolder = Holder(v, "dailyChallengePopUpHolder"));
+			Engine.AddComponent<WeeklyChallengeGameView>(Add("weeklyChallengeGame", gameScreen), v =>
+				v.icons = Tips("icon", 36, v.challengeHolder = Holder(v, "challengeHolder")));
+			Engine.AddComponent<WeeklyChallengePopUpView>(Add("weeklyChallengePopUp", gameScreen), v =>
+				v.icons = Tips("icon", 36, v.weeklyChallengePopUpHolder = Holder(v, "weeklyChallengePopUpHolder")));
+		}
+
 		/// <summary>
 		/// The game scene: the main camera, the game's screens, and the area generator with the
 		/// run's area templates, all placed under the areas object that the run builds in.
@@ -442,7 +489,15 @@ namespace Host
 			mainCamera.AddComponent<Camera>();
 			GameObject uiCamera = UiCamera();
 			Add("SceneContext").AddComponent<GameSceneContext>();
+			GameObject gameScreen = Add("gameScreen", uiCamera);
+			gameScreen.SetActive(false);
+			HighScoreLeaderBoardAndChallenges(gameScreen);
 			Screens(uiCamera,
+				gameScreen,
+				Screen<PowerupPromptScreenView>("powerUpPromptScreen", uiCamera, false),
+				Screen<SplatScreenView>("splatScreen", uiCamera, false),
+				Screen<RateAppScreenView>("rateAppScreen", uiCamera, false),
+				Screen<BuyCutlassInGameScreenView>("buyCutlassGameScreen", uiCamera, false),
 				Screen<PauseScreenView>("pauseScreen", uiCamera, false),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
@@ -452,7 +507,7 @@ namespace Host
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
 				Screen<GroundTemplateSelectScreenView>("groundTemplateSelectScreen", uiCamera, false),
 				Screen<NotEnougCoinsScreenView>("notEnoughCoinsScreen", uiCamera, false),
-				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false),
+				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false, RubyPacks),
 				Screen<BuyPowerUpInGameScreenView>("buyPowerUpInGameScreen", uiCamera, false),
 				Screen<UpgradePowerUpInGameScreenView>("upgradePowerUpInGameScreen", uiCamera, false));
 			Add("CameraMediator").AddComponent<CameraMediator>();

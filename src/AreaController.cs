@@ -97,9 +97,12 @@ public class AreaController : IInitialize
         areaComplete.Execute();
     }
 
+    /// <summary>
+    /// The warp and daily challenge areas end only when their own finish is forced.
+    /// </summary>
     private void CheckAreaComplete()
     {
-        if (!areaModel.warpArea)
+        if (!areaModel.warpArea && !areaModel.dailyChallengeArea)
         {
             areaComplete.forceAreaComplete = false;
             areaComplete.Execute();

@@ -124,6 +124,11 @@ public class GameMain : IContextRoot
 		container.Bind<GameLeaderBoardScreenPresentation>().AsSingle();
 		container.Bind<GroundTemplateSelectScreenPresentation>().AsSingle();
 		container.Bind<DoubleCoinsScreenPresentation>().AsSingle();
+		container.Bind<HighScoreScreenPresentation>().AsSingle();
+		container.Bind<PowerupPromptScreenPresentation>().AsSingle();
+		container.Bind<SplatScreenPresentation>().AsSingle();
+		container.Bind<WeeklyChallengeGamePresentation>().AsSingle();
+		container.Bind<RateAppScreenPresentation>().AsSingle();
 		container.Bind<NotEnoughCoinsScreenPresentation>().AsSingle();
 		container.Bind<NotEnoughRubiesScreenPresentation>().AsSingle();
 		container.Bind<BuyPowerUpInGameScreenPresentation>().AsSingle();
@@ -285,6 +290,9 @@ public class GameMain : IContextRoot
 		container.Build<ComboController>();
 		container.Build<CoinController>();
 
+		//LEADERBOARD, which answers the in-game leaderboard's request as it is built
+		container.Build<LeaderboardController>();
+
 		//SCREENS
 		container.Build<ScreenController>();
 		container.Build<NotEnoughCurrencyController>();
@@ -294,6 +302,11 @@ public class GameMain : IContextRoot
 		container.Build<GameLeaderBoardScreenPresentation>();
 		container.Build<GroundTemplateSelectScreenPresentation>();
 		container.Build<DoubleCoinsScreenPresentation>();
+		container.Build<HighScoreScreenPresentation>();
+		container.Build<PowerupPromptScreenPresentation>();
+		container.Build<SplatScreenPresentation>();
+		container.Build<WeeklyChallengeGamePresentation>();
+		container.Build<RateAppScreenPresentation>();
 		container.Build<NotEnoughCoinsScreenPresentation>();
 		container.Build<NotEnoughRubiesScreenPresentation>();
 		container.Build<BuyPowerUpInGameScreenPresentation>();
@@ -317,7 +330,6 @@ public class GameMain : IContextRoot
 		//CONTROLLERS
 		container.Build<InternalPaymentController>();
 		container.Build<ExternalPaymentController>();
-		container.Build<LeaderboardController>();
 		container.Build<WeeklyScoreBoardController>();
 		container.Build<AchievementsController>();
 		container.Build<TutorialController>();

@@ -58,7 +58,7 @@ public class HighScoreScreenPresentation : IInitialize {
 		yield return new WaitForSeconds (2.5f);
 		// A coin area left at its default value brings back the coin rush music; any other value
 		// brings back the normal game music.
-		if (powerUpModel.coinArea == default(CoinAreaType)) {
+		if (powerUpModel.coinArea == PowerUpInUse.NotInUse) {
 			Messenger.Broadcast ("PLAY_COIN_RUSH_MUSIC");
 		} else {
 			Messenger.Broadcast ("PLAY_GAME_MUSIC");

@@ -34,13 +34,19 @@ namespace Tests
 		}
 
 		/// <summary>Starts as a new program: the last run's scene is left, which detaches its
-		/// services from the plugins' static events, and the shared sale tables are empty.</summary>
+		/// services from the plugins' static events, and the shared sale tables are empty. A test
+		/// that emptied the message table has left services on the Tencent plugin's events out of
+		/// that reach, and a new program has none there either.</summary>
 		protected void Start()
 		{
 			Messenger.Broadcast("SCENE_CHANGE");
 			foreach (FieldInfo table in typeof(SaleEventsModel).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
 			{
 				((IDictionary)table.GetValue(null)).Clear();
+			}
+			foreach (FieldInfo handlers in typeof(TencentPluginManager).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+			{
+				if (typeof(Delegate).IsAssignableFrom(handlers.FieldType)) handlers.SetValue(null, null);
 			}
 			GameHost.Start();
 		}
@@ -56,6 +62,16 @@ namespace Tests
 		protected T Build<T>()
 		{
 			return MonoInjection.container.Build<T>();
+		}
+
+		protected static string Label(string name)
+		{
+			return Engine.Find(name).GetComponent<UILabel>().text;
+		}
+
+		protected static bool Shown(string name)
+		{
+			return Engine.Find(name) != null;
 		}
 
 		public virtual void Dispose()

@@ -9,7 +9,8 @@ namespace Tests
 	public abstract class GameSceneRun : GameRun
 	{
 		/// <summary>From the start through the title and the menu's play and start buttons, with
-		/// the tutorial done, into the game scene's intro area.</summary>
+		/// the tutorial done, into the game scene's intro area, with the run's music playing as the
+		/// countdown starts it (the high score banner pauses it).</summary>
 		protected void StartRun()
 		{
 			Start();
@@ -17,6 +18,7 @@ namespace Tests
 			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
 			Do("tap startGameButton", "tap startGame", "wait 1");
 			Assert.Equal("Game", Engine.loadedLevel);
+			Messenger.Broadcast("PLAY_GAME_MUSIC");
 		}
 
 		/// <summary>Past the intro into the warp area, the run's first area, where the next ground

@@ -26,15 +26,5 @@ namespace Tests
 			Messenger.Broadcast("GO_TO_MENU_SCENE");
 			Do("wait 0.2");
 		}
-
-		protected static string Label(string name)
-		{
-			return Engine.Find(name).GetComponent<UILabel>().text;
-		}
-
-		protected static bool Shown(string name)
-		{
-			return Engine.Find(name) != null;
-		}
 	}
 }
