@@ -172,10 +172,10 @@ namespace Tests
 
 		/// <summary>
 		/// This build runs on Tencent, where the prompt is never shown; the back-off it would show by
-		/// is kept all the same, and the prompt itself answers as on the other builds.
+		/// is kept all the same: a game over after two days since the last showing counts as one.
 		/// </summary>
 		[Fact]
-		public void TheRateAppPromptBacksOffForTwoDaysAndNeverStopsItForGood()
+		public void TheRateAppPromptWaitsTwoDaysBetweenShowings()
 		{
 			StartRunAndListen();
 			IPermanentDataService data = Build<IPermanentDataService>();
@@ -190,20 +190,28 @@ namespace Tests
 			data.lastDisplayRateApp = now - 48 * 3600;
 			GameOver();
 			Assert.InRange(data.lastDisplayRateApp, now, now + 5);
+		}
 
+		/// <summary>The prompt as the other builds show it after a game over.</summary>
+		[Fact]
+		public void TheRateAppPromptClosesForLaterAndNeverStopsItForGood()
+		{
+			StartRunAndListen();
 			Messenger.Broadcast("RATE_APP_SHOW");
 			Do("wait 0.1");
 			Assert.True(Shown("rateAppScreen"));
 			Do("tap laterButton", "wait 0.1");
 			Assert.False(Shown("rateAppScreen"));
 			Assert.True(Build<RateAppModel>().rateApp);
+
 			Messenger.Broadcast("RATE_APP_SHOW");
 			Do("wait 0.1", "tap neverButton", "wait 0.1");
 			Assert.False(Shown("rateAppScreen"));
 			Assert.False(Build<RateAppModel>().rateApp);
-			data.lastDisplayRateApp = now - 48 * 3600;
+			IPermanentDataService data = Build<IPermanentDataService>();
+			data.lastDisplayRateApp = 0;
 			GameOver();
-			Assert.Equal(now - 48 * 3600, data.lastDisplayRateApp);
+			Assert.Equal(0, data.lastDisplayRateApp);
 		}
 
 		[Fact]
