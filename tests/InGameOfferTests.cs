@@ -24,16 +24,6 @@ namespace Tests
 			}
 		}
 
-		private int Coins
-		{
-			get { return Build<CoinsModel>().playerCoins; }
-		}
-
-		private int Rubies
-		{
-			get { return Build<PremiumCurrencyModel>().playerPremiumCurrency; }
-		}
-
 		[Fact]
 		public void DoubleCoinsAreOfferedOnTheThirdGameOverAndByItsButtonAndOnlyAPaidPurchaseDoublesCoins()
 		{
@@ -60,10 +50,10 @@ namespace Tests
 			Assert.False(Shown("doubleCoinsScreen"));
 
 			Do("wait 16");
-			int coins = Coins;
+			int coins = Build<CoinsModel>().playerCoins;
 			Messenger.Broadcast("CREATE_ACTOR_CURRENT_AREA", ActorType.Static, new Vector3(-4f, 0f, -3f));
 			Do("tap EnemyStatic", "wait 0.5", "tap SmallCoin", "wait 0.1");
-			Assert.Equal(coins + 2, Coins);
+			Assert.Equal(coins + 2, Build<CoinsModel>().playerCoins);
 		}
 
 		[Fact]
@@ -73,8 +63,8 @@ namespace Tests
 			Do("wait 16");
 			Build<CoinsModel>().IncreasePlayerCoinsNotSession(2500);
 			Build<PremiumCurrencyModel>().IncreasePlayerPremiumCurrency(30);
-			int coins = Coins;
-			int rubies = Rubies;
+			int coins = Build<CoinsModel>().playerCoins;
+			int rubies = Build<PremiumCurrencyModel>().playerPremiumCurrency;
 
 			Messenger.Broadcast("BUY_POWER_UP_SCREEN", PowerUpSingleUse.AreaSkip);
 			Do("wait 0.1");
@@ -98,8 +88,8 @@ namespace Tests
 			Assert.True(Build<PlayerCutlassModel>().DoesOwnCutlass(PlayerCutlassType.Telescope));
 			Assert.False(Shown("buyCutlassGameScreen"));
 
-			Assert.Equal(coins - 2000 - 500, Coins);
-			Assert.Equal(rubies - 30, Rubies);
+			Assert.Equal(coins - 2000 - 500, Build<CoinsModel>().playerCoins);
+			Assert.Equal(rubies - 30, Build<PremiumCurrencyModel>().playerPremiumCurrency);
 			Assert.Equal(new[] { "PAUSE_GAME", "START_COUNTDOWN", "PAUSE_GAME", "START_COUNTDOWN", "PAUSE_GAME", "START_COUNTDOWN" }, sent);
 		}
 
@@ -128,9 +118,9 @@ namespace Tests
 			Do("tap buyButton", "wait 0.1", "tap bagOfRubies", "wait 0.1");
 			Assert.Contains("tencent: pay for BagOfRubies, unpaid", printed);
 			TencentPlugin.PayForTest();
-			int rubies = Rubies;
+			int rubies = Build<PremiumCurrencyModel>().playerPremiumCurrency;
 			Do("tap bagOfRubies", "wait 0.1", "answer OK", "wait 0.1");
-			Assert.Equal(rubies + 35, Rubies);
+			Assert.Equal(rubies + 35, Build<PremiumCurrencyModel>().playerPremiumCurrency);
 			Assert.False(Shown("notEnoughRubiesScreen"));
 			Assert.True(Shown("buyCutlassGameScreen"));
 			Assert.False(Build<PlayerCutlassModel>().DoesOwnCutlass(PlayerCutlassType.Telescope));
