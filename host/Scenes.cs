@@ -28,6 +28,7 @@ using View.NotEnoughCoinsScreen;
 using View.NotEnoughRubiesScreen;
 using View.PauseScreen;
 using View.PlayWithYourFriendsScreen;
+using View.PowerUpActiveScreen;
 using View.PowerupPromptScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
@@ -436,6 +437,64 @@ namespace Host
 			return (GameObject)Resources.Load("Prefabs/GroundTemplates/" + GroundTemplates.Jungle + "/" + name);
 		}
 
+		/// <summary>A hidden object for a view to copy.</summary>
+		private static GameObject Template(string name, GameObject parent)
+		{
+			GameObject template = Add(name, parent);
+			template.SetActive(false);
+			return template;
+		}
+
+		/// <summary>Sets each of the view's object fields whose name starts so, and that is unset, to a
+		/// new child of the parent.</summary>
+		private static void Children(Component view, string prefix, GameObject parent)
+		{
+			foreach (FieldInfo field in view.GetType().GetFields())
+			{
+				if (field.FieldType == typeof(GameObject) && field.Name.StartsWith(prefix) && field.GetValue(view) == null)
+				{
+					field.SetValue(view, Add(field.Name, parent));
+				}
+			}
+		}
+
+		/// <summary>
+		/// The game screen, the run's HUD: the bar of single-use boosts, each boost's holder in the
+		/// grid with its button, count, loading bar, "add more" sign and grey overlay; the active
+		/// power-up's icon and time bar (100 wide when full) with its upgrade stars; the banner that
+		/// names a power-up as it starts.
+		/// </summary>
+		private static GameObject GameScreen(GameObject uiCamera)
+		{
+			GameObject gameScreen = Add("gameScreen", uiCamera);
+			gameScreen.SetActive(false);
+			Engine.AddComponent<PowerUpSingleUseView>(Add("powerUpSingleUse", gameScreen), view =>
+			{
+				view.grid = Add("grid", view.gameObject);
+				foreach (string boost in new[] { "areaSkip", "scoreBonus", "ultraAreaSkip", "cutlass", "slowDown", "clearArea" })
+				{
+					GameObject holder = Add(boost + "Holder", view.grid);
+					typeof(PowerUpSingleUseView).GetField(boost + "Holder").SetValue(view, holder);
+					Children(view, boost, holder);
+				}
+			});
+			Engine.AddComponent<PowerUpView>(Add("powerUp", gameScreen), view =>
+			{
+				view.barUI = Add("barUI", view.gameObject);
+				view.barUI.AddComponent<UISprite>();
+				view.barUI.transform.localScale = new Vector3(100f, 1f, 1f);
+				view.upgradeButton = Add("upgradeButton", view.upgradeButtonHolder = Add("upgradeButtonHolder", view.gameObject));
+				view.upgradeLevelFull = Template("upgradeLevelFull", view.gameObject);
+				view.pointer = Add("pointer", view.tutorialHolder = Add("tutorialHolder", view.gameObject));
+			});
+			Engine.AddComponent<PowerUpActiveScreenView>(Add("powerUpActive", gameScreen), view =>
+			{
+				view.upgradeLevelFull = Template("upgradeLevelFull", view.gameObject);
+				Children(view, "", view.powerUpActiveHolder = Add("powerUpActiveHolder", view.gameObject));
+			});
+			return gameScreen;
+		}
+
 		/// <summary>The not-enough-rubies screen's packs, each a button that buys its pack from the
 		/// store.</summary>
 		private static void RubyPacks(NotEnoughRubiesScreenView view)
@@ -450,32 +509,23 @@ namespace Host
 			}
 		}
 
-		/// <summary>A view's holder (its field of that name), hidden until the view shows it, with
-		/// the view's other objects under it.</summary>
-		private static GameObject Holder(Component view, string name)
-		{
-			GameObject holder = PopUpHolder(name, view);
-			foreach (FieldInfo field in view.GetType().GetFields())
-			{
-				if (field.FieldType == typeof(GameObject) && field.Name != name && field.GetValue(view) == null) field.SetValue(view, Add(field.Name, holder));
-			}
-			return holder;
-		}
-
 		/// <summary>
 		/// The HUD's banners and tickers: the high score pop-up, the leaderboard ticker, and the
 		/// daily and weekly challenges' counters and pop-ups (an icon for each kind of weekly token).
 		/// </summary>
 		private static void HighScoreLeaderBoardAndChallenges(GameObject gameScreen)
 		{
-			Engine.AddComponent<HighScoreScreenView>(Add("highScore", gameScreen), v => v.highScoreHolder = Holder(v, "highScoreHolder"));
-			Engine.AddComponent<GameLeaderBoardScreenView>(Add("gameLeaderBoard", gameScreen), v => v.leaderBoardHolder = Holder(v, "leaderBoardHolder"));
-			Engine.AddComponent<DailyChallengeGameMapView>(Add("dailyChallengeGameMap", gameScreen), v => v.gameMapHolder = Holder(v, "gameMapHolder"));
-			Engine.AddComponent<DailyChallengePopUpView>(Add("dailyChallengePopUp", gameScreen), v => v.dailyChallengePopUpHolder = Holder(v, "dailyChallengePopUpHolder"));
+			Engine.AddComponent<HighScoreScreenView>(Add("highScore", gameScreen), v => v.highScoreHolder = PopUpHolder("highScoreHolder", v));
+			Engine.AddComponent<GameLeaderBoardScreenView>(Add("gameLeaderBoard", gameScreen), v => Children(v, "", v.leaderBoardHolder = PopUpHolder("leaderBoardHolder", v)));
+			Engine.AddComponent<DailyChallengeGameMapView>(Add("dailyChallengeGameMap", gameScreen), v => Children(v, "", v.gameMapHolder = PopUpHolder("gameMapHolder", v)));
+			Engine.AddComponent<DailyChallengePopUpView>(Add("dailyChallengePopUp", gameScreen), v => Children(v, "", v.dailyChallengePopUpHolder = PopUpHolder("dailyChallengePopUpHolder", v)));
 			Engine.AddComponent<WeeklyChallengeGameView>(Add("weeklyChallengeGame", gameScreen), v =>
-				v.icons = Tips("icon", 36, v.challengeHolder = Holder(v, "challengeHolder")));
+			{
+				Children(v, "", v.challengeHolder = PopUpHolder("challengeHolder", v));
+				v.icons = Tips("icon", 36, v.challengeHolder);
+			});
 			Engine.AddComponent<WeeklyChallengePopUpView>(Add("weeklyChallengePopUp", gameScreen), v =>
-				v.icons = Tips("icon", 36, v.weeklyChallengePopUpHolder = Holder(v, "weeklyChallengePopUpHolder")));
+				v.icons = Tips("icon", 36, v.weeklyChallengePopUpHolder = PopUpHolder("weeklyChallengePopUpHolder", v)));
 		}
 
 		/// <summary>
@@ -489,11 +539,11 @@ namespace Host
 			mainCamera.AddComponent<Camera>();
 			GameObject uiCamera = UiCamera();
 			Add("SceneContext").AddComponent<GameSceneContext>();
-			GameObject gameScreen = Add("gameScreen", uiCamera);
-			gameScreen.SetActive(false);
+			GameObject gameScreen = GameScreen(uiCamera);
 			HighScoreLeaderBoardAndChallenges(gameScreen);
 			Screens(uiCamera,
 				gameScreen,
+				Add("popUpPanel", uiCamera),
 				Screen<PowerupPromptScreenView>("powerUpPromptScreen", uiCamera, false),
 				Screen<SplatScreenView>("splatScreen", uiCamera, false),
 				Screen<RateAppScreenView>("rateAppScreen", uiCamera, false),
