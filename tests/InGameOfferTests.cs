@@ -51,7 +51,7 @@ namespace Tests
 
 			Do("wait 16");
 			int coins = Build<CoinsModel>().playerCoins;
-			Messenger.Broadcast("CREATE_ACTOR_CURRENT_AREA", ActorType.Static, new Vector3(-4f, 0f, -3f));
+			Create(ActorType.Static, -4f, -3f);
 			Do("tap EnemyStatic", "wait 0.5", "tap SmallCoin", "wait 0.1");
 			Assert.Equal(coins + 2, Build<CoinsModel>().playerCoins);
 		}

@@ -54,7 +54,7 @@ namespace Tests
 			float[] places = { -4f, 4f, -3f, 3f };
 			for (int kill = 1; kill <= 4; kill++)
 			{
-				Messenger.Broadcast("CREATE_ACTOR_CURRENT_AREA", ActorType.Static, new Vector3(places[kill - 1], 0f, -3f));
+				Create(ActorType.Static, places[kill - 1], -3f);
 				Do("tap EnemyStatic", "wait 0.5");
 				Assert.Equal(kill, Build<ScoreModel>().score);
 				Assert.Equal(kill >= 2 ? 1 : 0, printed.Count(line => line == "audio: HighScore plays"));
