@@ -5,16 +5,19 @@ using System.Collections.Generic;
 using View;
 using View.AboutUsScreen;
 using View.BossBannerPopUp;
+using View.BuyCutlassInGameScreen;
 using View.BuyPowerInGameUpScreen;
 using View.ContinueScreen;
 using View.Currency;
 using View.DailyChallenge;
 using View.DailyRewardScreen;
 using View.EncyclopediaScreen;
+using View.GameScreen.GameLeaderBoard;
 using View.GameScreen;
 using View.GameScreen.GameOverScreen;
 using View.GetCoinsScreen;
 using View.GetFreeCoinsScreen;
+using View.HighScoreScreen;
 using View.IntroScreen;
 using View.LeaderBoardScreen;
 using View.LevelUpScreen;
@@ -28,9 +31,11 @@ using View.NotEnoughRubiesScreen;
 using View.PauseScreen;
 using View.PlayWithYourFriendsScreen;
 using View.PowerUpActiveScreen;
+using View.PowerupPromptScreen;
 using View.QuitScreen;
 using View.SettingsScreen;
 using View.SiegeAreaScreen;
+using View.SplatScreen;
 using View.TreasureScreen;
 using View.TutorialScreen;
 using View.UltimateMysteryBoxScreen;
@@ -502,6 +507,39 @@ namespace Host
 			return gameScreen;
 		}
 
+		/// <summary>The not-enough-rubies screen's packs, each a button that buys its pack from the
+		/// store.</summary>
+		private static void RubyPacks(NotEnoughRubiesScreenView view)
+		{
+			foreach (FieldInfo field in typeof(NotEnoughRubiesScreenView).GetFields())
+			{
+				ExternalStoreItemID id;
+				if (!Enum.TryParse(field.Name, true, out id)) continue;
+				GameObject pack = Add(field.Name, view.gameObject);
+				Engine.AddComponent<ExternalStoreItemButton>(pack, button => button.externalStoreItemID = id);
+				field.SetValue(view, pack);
+			}
+		}
+
+		/// <summary>
+		/// The HUD's banners and tickers: the high score pop-up, the leaderboard ticker, and the
+		/// daily and weekly challenges' counters and pop-ups (an icon for each kind of weekly token).
+		/// </summary>
+		private static void HighScoreLeaderBoardAndChallenges(GameObject gameScreen)
+		{
+			Engine.AddComponent<HighScoreScreenView>(Add("highScore", gameScreen), v => v.highScoreHolder = PopUpHolder("highScoreHolder", v));
+			Engine.AddComponent<GameLeaderBoardScreenView>(Add("gameLeaderBoard", gameScreen), v => Children(v, "", v.leaderBoardHolder = PopUpHolder("leaderBoardHolder", v)));
+			Engine.AddComponent<DailyChallengeGameMapView>(Add("dailyChallengeGameMap", gameScreen), v => Children(v, "", v.gameMapHolder = PopUpHolder("gameMapHolder", v)));
+			Engine.AddComponent<DailyChallengePopUpView>(Add("dailyChallengePopUp", gameScreen), v => Children(v, "", v.dailyChallengePopUpHolder = PopUpHolder("dailyChallengePopUpHolder", v)));
+			Engine.AddComponent<WeeklyChallengeGameView>(Add("weeklyChallengeGame", gameScreen), v =>
+			{
+				Children(v, "", v.challengeHolder = PopUpHolder("challengeHolder", v));
+				v.icons = Tips("icon", 36, v.challengeHolder);
+			});
+			Engine.AddComponent<WeeklyChallengePopUpView>(Add("weeklyChallengePopUp", gameScreen), v =>
+				v.icons = Tips("icon", 36, v.weeklyChallengePopUpHolder = PopUpHolder("weeklyChallengePopUpHolder", v)));
+		}
+
 		/// <summary>
 		/// The game scene: the main camera, the game's screens, and the area generator with the
 		/// run's area templates, all placed under the areas object that the run builds in.
@@ -513,9 +551,15 @@ namespace Host
 			mainCamera.AddComponent<Camera>();
 			GameObject uiCamera = UiCamera();
 			Add("SceneContext").AddComponent<GameSceneContext>();
+			GameObject gameScreen = GameScreen(uiCamera);
+			HighScoreLeaderBoardAndChallenges(gameScreen);
 			Screens(uiCamera,
-				GameScreen(uiCamera),
+				gameScreen,
 				Add("popUpPanel", uiCamera),
+				Screen<PowerupPromptScreenView>("powerUpPromptScreen", uiCamera, false),
+				Screen<SplatScreenView>("splatScreen", uiCamera, false),
+				Screen<RateAppScreenView>("rateAppScreen", uiCamera, false),
+				Screen<BuyCutlassInGameScreenView>("buyCutlassGameScreen", uiCamera, false),
 				Screen<PauseScreenView>("pauseScreen", uiCamera, false, view => view.missionHolder = MissionHolder(view.gameObject)),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
@@ -530,7 +574,7 @@ namespace Host
 				Screen<EncyclopediaScreenView>("encyclopediaScreen", uiCamera, false),
 				Screen<GroundTemplateSelectScreenView>("groundTemplateSelectScreen", uiCamera, false),
 				Screen<NotEnougCoinsScreenView>("notEnoughCoinsScreen", uiCamera, false),
-				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false),
+				Screen<NotEnoughRubiesScreenView>("notEnoughRubiesScreen", uiCamera, false, RubyPacks),
 				Screen<BuyPowerUpInGameScreenView>("buyPowerUpInGameScreen", uiCamera, false),
 				Screen<UpgradePowerUpInGameScreenView>("upgradePowerUpInGameScreen", uiCamera, false));
 			Engine.AddComponent<SiegeAreaScreenView>(Add("siegeAreaScreen", uiCamera), view =>

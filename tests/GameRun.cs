@@ -34,13 +34,19 @@ namespace Tests
 		}
 
 		/// <summary>Starts as a new program: the last run's scene is left, which detaches its
-		/// services from the plugins' static events, and the shared sale tables are empty.</summary>
+		/// services from the plugins' static events, and the shared sale tables are empty. A test
+		/// that emptied the message table has left services on the Tencent plugin's events out of
+		/// that reach, and a new program has none there either.</summary>
 		protected void Start()
 		{
 			Messenger.Broadcast("SCENE_CHANGE");
 			foreach (FieldInfo table in typeof(SaleEventsModel).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
 			{
 				((IDictionary)table.GetValue(null)).Clear();
+			}
+			foreach (FieldInfo handlers in typeof(TencentPluginManager).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+			{
+				if (typeof(Delegate).IsAssignableFrom(handlers.FieldType)) handlers.SetValue(null, null);
 			}
 			GameHost.Start();
 		}

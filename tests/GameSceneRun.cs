@@ -12,7 +12,8 @@ namespace Tests
 	{
 		/// <summary>From the start through the title and the menu's play and start buttons, with
 		/// the tutorial done and what the player had before (setUp), into the game scene's intro
-		/// area.</summary>
+		/// area, with the run's music playing as the countdown starts it (the high score banner
+		/// pauses it).</summary>
 		protected void StartRun(Action setUp = null)
 		{
 			Start();
@@ -21,6 +22,7 @@ namespace Tests
 			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
 			Do("tap startGameButton", "tap startGame", "wait 1");
 			Assert.Equal("Game", Engine.loadedLevel);
+			Messenger.Broadcast("PLAY_GAME_MUSIC");
 		}
 
 		/// <summary>Past the intro into the warp area, the run's first area, where the next ground

@@ -85,6 +85,8 @@ namespace Tests
 		public void AnExitAreasTilesTakeTheirGridPositionsAndItsPadAndFlipTileOpenTheExitThatEndsTheArea()
 		{
 			IGenerateAreaModel areas = StartRunInTheFirstArea();
+			// No map piece to pick up over the flip tile.
+			Build<DailyChallengeModel>().dailyChallenge = false;
 			Assert.Contains(areas.availableAreas, area => area.name == "ExitArea");
 			areas.availableAreas.RemoveAll(area => area.name != "ExitArea");
 			List<float> phases = Heard("EXIT_PHASE");
