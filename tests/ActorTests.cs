@@ -18,13 +18,6 @@ namespace Tests
 			return area;
 		}
 
-		/// <summary>The run's music, which the countdown at the start of a run plays; the continue
-		/// screen that a hit opens pauses it.</summary>
-		private static void PlayGameMusic()
-		{
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
-		}
-
 		/// <summary>The coins that actors dropped in the area.</summary>
 		private static int Coins(GameObject area)
 		{
@@ -92,7 +85,6 @@ namespace Tests
 		public void TheCannonFiresAtThePlayerATouchDestroysTheProjectileAndOneThatArrivesHitsThePlayer()
 		{
 			StartRunInTheFirstArea();
-			PlayGameMusic();
 			EnemyProjectilesModel projectiles = Build<EnemyProjectilesModel>();
 			List<GameOverReason> hits = new List<GameOverReason>();
 			Messenger.AddListener<GameOverReason>("GAME_OVER_HIT", hits.Add);
@@ -114,7 +106,6 @@ namespace Tests
 		public void TouchingABombEndsTheRunAndAShieldIsOnlyTargetedWhenItIsDown()
 		{
 			StartRunInTheFirstArea();
-			PlayGameMusic();
 			List<GameOverReason> hits = new List<GameOverReason>();
 			Messenger.AddListener<GameOverReason>("GAME_OVER_HIT", hits.Add);
 			List<GameObject> targeted = new List<GameObject>();

@@ -18,7 +18,6 @@ namespace Tests
 		{
 			IGenerateAreaModel areas = StartRunAtTheWarp();
 			Do("tap groundTemplateButton2", "wait 5");
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
 			return areas;
 		}
 

@@ -33,7 +33,6 @@ namespace Tests
 			Assert.Equal(2, coins.sessionCoins);
 
 			Do("wait 10");
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
 			Messenger.Broadcast("POWER_UP_COLLECTED", InGamePowerUpType.CoinAreas);
 			Do("wait 2");
 			Assert.Equal(28, CoinsInTheArea());

@@ -22,7 +22,6 @@ namespace Tests
 			Do("wait 3.1", "tap qqMobileButton", "wait 0.1", "tap closeButton", "wait 0.2");
 			Do("tap startGameButton", "tap startGame", "wait 1");
 			Assert.Equal("Game", Engine.loadedLevel);
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
 		}
 
 		/// <summary>Past the intro into the warp area, the run's first area, where the next ground

@@ -106,7 +106,6 @@ namespace Tests
 				bought.IncreaseSingleUseAmount(PowerUpSingleUse.ClearArea);
 			});
 			PowerUpSingleUseModel stock = Build<PowerUpSingleUseModel>();
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
 			string bar = Shown();
 			Assert.Contains("areaSkipAmount: \"1\"", bar);
 			Assert.Contains("scoreBonusAmount: \"1\"", bar);
