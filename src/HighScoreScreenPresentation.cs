@@ -56,9 +56,8 @@ public class HighScoreScreenPresentation : IInitialize {
 		// The wait of 2.5 seconds runs a little past the 2.4 second pop-up before the music starts
 		// again.
 		yield return new WaitForSeconds (2.5f);
-		// A coin area left at its default value brings back the coin rush music; any other value
-		// brings back the normal game music.
-		if (powerUpModel.coinArea == PowerUpInUse.NotInUse) {
+		// Inside a coin area the coin rush music comes back; anywhere else the normal game music.
+		if (powerUpModel.coinArea == PowerUpInUse.InUse) {
 			Messenger.Broadcast ("PLAY_COIN_RUSH_MUSIC");
 		} else {
 			Messenger.Broadcast ("PLAY_GAME_MUSIC");

@@ -48,6 +48,7 @@ namespace Tests
 
 			List<string> music = new List<string>();
 			Messenger.AddListener("PLAY_COIN_RUSH_MUSIC", () => music.Add("coin rush"));
+			Messenger.AddListener("PLAY_GAME_MUSIC", () => music.Add("game"));
 			// The area stays for the four kills; each pirate stands clear of the others and of the
 			// coins they drop.
 			Build<AreaModel>().killsNeededToEndArea = 5;
@@ -63,7 +64,7 @@ namespace Tests
 				if (kill < 3) Assert.Equal((3 - kill).ToString(), Label("scoreText"));
 			}
 			Do("wait 2.5");
-			Assert.Equal(new[] { "coin rush" }, music);
+			Assert.Equal(new[] { "game" }, music);
 		}
 
 		[Fact]
