@@ -183,7 +183,7 @@ namespace Tests
 			List<float> missed = Heard("BOSS_PROJECTILE_MISS");
 			ReturnShotsWhile(() => missed.Count == 0, missTheBossShot: true);
 			Assert.Equal(CannonBossState.FirstPhase, boss.state);
-			Do("tap continueButton", "wait 2");
+			Do("wait 0.1", "tap continueButton", "wait 3.5");
 			shots.Clear();
 			Do("wait 3");
 			Assert.Equal(3, shots.Count);

@@ -61,6 +61,7 @@ namespace Tests
 			int coins = Build<CoinsModel>().playerCoins;
 			Messenger.Broadcast("END_GAME");
 			Assert.Equal(coins + 250, Build<CoinsModel>().playerCoins);
+			Do("wait 1");
 			Assert.True(Shown("levelUpHolder"));
 			Assert.Equal("Level 1", Label("levelUpTitle"));
 			Assert.Equal("x2", Label("levelUpMultiplier"));

@@ -150,7 +150,7 @@ namespace Tests
 			Assert.False(Shown("pauseScreen"));
 			Assert.True(Shown("gameScreen"));
 			List<string> countdown = new List<string>();
-			LabelsShown(countdown, 120);
+			LabelsShown(countdown, 200);
 			Assert.Equal(new[] { "3", "2", "1", "Go!" }, countdown);
 			Assert.Equal(GameState.Running, Build<GameStateModel>().state);
 			Assert.False(Build<AudioModel>().soundEffectsPaused);
@@ -264,10 +264,10 @@ namespace Tests
 			Assert.Single(Build<MissionModel>().GetCompletedMissions());
 
 			Messenger.Broadcast("GAME_OVER_HIT", GameOverReason.Projectile);
-			Do("wait 6");
+			Do("wait 7.5");
 			Assert.Equal(GameState.Finished, Build<GameStateModel>().state);
 			Assert.True(Shown("mysteryBoxScreen"));
-			Do("tap openButton", "tap closeButton", "wait 0.1");
+			Do("tap openButton", "tap closeButton", "wait 4");
 			Assert.Contains("audio: MissionSetComplete plays", printed);
 			Assert.Empty(Build<MissionModel>().GetCompletedMissions());
 			Assert.True(Shown("gameOverScreen"));
@@ -283,7 +283,7 @@ namespace Tests
 			Assert.Equal(new[] { "scene MainMenuLoading", "scene MainMenu" }, printed.Where(line => line.StartsWith("scene M")).Skip(1));
 			Assert.Equal(coins, Build<CoinsModel>().playerCoins);
 			Assert.Equal(score.score, Build<ScoreModel>().bestScore);
-			Do("tap startGameButton", "tap startGame", "wait 1");
+			Do("tap startGameButton", "tap startGame", "wait 2.5");
 			Assert.Equal(new[] { "scene GameLoading", "scene Game" }, printed.Where(line => line.StartsWith("scene")).TakeLast(2));
 			Assert.Equal(GameState.Running, Build<GameStateModel>().state);
 		}

@@ -315,7 +315,7 @@ namespace Tests
 			Assert.True(Shown("purchaseConfirmHolder"));
 			Assert.False(Shown("freeRubyHolder"));
 			bool rubyShown = false;
-			for (int frame = 0; frame < 30; frame++)
+			for (int frame = 0; frame < 300; frame++)
 			{
 				Do("wait 0.016");
 				Assert.False(Shown("purchaseConfirmHolder") && Shown("freeRubyHolder"));

@@ -1,7 +1,7 @@
 // Stand-in for the UI toolkit's tweens (NGUI): UITweener, TweenPosition, TweenScale, TweenRotation,
-// TweenAlpha and SpringPanel. Nothing animates: a playing tween jumps to its end value on its next
-// Update (one that keeps to game time, ignoreTimeScale off, once its duration has passed), stops and
-// calls onFinished; a spring puts the panel at its target on its next Update.
+// TweenAlpha and SpringPanel. Nothing animates: a playing tween jumps to its end value once its
+// duration has passed, in real time (ignoreTimeScale, the default) or in game time, stops and calls
+// onFinished; a spring puts the panel at its target on its next Update.
 using UnityEngine;
 
 [StandIn]
@@ -36,12 +36,15 @@ public abstract class UITweener : MonoBehaviour
 
 	private float startTime;
 
-	/// <summary>Plays towards to (forward) or back towards from; it ends on the next
-	/// frame, or in game time after its duration.</summary>
+	private float startRealTime;
+
+	/// <summary>Plays towards to (forward) or back towards from; it ends after its duration, in
+	/// real or in game time.</summary>
 	public void Play(bool forward)
 	{
 		reverse = !forward;
 		startTime = Time.time;
+		startRealTime = Time.realtimeSinceStartup;
 		enabled = true;
 	}
 
@@ -71,7 +74,7 @@ public abstract class UITweener : MonoBehaviour
 
 	private void Update()
 	{
-		if (!ignoreTimeScale && Time.time < startTime + duration) return;
+		if ((ignoreTimeScale ? Time.realtimeSinceStartup - startRealTime : Time.time - startTime) < duration) return;
 		Apply(!reverse);
 		enabled = false;
 		if (onFinished != null) onFinished(this);
