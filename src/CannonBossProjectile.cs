@@ -20,11 +20,26 @@ public class CannonBossProjectile : EnemyProjectileBase
 
 	public int projectileTargetDistance { private get; set; }
 
-	public override void Init()
+	/// <summary>
+	/// Each throw starts as the pool hands the shot out for its slide out of the cannon, so a touch
+	/// during the slide sends it back as a later touch does.
+	/// </summary>
+	public void OnEnable()
 	{
+		MonoInjection.Inject(this);
 		hits = 0;
 		returning = false;
-		base.Init();
+	}
+
+	/// <summary>
+	/// Called after the slide; a shot already sent back flies on.
+	/// </summary>
+	public override void Init()
+	{
+		if (!returning)
+		{
+			base.Init();
+		}
 		speed = projectileSpeed;
 	}
 

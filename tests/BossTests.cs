@@ -161,6 +161,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ABossShotTouchedAsItLeavesTheCannonGoesBackToTheBoss()
+		{
+			StartRunAtTheBoss(GroundTemplates.MermaidLagoon, 24, () => (int)Build<CannonBossModel>().state, "CannonBossArea");
+			List<float> hits = Heard("BOSS_PROJECTILE_HIT");
+			Transform area = Build<IGenerateAreaModel>().currentArea;
+			for (int i = 0; i < 1000 && Engine.Find("CannonBossProjectile") == null; i++)
+			{
+				GameObject coconut = Engine.Find("CoconutBossProjectile");
+				if (coconut != null && coconut.transform.position.z < area.position.z) Do("tap " + coconut.name);
+				Do("wait 0.02");
+			}
+			Do("tap CannonBossProjectile", "wait 1");
+			Assert.Single(hits);
+			Assert.Equal(CannonBossState.FirstAttackBoss, Build<CannonBossModel>().state);
+		}
+
+		[Fact]
 		public void AnAttackOutOfTimeSendsTheBossBackToItsPhaseAndAMissedShotStartsTheVolleyAgain()
 		{
 			StartRunAtTheBoss(GroundTemplates.MermaidLagoon, 24, () => (int)Build<CannonBossModel>().state, "CannonBossArea");
