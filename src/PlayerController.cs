@@ -63,6 +63,9 @@ public class PlayerController : IInitialize
 		Messenger.AddListener("MOVE_PLAYER", MovePlayer);
 		Messenger.AddListener("MOVE_PLAYER_TO_NEXT_AREA_CENTER", MovePlayer);
 		Messenger.AddListener("MOVE_PLAYER_TO_CENTER", MovePlayerToCenter);
+		Messenger.AddListener<Vector3>("PLAYER_LOOK_AT", LookAt);
+		Messenger.AddListener<Vector3>("PLAYER_LOOK_AT_PROJECTILE", LookAt);
+		Messenger.AddListener<float>("PLAYER_LOOK_AT_CENTER", LookAtCenter);
 
 		CreatePlayer();
 	}
@@ -269,6 +272,23 @@ public class PlayerController : IInitialize
 		TweenPosition move = TweenPosition.Begin(playerModel.playerInGame, MOVE_TIME, position);
 		move.ignoreTimeScale = false;
 		move.onFinished = tween => PlayPlayerAnimation(PlayerAnimation.GameShoot);
+	}
+
+	/// <summary>
+	/// The player turns about its upright axis to face the point: a target or a projectile.
+	/// </summary>
+	private void LookAt(Vector3 point)
+	{
+		Transform player = playerModel.playerInGame.transform;
+		player.rotation = Quaternion.LookRotation(new Vector3(point.x - player.position.x, 0f, point.z - player.position.z));
+	}
+
+	/// <summary>
+	/// The player turns back over that time to face straight down the run, at the area's centre.
+	/// </summary>
+	private void LookAtCenter(float time)
+	{
+		TweenRotation.Begin(playerModel.playerInGame, time, Quaternion.identity).ignoreTimeScale = false;
 	}
 
 	/// <summary>

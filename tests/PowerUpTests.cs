@@ -58,13 +58,17 @@ namespace Tests
 			List<ActorType> destroyed = new List<ActorType>();
 			Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", destroyed.Add);
 			Messenger.Broadcast("POWER_UP_COLLECTED", InGamePowerUpType.PlayerProjectileBomb);
-			Create(ActorType.Crate, -4f, -3f);
+			Vector3 crate = Create(ActorType.Crate, -4f, -3f).transform.position;
 			Create(ActorType.Static, -3f, -2f);
 			GameObject far = Create(ActorType.Baboon, 4f, -3f);
 			Do("wait 0.1");
 			Assert.Contains("pistolCork\n      CH_HER_Bomb(Clone)\n", Shown());
 			Do("tap SmashableCrate", "wait 0.5");
 			Assert.Equal(new[] { ActorType.Crate, ActorType.Static }, destroyed);
+			// The player turned to the crate it threw at.
+			Transform player = Build<PlayerModel>().playerInGame.transform;
+			double toCrate = System.Math.Atan2(crate.x - player.position.x, crate.z - player.position.z) * 180 / System.Math.PI;
+			Assert.Equal(toCrate + 360, player.eulerAngles.y, 3);
 			Assert.True(far.activeSelf);
 			Do("wait 10");
 			Assert.Contains("pistolCork\n      CH_HER_Cork(Clone)\n", Shown());

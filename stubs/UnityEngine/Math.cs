@@ -189,6 +189,13 @@ namespace UnityEngine
 			return q;
 		}
 
+		/// <summary>The rotation that turns the z axis to the forward direction, y kept up.</summary>
+		public static Quaternion LookRotation(Vector3 forward)
+		{
+			double pitch = -Math.Atan2(forward.y, Math.Sqrt(forward.x * forward.x + forward.z * forward.z));
+			return Euler((float)(pitch * 180 / Math.PI), (float)(Math.Atan2(forward.x, forward.z) * 180 / Math.PI), 0f);
+		}
+
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
 		{
 			t = Mathf.Clamp01(t);
