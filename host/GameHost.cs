@@ -107,6 +107,12 @@ namespace Host
 			}
 			if (Camera.main != null && !Engine.Components(target.transform.root.gameObject).OfType<UIRoot>().Any())
 			{
+				target = OnScreen(name);
+				if (target == null)
+				{
+					Engine.output(name + " is not on screen");
+					return;
+				}
 				Input.Tap(ScreenPosition(target));
 				Frames(1);
 				return;
@@ -117,22 +123,35 @@ namespace Host
 		}
 
 		/// <summary>Where a touch on an object of the game's world lands: its collider's centre, if
-		/// it has one, else its position.</summary>
-		private static Vector2 ScreenPosition(GameObject target)
+		/// it has one, else its position; z is its depth from the main camera.</summary>
+		private static Vector3 ScreenPosition(GameObject target)
 		{
 			BoxCollider box = Engine.Components(target).OfType<BoxCollider>().FirstOrDefault();
 			Vector3 position = target.transform.position + (box == null ? Vector3.zero : box.center);
 			return Camera.main.WorldToScreenPoint(position);
 		}
 
+		/// <summary>The first active object of the game's world of that name that the main camera
+		/// shows, or null.</summary>
+		private static GameObject OnScreen(string name)
+		{
+			return Engine.objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy
+				&& Math.Abs(ScreenPosition(go).z) <= Camera.viewDepth);
+		}
+
 		/// <summary>In the game scene, one touch that moves over the active objects of those names,
 		/// a frame on each, and ends on the last.</summary>
 		private static void Swipe(string[] names)
 		{
-			GameObject[] targets = names.Select(Engine.Find).ToArray();
-			if (names.Length == 0 || targets.Contains(null) || Camera.main == null)
+			if (names.Length == 0 || names.Any(name => Engine.Find(name) == null) || Camera.main == null)
 			{
 				Engine.output("swipe takes the names of active objects of the run, e.g. swipe EnemyStatic Barrel");
+				return;
+			}
+			GameObject[] targets = names.Select(OnScreen).ToArray();
+			if (targets.Contains(null))
+			{
+				Engine.output(names[Array.IndexOf(targets, null)] + " is not on screen");
 				return;
 			}
 			for (int i = 0; i < targets.Length; i++)

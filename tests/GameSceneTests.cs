@@ -59,6 +59,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ATouchReachesOnlyWhatTheCameraShowsSoTheNextAreasActorsWaitForTheCamera()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			Do("tap groundTemplateButton2", "wait 5");
+			Transform first = areas.currentArea;
+			Do("tap EnemyStatic", "wait 0.5", "tap EnemyStatic", "wait 0.8");
+			Transform next = areas.currentArea;
+			Assert.NotSame(first, next);
+			ActorModel actors = Build<ActorModel>();
+			GameObject waiting = actors.GetAllActors(next.gameObject).First().GameObject;
+			Do("tap " + waiting.name);
+			Assert.Contains(waiting.name + " is not on screen", printed);
+
+			Do("wait 4");
+			Assert.True(waiting.activeSelf);
+			AreaModel area = Build<AreaModel>();
+			while (area.areaCurrentKills < area.killsNeededToEndArea)
+			{
+				IActor enemy = actors.GetAllActors(next.gameObject).First(actor => actor.GameObject.activeSelf && ((ActorBase)actor).dropCoin);
+				Do("tap " + enemy.GameObject.name, "wait 0.5");
+			}
+			Do("wait 1.5");
+			Assert.NotSame(next, areas.currentArea);
+		}
+
+		[Fact]
 		public void TheWarpSwapsTheGroundTemplateSetAndThePoolsWithIt()
 		{
 			IGenerateAreaModel areas = StartRunAtTheWarp();

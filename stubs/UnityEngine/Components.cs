@@ -200,9 +200,13 @@ namespace UnityEngine
 		public Transform transform { get; internal set; }
 	}
 
-	/// <summary>The plain projection: a screen point is the world point with the same x and y.</summary>
+	/// <summary>The plain projection: a screen point is the world point with the same x and y, and
+	/// its depth from the camera along z. The camera shows what lies within half an area of it along
+	/// z.</summary>
 	public class Camera : Behaviour
 	{
+		public const float viewDepth = 5.5f;
+
 		public static Camera main
 		{
 			get
@@ -222,7 +226,7 @@ namespace UnityEngine
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			return new Vector3(position.x, position.y, 0f);
+			return new Vector3(position.x, position.y, position.z - transform.position.z);
 		}
 	}
 
