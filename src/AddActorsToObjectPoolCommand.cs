@@ -26,6 +26,7 @@ public class AddActorsToObjectPoolCommand : Command.ICommand
 		Create("TreasureChest", AddActorsToObjectPoolCommand.DIR);
 		Create("SmashableCrate", AddActorsToObjectPoolCommand.DIR);
 		Create("ShakingCactus", AddActorsToObjectPoolCommand.DIR);
+		Create("Wall", AddActorsToObjectPoolCommand.DIR);
 		Create("HorizontalThreeGridTrack", AddActorsToObjectPoolCommand.DIR, 6);
 		Create("HorizontalNineGridTrack", AddActorsToObjectPoolCommand.DIR, 5);
 		Create("PressurePad", AddActorsToObjectPoolCommand.DIR);

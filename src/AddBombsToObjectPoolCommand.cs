@@ -18,6 +18,7 @@ public class AddBombsToObjectPoolCommand : Command.ICommand
 		Create("Bomb", 4);
 		Create("BombOrbit", 4);
 		Create("BombTranslate", 4);
+		Create("BombChained", 4);
 	}
 	
 	private void Create(string type, int count = 4)

@@ -47,6 +47,7 @@ public class AddEnemiesToObjectPoolCommand : Command.ICommand
 		Create("EnemyBaboon", DIR, 6);
 		Create("EnemyMineCart", DIR, 6);
 		Create("EnemyBambooCannon", DIR, 6);
+		Create("FireWall", DIR, 6);
 	}
 	
 	/// <summary>

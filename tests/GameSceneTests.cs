@@ -85,6 +85,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Area1sExplodingBarrelBlastsThePirateBesideIt()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			Do("tap groundTemplateButton2", "wait 5");
+			Assert.Equal("Area1", areas.currentArea.name);
+			List<ActorType> destroyed = new List<ActorType>();
+			Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", destroyed.Add);
+			Do("tap ExplodingBarrel", "wait 0.5");
+			Assert.Equal(new[] { ActorType.ExploadableBarrel, ActorType.Static }, destroyed);
+		}
+
+		[Fact]
+		public void EveryKindOfActorButTheSlidePiecesComesInARunWithinItsFirst25Areas()
+		{
+			IGenerateAreaModel areas = StartRunAtTheWarp();
+			HashSet<ActorType> met = new HashSet<ActorType>();
+			Messenger.AddListener<IActor, ActorData>("ACTOR_ADDED", (actor, data) => met.Add(actor.actorType));
+			AreaModel area = Build<AreaModel>();
+			for (int i = 0; i < 50 && areas.areaCounter < 25; i++)
+			{
+				if (areas.currentArea.name == "WarpArea")
+				{
+					Do("tap groundTemplateButton2", "wait 5");
+					continue;
+				}
+				while (area.areaCurrentKills < area.killsNeededToEndArea) Messenger.Broadcast("ENEMY_DESTROYED");
+				Do("wait 4");
+			}
+			ActorType[] notBuiltForAreas = { ActorType.None, ActorType.CannonBossCannon, ActorType.KrakenBossCannon, ActorType.TileSlide };
+			Assert.Empty(System.Enum.GetValues<ActorType>().Except(notBuiltForAreas).Except(met));
+		}
+
+		[Fact]
 		public void TheWarpSwapsTheGroundTemplateSetAndThePoolsWithIt()
 		{
 			IGenerateAreaModel areas = StartRunAtTheWarp();

@@ -59,7 +59,7 @@ namespace Tests
 			Create(ActorType.StaticThreeHit, 4f, -3f);
 			Create(ActorType.Baboon, -3f, -3f);
 			Create(ActorType.TotemPilla, 3f, -3f);
-			Create(ActorType.VenusFlyTrap, -1f, -3f);
+			Create(ActorType.VenusFlyTrap, 0f, -3f);
 			Create(ActorType.Crate, 1f, -3f);
 			GameObject seventh = Engine.Find("ExplodingBarrel");
 

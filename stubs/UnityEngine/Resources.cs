@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine's Resources: the game's resources in their plainest form, read
 // from the Resources folder beside the program. Prefabs are placeholders listed in one manifest,
 // Resources/prefabs.json: each prefab path names the components its object carries, with the
-// field values a job needs (a GameObject field names a child of the prefab or a prefab path), its
-// position and its child objects. Text assets are files (Resources/PATH.txt). A
+// field values a job needs (a GameObject field names a child of the prefab or a prefab path, a
+// Transform inside a value is a marker at a local position), its position and its child objects. Text assets are files (Resources/PATH.txt). A
 // path with neither loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -27,8 +27,23 @@ namespace UnityEngine
 		private static readonly JsonSerializerOptions options = new JsonSerializerOptions
 		{
 			IncludeFields = true,
-			Converters = { new JsonStringEnumConverter() }
+			Converters = { new JsonStringEnumConverter(), new MarkerConverter() }
 		};
+
+		/// <summary>A Transform inside a field's value, such as a bomb's path end, is a marker
+		/// given by its local position: {"x": 0, "y": 0, "z": 0}.</summary>
+		private class MarkerConverter : JsonConverter<Transform>
+		{
+			public override Transform Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+			{
+				return new Transform { localPosition = JsonSerializer.Deserialize<Vector3>(ref reader, options) };
+			}
+
+			public override void Write(Utf8JsonWriter writer, Transform value, JsonSerializerOptions options)
+			{
+				throw new NotSupportedException();
+			}
+		}
 
 		public static string folder
 		{
