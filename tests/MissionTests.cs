@@ -55,7 +55,7 @@ namespace Tests
 			Assert.Equal("Mission Set 2", Label("missionGoalTitle"));
 			Assert.Equal("x2", Label("currentMultipler"));
 			Assert.Equal(2, Build<ScoreModel>().GetScoreMultiplier());
-			Assert.Equal("Score 0/5000", Label("goalText1"));
+			Assert.Equal("Score 0/500", Label("goalText1"));
 			Assert.True(Shown("goalValue1"));
 
 			int coins = Build<CoinsModel>().playerCoins;
