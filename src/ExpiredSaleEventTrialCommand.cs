@@ -25,7 +25,8 @@ public class ExpiredSaleEventTrialCommand : Command.ICommand
 	{
 		// Outside the Game scene only, so a trial item is never swapped out during play. The check
 		// is made once, at start.
-		if (playerModel != null && sceneModel.currentScene != GameScenes.Game)
+		// A root that sets up no characters (the title) leaves the trials to the menu.
+		if (playerModel != null && sceneModel.currentScene != GameScenes.Game && playerCharactersModel.GetAllPlayerCharacters().Count > 0)
 		{
 			Coroutiner.StartCoroutine(Check());
 		}

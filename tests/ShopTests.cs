@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Backend.Shared.Model;
 using UnityEngine;
 using View.MenuScreen.PowerUpDrawScreen;
@@ -276,6 +277,28 @@ namespace Tests
 			Do("quit");
 
 			StartMenu();
+			Assert.Equal(PlayerCharacterType.erric, Build<PlayerModel>().playerCharacter.type);
+		}
+
+		[Fact]
+		public void ATrialThatEndsWhileTheGameIsClosedEndsInTheNextMenu()
+		{
+			StartMenu();
+			LoadSales();
+			Do("wait 0.1");
+			EquipPearlOnTrial();
+			Do("quit");
+			ExpireTrials();
+			PlayerPrefs.Save();
+
+			TextWriter stderr = Console.Error;
+			StringWriter errors = new StringWriter();
+			Console.SetError(errors);
+			StartMenu();
+			Do("wait 1.1");
+			Console.SetError(stderr);
+			Assert.DoesNotContain("Exception", errors.ToString());
+			Assert.True(Shown("trialUpsellScreen"));
 			Assert.Equal(PlayerCharacterType.erric, Build<PlayerModel>().playerCharacter.type);
 		}
 
