@@ -354,6 +354,7 @@ namespace Host
 			}
 			foreach (PowerUp powerUp in Enum.GetValues(typeof(PowerUp)))
 			{
+				if (powerUp == PowerUp.None) continue;
 				Engine.AddComponent<UpgradePowerUpPanel>(Add("upgrade" + powerUp, view.gameObject), p =>
 				{
 					p.powerUp = powerUp;
