@@ -83,7 +83,7 @@ namespace Tests
 			Do("wait 3.1", "wait 0.1");
 			Assert.Equal("Title", Engine.loadedLevel);
 			SaleEventsModel sales = new SaleEventsModel();
-			Assert.Equal(15, sales.rubiesSale[ExternalStoreItemID.BagOfRubies].amount);
+			Assert.Equal(50, sales.rubiesSale[ExternalStoreItemID.BagOfRubies].amount);
 			Assert.Equal(5000, sales.characterTrial[PlayerCharacterType.alice].amount);
 			Do("quit");
 
