@@ -115,7 +115,7 @@ public class WeeklyScoreBoardScreenPresentation : AbstractPresentation, IInitial
 
 	/// <summary>
 	/// Where the rank of a score stands against the rank saved for last week; a lower rank id is a
-	/// higher rank.
+	/// higher rank, and no rank (-1) is below every rank.
 	/// </summary>
 	public RankPosition GetRankPosition(int score) {
 		int previousRank = weeklyScoreBoardModel.GetRankForPreviousWeek();
@@ -123,10 +123,10 @@ public class WeeklyScoreBoardScreenPresentation : AbstractPresentation, IInitial
 		if(previousRank == weeklyScoreBoardModel.NO_PREVIOUS_WEEK) {
 			return RankPosition.NEW;
 		}
-		if(rank < previousRank) {
+		if(rank != -1 && rank < previousRank) {
 			return RankPosition.UP;
 		}
-		if(rank > previousRank) {
+		if(rank == -1 || rank > previousRank) {
 			return RankPosition.DOWN;
 		}
 		return RankPosition.SAME;

@@ -93,5 +93,16 @@ namespace Tests
 			Assert.Equal(RankPosition.UP, board.GetRankPosition(6000));
 			Assert.Equal(RankPosition.DOWN, board.GetRankPosition(800));
 		}
+
+		[Fact]
+		public void AnUnrankedScoreShowsTheDownArrowAgainstLastWeeksRank()
+		{
+			StartMenu();
+			Build<IPermanentDataService>().SaveWeeklyRank(3, 11);
+			ScoreBoardArrives();
+			Do("tap weeklyScoreButton", "wait 0.1", "tap closeButton", "wait 0.1");
+			Assert.True(Shown("downSprite"));
+			Assert.False(Shown("upSprite"));
+		}
 	}
 }
