@@ -564,7 +564,12 @@ namespace Host
 				Screen<PauseScreenView>("pauseScreen", uiCamera, false, view => view.missionHolder = MissionHolder(view.gameObject)),
 				Screen<QuitScreenView>("quitScreen", uiCamera, false),
 				Screen<ContinueScreenView>("contineScreen", uiCamera, false),
-				Screen<GameOverScreenView>("gameOverScreen", uiCamera, false),
+				Screen<GameOverScreenView>("gameOverScreen", uiCamera, false, view =>
+				{
+					view.shareGroup = Add("shareGroup", view.gameObject);
+					view.postToFacebookButton = Add("postToFacebookButton", view.shareGroup);
+					view.postToTwitterButton = Add("postToTwitterButton", view.shareGroup);
+				}),
 				Screen<UltimateMysteryBoxScreenView>("ultimateMysteryBoxScreen", uiCamera, false),
 				Screen<UltimateMysteryBoxPrizesScreenView>("ultimateMysteryBoxPrizesScreen", uiCamera, false),
 				Screen<MysteryBoxScreenView>("mysteryBoxScreen", uiCamera, false),
