@@ -50,6 +50,11 @@ namespace Host
 						Engine.output("no alert is open");
 						break;
 					}
+					if (Array.IndexOf(Engine.openAlertButtons, argument) < 0)
+					{
+						Engine.output("the alert's buttons are " + string.Join(" | ", Engine.openAlertButtons));
+						break;
+					}
 					Action<string> answer = Engine.openAlert;
 					Engine.openAlert = null;
 					answer(argument);
