@@ -2,8 +2,8 @@
 // from the Resources folder beside the program. Prefabs are placeholders listed in one manifest,
 // Resources/prefabs.json: each prefab path names the components its object carries, with the
 // field values a job needs (a GameObject field names a child of the prefab or a prefab path, a
-// Transform inside a value is a marker at a local position), its position and its child objects. Text assets are files (Resources/PATH.txt). A
-// path with neither loads as null, as in Unity.
+// Transform inside a value is a marker at a local position), its position and its child objects.
+// Text assets are files (Resources/PATH.txt). A path with neither loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.IO;
