@@ -107,6 +107,7 @@ public class AudioController : IoC.IInitialize, ITickable
         }
 
         else {
+            playAudioCommand.playFromObject = null;
             playAudioCommand.audioType = audioType;
             playAudioCommand.Execute();
         }
