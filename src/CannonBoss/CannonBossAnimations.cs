@@ -66,9 +66,8 @@ namespace CannonBoss
             state.enabled = true;
             animation.Play(animationType);
             
-            // The fallback to idle is timed by the Animation's default clip length, not by the
-            // clip just played.
-            Coroutiner.StartCoroutine(IdleAnimation(animation.clip.length));
+            // The fallback to idle is timed by the length of the clip just played.
+            Coroutiner.StartCoroutine(IdleAnimation(state.length));
         }
 
         IEnumerator IdleAnimation(float time)

@@ -104,6 +104,11 @@ namespace UnityEngine
 		public bool enabled { get; set; }
 
 		public WrapMode wrapMode { get; set; }
+
+		public float length
+		{
+			get { return 0f; }
+		}
 	}
 
 	/// <summary>Keeps the states asked for by name; the clips are missing art, so nothing
