@@ -127,7 +127,7 @@ namespace Tests
 			int score = Build<ScoreModel>().score;
 			List<Vector3> coins = Heard<Vector3>("COIN_TO_CREATE");
 
-			BeatTheBoss(() => (int)boss.state, "ExplodingBarrel", "ExplodingBarrel", "middleCannon");
+			BeatTheBoss(() => (int)boss.state, "ExplodingBarrel", "ExplodingBarrel", "middleCannon", "leftCannon");
 			Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6 }, states);
 			Assert.Equal(3, shots.Count(shot => shot == EnemyProjectileType.CannonBoss));
 			Assert.Contains(EnemyProjectileType.CoconutBossLeft, shots);

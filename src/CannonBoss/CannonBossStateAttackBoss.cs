@@ -96,6 +96,9 @@ namespace CannonBoss
 			// unnoticed.
 			if (cannonBossModel.actorsRemaining <= 0)
 			{
+				if (allActorsDestroyed)
+					return;
+				allActorsDestroyed = true;
 				Messenger.Broadcast("REMOVE_POP_UP");
 				Coroutiner.StartCoroutine(ChangeState());
 			}
