@@ -18,7 +18,7 @@ public class CoinAreaCommand : Command.ICommand
     public void Execute ()
     {
         if (powerUpModel.coinArea == PowerUpInUse.InUse)
-        {   if (coinsModel.coinsCollectedInCoinArea == 0 || (coinsModel.coinsCollectedInCoinArea >= areaModel.coinsNeededToEndCoinArea && createNewArea && !generateAreaModel.movingArea))
+        {   if ((coinsModel.coinsCollectedInCoinArea == 0 || coinsModel.coinsCollectedInCoinArea >= areaModel.coinsNeededToEndCoinArea) && createNewArea && !generateAreaModel.movingArea)
             {
                 generateAreaModel.movingArea = true;
                 createNewArea = false;
