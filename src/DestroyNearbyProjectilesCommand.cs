@@ -23,6 +23,11 @@ public class DestroyNearbyProjectilesCommand : ICommand
 
 		foreach(GameObject projectile in projectiles)
 		{
+			if(projectile == null)
+			{
+				continue;
+			}
+
 			Vector3 pos = projectile.transform.position;
 			bool isWithinDistance = Distance.IsWithinDistance(nearPosition, pos, DISTANCE);
 
