@@ -63,8 +63,7 @@ namespace KrakenBoss
 		}
 
 		/// <summary>
-		/// The return to idle waits for animation.clip.length, the length of the component's
-		/// default clip, not of the one just played.
+		/// The return to idle waits for the length of the clip just played.
 		/// </summary>
 		void SingleAnimation(string animationType)
 		{
@@ -73,7 +72,7 @@ namespace KrakenBoss
 			state.wrapMode = WrapMode.Once;
 			state.enabled = true;
 			animation.Play(animationType);
-			Coroutiner.StartCoroutine(IdleAnimation(animation.clip.length));
+			Coroutiner.StartCoroutine(IdleAnimation(state.length));
 		}
 
 		IEnumerator IdleAnimation(float time)
