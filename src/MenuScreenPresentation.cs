@@ -138,11 +138,11 @@ public class MenuScreenPresentation : AbstractPresentation,IInitialize {
 	private void MissionComplete(){ UpdateProperty(missionSetPropertyChanged); }
 	
 	/// <summary>
-	/// Does nothing until the view has assigned playerCharacter; PLAYER_CREATED calls this again
-	/// once it has.
+	/// Does nothing until the view has assigned playerCharacter and the player is created;
+	/// PLAYER_CREATED calls this again once it is.
 	/// </summary>
 	private void DisplayPlayer() {
-		if(_playerCharacter != null) {
+		if(_playerCharacter != null && playerModel.playerInGame != null) {
 			// The transform is reset after re-parenting so the player sits at the holder's origin
 			// with unit scale and no rotation.
 			playerModel.playerInGame.transform.parent = _playerCharacter.transform;
