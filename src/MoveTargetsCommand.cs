@@ -32,7 +32,7 @@ public class MoveTargetsCommand : ICommand
             Transform target = targetSprite.transform;
 
             GameObject objectToTarget = model.GetTargets()[i].objectToTarget;
-            Transform objectTotargetTransform = objectToTarget.transform;
+            Transform objectTotargetTransform = objectToTarget != null ? objectToTarget.transform : null;
 
             if (objectTotargetTransform != null)
             {
