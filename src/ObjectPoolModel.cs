@@ -111,7 +111,7 @@ public class ObjectPoolModel {
 		{
 			GameObject newObj = objects[i];
 
-			if(newObj.GetComponent<AudioSource>()==null)
+			if(newObj.GetComponent<AudioSource>()==null && newObj.transform.parent == ContainerObject.transform)
 			{
 				// X and Z are forced to 0 and 100 while Y is kept, so the object is placed for its
 				// frame before being shown.
@@ -126,7 +126,7 @@ public class ObjectPoolModel {
 		for (int i = 0; i < objects.Length; i++)
 		{
 			GameObject newObj = objects[i];
-			if(newObj.GetComponent<AudioSource>()==null)
+			if(newObj.GetComponent<AudioSource>()==null && newObj.transform.parent == ContainerObject.transform)
 			{
 				// This disables the object directly without going back through PoolObject, so it
 				// stays in its pool list and under the container.
