@@ -138,6 +138,10 @@ namespace Tests
 			Do("tap restoreButton", "wait 0.1", "tap BagOfCoins", "wait 0.1");
 			Assert.Equal(500, Coins);
 			Assert.Equal(9, Rubies);
+
+			Do("quit");
+			Start();
+			Assert.False(Build<IPermanentDataService>().displayAdverts);
 		}
 
 		[Fact]

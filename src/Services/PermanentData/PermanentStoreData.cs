@@ -531,7 +531,7 @@ namespace Services.PermanentData
 		{
 			get
 			{	
-				if(_displayAdverts || !displayAdvertsDirty) return _displayAdverts;
+				if(!_displayAdverts || !displayAdvertsDirty) return _displayAdverts;
 				
 				// Inverted storage, so a missing key reads as true and adverts show until this is
 				// set to false.
@@ -553,7 +553,7 @@ namespace Services.PermanentData
 		{
 			get
 			{	
-				if(_displayMenuRubyAdvert || !displayMenuRubyAdvertDirty) return _displayMenuRubyAdvert;
+				if(!_displayMenuRubyAdvert || !displayMenuRubyAdvertDirty) return _displayMenuRubyAdvert;
 				
 				_displayMenuRubyAdvert = storeDataService.GetInt(DISPLAY_MENU_RUBY_ADVERT) == 0;
 				displayMenuRubyAdvertDirty = false; 
@@ -616,7 +616,7 @@ namespace Services.PermanentData
 		{
 			get
 			{ 
-				if(_showStarterPack || !showStarterPackDirty) return _showStarterPack;
+				if(!_showStarterPack || !showStarterPackDirty) return _showStarterPack;
 				
 				_showStarterPack = storeDataService.GetInt(SHOW_STARTER_PACK) == 0;
 				showStarterPackDirty = false; 
