@@ -30,9 +30,17 @@ public class SortSaleEventsCommand : Command.ICommand
     		{
     			SaleEvent saleEvents = saleEventDTOList[index];
     			string itemType = saleEvents.itemType;
-    			// Enum.Parse throws on a saleType it does not know, which aborts the rest of the
-    			// list.
-    			SaleType saleType = (SaleType)Enum.Parse(typeof(SaleType), saleEvents.saleType, true);
+    			// An event whose saleType Enum.Parse does not know is skipped, and the rest of the
+    			// list is still sorted.
+    			SaleType saleType;
+    			try
+    			{
+    				saleType = (SaleType)Enum.Parse(typeof(SaleType), saleEvents.saleType, true);
+    			}
+    			catch (ArgumentException)
+    			{
+    				continue;
+    			}
     			
 				if (saleType == SaleType.iap)
 				{
