@@ -52,6 +52,17 @@ public class TileGridModel
 		}
 	}
 
+	private bool HasFreeTile(){
+		foreach(Dictionary<float, TileGridInfo> column in tileGrid.Values){
+			foreach(TileGridInfo tileGridInfo in column.Values){
+				if(!tileGridInfo.inUse){
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
 	public Dictionary<float, Dictionary<float, TileGridInfo>> GetTileGrid(){
 		return tileGrid;
 	}
@@ -69,6 +80,9 @@ public class TileGridModel
 
 	public void AddItemToRandomPosition(GameObject gameObject)
 	{
+		if(!HasFreeTile()){
+			return;
+		}
 		// The integer Range upper bound is exclusive: x falls in -4..4 and z in -3..2, matching
 		// the grid.
 		int randomX = UnityEngine.Random.Range(-4, 5);
@@ -76,8 +90,7 @@ public class TileGridModel
 		float x = randomX;
 		float z = randomZ;
 
-		// Retries by recursion until a free tile is found; with every tile in use it never ends
-		// and the stack overflows.
+		// Retries by recursion until a free tile is found; the check above ensures one exists.
 		if(tileGrid[x][z].inUse == true){
 			AddItemToRandomPosition(gameObject);
 			return;
@@ -88,8 +101,8 @@ public class TileGridModel
 	}
 	
 	/// <summary>
-	/// Same retry as AddItemToRandomPosition, so a full grid never returns. The tile is not marked
-	/// as in use.
+	/// Retries like AddItemToRandomPosition but without its free tile check, so a full grid never
+	/// returns. The tile is not marked as in use.
 	/// </summary>
 	public Vector3 GetRandomyEmptyPosition()
 	{
