@@ -351,6 +351,10 @@ namespace View.MenuScreen
 				
 				Messenger.Broadcast("PLAY_AUDIO", AudioType.SelectTick);
 			}
+			else if (snap)
+			{
+				PositionGridSetDefaultCutlass(closestItem, speed, snap);
+			}
 		}
 		
 		/// <summary>
