@@ -301,13 +301,17 @@ namespace View.MenuScreen
             GameObject closestItem = FindClosest(positions, dragPanel.transform.localPosition.x);
 
             // Only a change of closest item triggers reselection, so small drags inside one cell
-            // do no work.
+            // do no work; a release on the same item still snaps the panel to its cell.
             if(previousClosestItem != closestItem)
             {
                 GridGunSelected(closestItem, speed, snap);
                 previousClosestItem = closestItem;
                 
                 Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.SelectTick);
+            }
+            else if(snap)
+            {
+                PositionGridSetDefaultGun(closestItem, speed, snap);
             }
 
         }
