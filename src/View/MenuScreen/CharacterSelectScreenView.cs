@@ -236,11 +236,13 @@ namespace View.MenuScreen {
 			}
 			GameObject closestItem = FindClosest(throwawayDictionary, dragPanel.transform.localPosition.x);
 			// Reselects only when the nearest cell changes, so a drag updates the preview once per
-			// cell crossed rather than on every frame.
+			// cell crossed rather than on every frame; a release on the same cell still snaps to it.
 			if(previousClosestItem != closestItem) {
 				GridPirateSelected(closestItem, speed, snap);
 				previousClosestItem = closestItem;
 				Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.SelectTick);
+			} else if(snap) {
+				PositionGridSetDefaultPirate(closestItem, speed, snap);
 			}
 		}
 
