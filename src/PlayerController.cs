@@ -160,7 +160,7 @@ public class PlayerController : IInitialize
 		state.enabled = true;
 		animation.Play(animationName);
 
-		Coroutiner.StartCoroutine(ShootAnimation(character, animation.clip.length));
+		Coroutiner.StartCoroutine(ShootAnimation(character, state.length));
 	}
 
 	private IEnumerator ShootAnimation(GameObject character, float time)
