@@ -16,7 +16,7 @@ public class AddPlayerInGameCommand : Command.ICommand
     {
         if (model.playerInGame == null)
         {
-            model.playerInGame = (GameObject)Object.Instantiate((Object)model.playerPrefab);
+            model.playerInGame = (GameObject)Object.Instantiate(model.playerPrefab);
         }
 
         model.playerInGame.SetActive(true);

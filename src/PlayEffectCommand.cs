@@ -43,7 +43,7 @@ public class PlayEffectCommand : ICommand
 				// it.
 				if(effectDetails.parent == null)
 				{
-					effect.transform.parent = ((UnityEngine.Component) generateAreaModel.currentArea).transform;
+					effect.transform.parent = generateAreaModel.currentArea.transform;
 				}
 				else
 				{

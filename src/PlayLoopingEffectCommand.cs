@@ -28,7 +28,7 @@ public class PlayLoopingEffectCommand : ICommand
 		if(effect != null)
 		{
 			effect.transform.position = position;
-			effect.transform.parent = ((UnityEngine.Component) generateAreaModel.currentArea).transform;
+			effect.transform.parent = generateAreaModel.currentArea.transform;
 			effectsModel.AddLoopingEffect(effectType, effect);
 		}
 	}

@@ -307,28 +307,28 @@ public class SaleEventsModel
 		List<System.Collections.IDictionary> dics = new List<System.Collections.IDictionary>();
 		if( typeof(T) == typeof( ExternalStoreItemID ))
 		{
-			dics.Add( (System.Collections.IDictionary) rubiesSale );
-			dics.Add( (System.Collections.IDictionary) coinsSale );
+			dics.Add( rubiesSale );
+			dics.Add( coinsSale );
 		}
 		else if( typeof(T) == typeof( PlayerCharacterType))
 		{
-			dics.Add( (System.Collections.IDictionary) characterSale );
-			dics.Add( (System.Collections.IDictionary) characterTrial );
+			dics.Add( characterSale );
+			dics.Add( characterTrial );
 		}
 		else if( typeof(T) == typeof( PlayerCutlassType))
 		{
-			dics.Add( (System.Collections.IDictionary) cutlassSale );
-			dics.Add( (System.Collections.IDictionary) cutlassTrial );
+			dics.Add( cutlassSale );
+			dics.Add( cutlassTrial );
 		}
 		else if( typeof(T) == typeof( PlayerGunType))
 		{
-			dics.Add( (System.Collections.IDictionary) gunSale );
-			dics.Add( (System.Collections.IDictionary) gunTrial );
+			dics.Add( gunSale );
+			dics.Add( gunTrial );
 		}
 		else if( typeof(T) == typeof( PlayerProjectileType))
 		{
-			dics.Add( (System.Collections.IDictionary) projectileSale );
-			dics.Add( (System.Collections.IDictionary) projectileTrial );
+			dics.Add( projectileSale );
+			dics.Add( projectileTrial );
 		}
 		
 		return GetReadableTime( dics, id );

@@ -129,14 +129,14 @@ public class ScoreModel
 	}
 
 	/// <summary>
-	/// Mission plus booster plus character boost, doubled when the power-up multiplier casts to 0.
+	/// Mission plus booster plus character boost, doubled while the multiplier power-up is in use.
 	/// Example: 2 + 6 + 1 = 9, doubled to 18.
 	/// </summary>
 	public int GetScoreMultiplier()
 	{
 		int mission = permanentDataService.GetScoreMisisonMultiplier();
 		int score = mission + scoreBooster + _characterBoost;
-		score = (int)powerUpModel.multiplier == 0? score * 2: score;
+		score = powerUpModel.multiplier == PowerUpInUse.InUse? score * 2: score;
 		return score;
 	}
 	

@@ -33,12 +33,12 @@ public class ScoreOverActorCommand : Command.ICommand
 			PopUpTextColor colour;
 			int score = scoreModel.GetScoreEnumeratorValue(addScore);
 
-			// Red for negative scores, green when the multiplier truncates to 0, otherwise white.
+			// Red for negative scores, green while the multiplier power-up is in use, otherwise white.
 			if (score < 0) 
 			{
 				colour = PopUpTextColor.Red;
 			} 
-			else if ((int)powerUpModel.multiplier == 0) 
+			else if (powerUpModel.multiplier == PowerUpInUse.InUse) 
 			{
 				colour = PopUpTextColor.Green;
 			} 
@@ -73,7 +73,7 @@ public class ScoreOverActorCommand : Command.ICommand
 		if (panel != null)
 		{
 			// Example: SCALE 30 plus a 5 buffer at pixel size 0.5 gives 70.
-			float endScale = ((float)SCALE + 5.0f) / atlasModel.GetPixelSize();
+			float endScale = (SCALE + 5.0f) / atlasModel.GetPixelSize();
 			
 			Vector3 startScale = new Vector3(SCALE, SCALE, SCALE);
 
