@@ -153,8 +153,8 @@ namespace View.GameScreen.GameOverScreen
 			// per frame. Frames are not timed, so at lower frame rates it takes longer.
 			if (scoreCount < scoreModel.score)
 			{
-				float num = CalculateAmountPerFrame(scoreModel.score);
-				scoreCount += num;
+				float amountPerFrame = CalculateAmountPerFrame(scoreModel.score);
+				scoreCount += amountPerFrame;
 				scoreLabel.text = Mathf.CeilToInt(scoreCount).ToString();
 			}
 			// Overshoot from the last step is clamped so the label ends on the exact score.
@@ -168,12 +168,12 @@ namespace View.GameScreen.GameOverScreen
 		{
 			if (coinCount < coinsInSessionCount)
 			{
-				float num = CalculateAmountPerFrame(coinsInSessionCount);
+				float amountPerFrame = CalculateAmountPerFrame(coinsInSessionCount);
 				// Small totals would give steps below one coin and crawl, so each frame adds at
 				// least 1; for 50 coins the count ends after 50 frames.
-				if (num < 1.0f)
-					num = 1f;
-				coinCount += num;
+				if (amountPerFrame < 1.0f)
+					amountPerFrame = 1f;
+				coinCount += amountPerFrame;
 				coinsInSessionLabel.text = Mathf.CeilToInt(coinCount).ToString();
 				// The coin sound is throttled to at most once per 0.2 real seconds rather than
 				// once per frame.
@@ -194,9 +194,8 @@ namespace View.GameScreen.GameOverScreen
 		{
 			// Integer division happens before the float conversion, so odd values lose a half: 7
 			// gives 3, not 3.5.
-			float num1 = value / 2;
-			float num2 = num1 / 60f;
-			return num2;
+			float amountPerSecond = value / COUNTER_SECONDS;
+			return amountPerSecond / FRAMES_PER_SECOND;
 		}
 
 		private void OnClickDelegate(GameObject obj)
