@@ -20,12 +20,12 @@ public class CreateActorCommand : ICommand
         List<AreaListData> listOfAreaListData = new List<AreaListData>();
         listOfAreaListData.Add(areaListData);
 
-        ActorLevelData actorData2 = new ActorLevelData();
+        ActorLevelData actorLevelData = new ActorLevelData();
         // A stepper of 1 with a single bucket always resolves to bucket 0, because AddActorCommand
         // clamps the index.
-        actorData2.elementAreaStepper = 1;
-        actorData2.areaDataChangedByAreaStepper = listOfAreaListData;
+        actorLevelData.elementAreaStepper = 1;
+        actorLevelData.areaDataChangedByAreaStepper = listOfAreaListData;
 
-        Messenger.Broadcast<ActorLevelData>("ADD_ACTOR", actorData2);
+        Messenger.Broadcast<ActorLevelData>("ADD_ACTOR", actorLevelData);
     }
 }

@@ -74,15 +74,15 @@ public class PlayerCharactersModel
 
 	public int PlayerOwnCount()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (PlayerCharacter playerCharacter in playerCharacters)
 		{
 			if (playerCharacter.isOwned)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -95,8 +95,8 @@ public class PlayerCharactersModel
 
 	public int GetCost(PlayerCharacterType type)
 	{
-		int num = GetOriginalCost(type);
-		return saleEventsModel.GetCost(type, num);
+		int originalCost = GetOriginalCost(type);
+		return saleEventsModel.GetCost(type, originalCost);
 	}
 
 	/// <summary>

@@ -86,15 +86,15 @@ public class PlayerCutlassModel
 
 	public int PlayerOwnCount()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (PlayerCutlass playerCutlass in playerCutlasses)
 		{
 			if (playerCutlass.isOwned)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -107,8 +107,8 @@ public class PlayerCutlassModel
 
 	public int GetCost(PlayerCutlassType type)
 	{
-		int num = GetOriginalCost(type);
-		return saleEventsModel.GetCost(type, num);
+		int originalCost = GetOriginalCost(type);
+		return saleEventsModel.GetCost(type, originalCost);
 	}
 
 	public string GetName(PlayerCutlassType type)

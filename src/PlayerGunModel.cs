@@ -77,15 +77,15 @@ public class PlayerGunModel
 
 	public int PlayerOwnCount()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (PlayerGun playerGun in playerGuns)
 		{
 			if (playerGun.isOwned)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -98,8 +98,8 @@ public class PlayerGunModel
 
 	public int GetCost(PlayerGunType type)
 	{
-		int num = GetOriginalCost(type);
-		return saleEventsModel.GetCost(type, num);
+		int originalCost = GetOriginalCost(type);
+		return saleEventsModel.GetCost(type, originalCost);
 	}
 
 	/// <summary>

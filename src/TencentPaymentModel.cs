@@ -111,8 +111,8 @@ public class TencentPaymentModel : PaymentModel, IPaymentModel
 	/// </summary>
 	public override int GetInternalCurrencyValue(ExternalStoreItemID id)
 	{
-		int num = GetOriginalInternalCurrencyValue(id);
-		return saleEventsModel.GetCost(id, num);
+		int originalValue = GetOriginalInternalCurrencyValue(id);
+		return saleEventsModel.GetCost(id, originalValue);
 	}
 
 	/// <summary>

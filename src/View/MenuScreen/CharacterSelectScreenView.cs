@@ -205,7 +205,7 @@ namespace View.MenuScreen {
 			// Every cell is reset to 0.8 scale first, so only the hit cell stays at full size.
 			// That loop also sets playerCharacter, which the rest of the selection reads.
 			foreach(var entry in gridCharacters) {
-				GameObject gridPirate = (GameObject)entry.Value;
+				GameObject gridPirate = entry.Value;
 				gridPirate.transform.localScale = vDefaultScale;
 				gridIndex++;
 				if(hit == gridPirate) {
@@ -229,12 +229,12 @@ namespace View.MenuScreen {
 		private void DisplayClosestItem(float speed, bool snap) {
 			// Keyed by x position, so two cells at the same x collapse into one entry and the last
 			// one wins.
-			Dictionary<float, GameObject> throwawayDictionary = new Dictionary<float, GameObject>();
+			Dictionary<float, GameObject> positions = new Dictionary<float, GameObject>();
 			foreach(var entry in gridCharacters) {
 				GameObject gameObject = entry.Value;
-				throwawayDictionary[gameObject.transform.localPosition.x] = gameObject;
+				positions[gameObject.transform.localPosition.x] = gameObject;
 			}
-			GameObject closestItem = FindClosest(throwawayDictionary, dragPanel.transform.localPosition.x);
+			GameObject closestItem = FindClosest(positions, dragPanel.transform.localPosition.x);
 			// Reselects only when the nearest cell changes, so a drag updates the preview once per
 			// cell crossed rather than on every frame; a release on the same cell still snaps to it.
 			if(previousClosestItem != closestItem) {
