@@ -17,6 +17,7 @@ public class GenerateCoinAreaCommand : GenerateAreaCommand
         areaModel.siegeArea = false;
         areaModel.introArea = false;
         areaModel.dailyChallengeArea = false;
+        areaModel.warpArea = false;
         areaModel.bossArea = false;
         areaModel.coinArea = true;
         return area.transform;

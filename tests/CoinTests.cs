@@ -45,6 +45,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ACoinAreaTakenInTheWarpIsNoLongerAWarpArea()
+		{
+			StartRunAtTheWarp();
+			Messenger.Broadcast("POWER_UP_COLLECTED", InGamePowerUpType.CoinAreas);
+			Do("wait 2");
+			AreaModel area = Build<AreaModel>();
+			Assert.True(area.coinArea);
+			Assert.False(area.warpArea);
+		}
+
+		[Fact]
 		public void DoubleCoinsDoublesTheCoinsCollectedOnlyOnceOwned()
 		{
 			StartQuietRun();
