@@ -14,8 +14,8 @@ public class LanguageController : IInitialize
 	
 	public void OnInject()
 	{
-		// Detection has to run before ChangeLanguage so that a first run with language none gets a
-		// real language.
+		// Detection has to run before ChangeLanguage so that a first run with language undefined
+		// gets a real language.
 		Messenger.AddListener<LanguageType>(MessengerEvents.CHANGE_LANGUAGE, ChangeLanguage);
 		AutoDetect();
         // The stored setting is applied at start-up, which also loads the font for it.
@@ -90,7 +90,7 @@ public class LanguageController : IInitialize
 
 
 	/// <summary>
-	/// A language with no case, such as none, leaves newFont null, so the replacement font is
+	/// A language with no case, such as undefined, leaves newFont null, so the replacement font is
 	/// cleared.
 	/// </summary>
 	private void ChangeLanguage(LanguageType language)

@@ -98,7 +98,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MenuLoadingForTheTitleWaitsAndAsksForNothing()
+		public void MenuLoadingForTheTitleWaitsThenAsksForTheTitle()
 		{
 			Start();
 			List<string> asked = new List<string>();
@@ -108,8 +108,10 @@ namespace Tests
 				view.sceneToLoad = MenuSceneToLoad.TitleScene;
 				view.tips = Tips("tip", 2);
 			});
-			Do("wait 2.5");
+			Do("wait 1.5");
 			Assert.Empty(asked);
+			Do("wait 1");
+			Assert.Equal(new[] { "Title" }, asked);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using System.Collections;
 namespace View.LoadingScreen
 {
 	/// <summary>
-	/// Shows one random tip, then requests the game or menu scene.
+	/// Shows one random tip, then requests the game, menu or title scene.
 	/// </summary>
 	public class MenuLoadingScreenView : MonoBehaviour 
 	{
@@ -25,8 +25,7 @@ namespace View.LoadingScreen
 		{
 			if(sceneToLoad == MenuSceneToLoad.TitleScene)
 			{
-			    // Only the title scene target waits two seconds; no other case in the switch below
-			    // handles it, so nothing is broadcast for it.
+			    // Only the title scene target waits two seconds.
 			    yield return new WaitForSeconds(2.0f);
 			}
 
@@ -37,6 +36,9 @@ namespace View.LoadingScreen
 			    break;
 			case MenuSceneToLoad.MenuScene:
 			    Messenger.Broadcast ("GO_TO_MENU_SCENE");
+			    break;
+			case MenuSceneToLoad.TitleScene:
+			    Messenger.Broadcast ("GO_TO_TITLE_SCENE");
 			    break;
 			}
 		}
